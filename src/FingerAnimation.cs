@@ -1,0 +1,84 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+
+public class FingerAnimation : MonoBehaviour {
+	private Vector3 endPos;
+	private Vector3 startPos;
+	public virtual void  Start (){
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+		// Starts a new coroutine every frame; each one reads the current position as its start, so
+		// many overlapping moves run at once.
+		this.circulatingMove();
+	}
+	/// <summary>
+	/// Moves once and then destroys the finger object.
+	/// </summary>
+	public virtual IEnumerator  move ( Vector3 startPos  ,  Vector3 endPos  ,  float time  )  {
+		float i = (float)0;
+		float rate =((float)1) / time;
+		while(i < 1.0) {
+			i += Time.deltaTime * rate;
+			this.transform.position = Vector3.Lerp(startPos, endPos, i);
+			yield return null;
+		}
+		this.transform.position = endPos;
+		GameObject.Destroy(this.gameObject);
+	}
+	
+	/// <summary>
+	/// startPos is stored but never read here; circulatingMove uses the current position instead.
+	/// </summary>
+	public virtual void  initMovePosition ( Vector3 startPosition  ,  Vector3 endPosition  )  {
+		this.endPos = endPosition;
+		this.startPos = startPosition;
+	}
+	
+	public virtual void  circulatingMove (){
+		this.StartCoroutine(this.circulatingMove(this.transform, this.transform.position, this.endPos, 1.2f, (float).2));
+	}
+	
+	public virtual void  initRotation ( float rotationZ  )  {
+		float temp = rotationZ;
+		Quaternion quaternion = this.transform.rotation;
+		Quaternion quaternion1 = quaternion;
+		// Sets the raw quaternion z component, not an angle in degrees, so the value is not a
+		// Euler rotation.
+		quaternion1.z = temp;
+		this.transform.rotation = quaternion1;
+	}
+	
+	/// <summary>
+	/// Goes out to endPos and back to startPos. Both legs use the same rate and an overshoot ease.
+	/// </summary>
+	public virtual IEnumerator  circulatingMove ( Transform moveTransform  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
+		float i = (float)0;
+		if(waitTime > (float)0) {
+			while(i < waitTime) {
+				i += Time.deltaTime;
+				yield return null;
+			}
+		}
+		i = (float)0;
+		float rate =((float)1) / time;
+		while(i < 1.0) {
+			i += Time.deltaTime * rate;
+			moveTransform.position = Vector3.Lerp(startPos, endPos, Tween.easeOutBack((float)0, (float)1, i));
+			yield return null;
+		}
+		moveTransform.position = endPos;
+		i = (float)0;
+		while(i < 1.0) {
+			i += Time.deltaTime * rate;
+			moveTransform.position = Vector3.Lerp(endPos, startPos, Tween.easeOutBack((float)0, (float)1, i));
+			yield return null;
+		}
+		moveTransform.position = startPos;
+	}
+	public virtual void  Main (){
+	}
+}

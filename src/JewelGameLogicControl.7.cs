@@ -1,0 +1,687 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public partial class JewelGameLogicControl : MonoBehaviour
+{
+    internal sealed partial class bw : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal sealed partial class bx : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            /// <summary>
+            /// Resumable state machine. The first call runs the default branch, each Yield stores
+            /// the state to resume at, and state 1 means finished, so any later MoveNext returns
+            /// false.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        Debug.Log("updateUiByCheckResultInfo");
+                        if (wi.gameGuideTime) wi.cancelGuideTip();
+                        // Set here and cleared only in FinishUpdate, which both the normal path
+                        // (state 2) and the refill path (state 5) reach. A run that stops between
+                        // states leaves it true.
+                        wi.updateUiByCheckIsWorking = true;
+                        // The combo count picks one banner only: 5 or more gives "perfect", 3 to 4
+                        // gives "cool", 1 to 2 gives "good", and 0 shows nothing. The checks must
+                        // stay in descending order, or the lower threshold would catch every
+                        // higher count.
+                        if (wi.jewelGameLogic.getScoreManager().getCombs() >= 5)
+                        {
+                            vm = new Vector3(0, 2, 0);
+                            Object.Instantiate(wi.swapPerfectAnimationPrefab, vm, Quaternion.identity);
+
+                        }
+                        else if (wi.jewelGameLogic.getScoreManager().getCombs() >= 3)
+                        {
+                            vn = new Vector3(0, 2, 0);
+                            Object.Instantiate(wi.swapCoolAnimationPrefab, vn, Quaternion.identity);
+
+                        }
+                        else if (wi.jewelGameLogic.getScoreManager().getCombs() >= 1)
+                        {
+                            vo = new Vector3(0, 2, 0);
+                            Object.Instantiate(wi.swapGoodAnimationPrefab, vo, Quaternion.identity);
+
+                        }
+
+                        if (wh.bombEffect != null)
+                        {
+                            vp = 0;
+                            while (vp < wh.bombEffect.Length)
+                            {
+                                if (wh.bombEffect[vp].type == 1)
+                                {
+                                    // Type 1 is a horizontal bomb placed by row on 0.8-unit cells.
+                                    // Position 0 gives y = 2.4 + OFFSETY, and position 6 gives y =
+                                    // -2.4 + OFFSETY.
+                                    vq = new Vector3(0, 2.4f - wh.bombEffect[vp].position * 0.8f + OFFSETY, 0);
+                                    Object.Instantiate(wi.lineBombPrefab, vq, Quaternion.identity);
+
+                                }
+                                else if (wh.bombEffect[vp].type == 2)
+                                {
+                                    // Type 2 is a vertical bomb placed by column: x = -2.4 +
+                                    // position * 0.8, so position 3 is centred at x = 0. The
+                                    // prefab defaults to the other axis, so isX is cleared here.
+                                    vr = new Vector3(-2.4f + wh.bombEffect[vp].position * 0.8f, OFFSETY, 0);
+                                    vs = (Object.Instantiate(wi.lineBombPrefab, vr, Quaternion.identity) as GameObject);
+                                    vt = (vs.GetComponent(typeof(LineBombAnimation)) as LineBombAnimation);
+                                    vt.isX = false;
+                                }
+                                vp += 1;
+                            }
+                        }
+
+                        vu = false;
+                        vv = 0f;
+                        vw = 0;
+                        vz = wh.removeArray.GetEnumerator();
+                        while (vz.MoveNext())
+                        {
+                            vx = (CheckResultInfo)vz.Current;
+                            // In mode 1, every removed piece lowers the remaining count of each
+                            // result entry with the same monster type. Duplicate entries are all
+                            // lowered, and the count is clamped so it never goes below 0.
+                            if (wi.levelInfo.getTypeInfo().levelMode.mode == 1)
+                            {
+                                vy = 0;
+                                while (vy < wi.jewelGameLogic.getDeleteMonstersResult().Length)
+                                {
+                                    if (wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterId == wi.monsterItems[vx.position].getMonster().getType())
+                                    {
+                                        wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel = wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel - 1;
+                                        if (wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel < 0) wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel = 0;
+                                    }
+                                    vy += 1;
+                                }
+                            }
+
+                            // One ice piece in the batch is enough to switch the whole batch to
+                            // the ice sound, which plays once after the loop.
+                            if (vx.monster.getType() == Monster.TYPE_ICE) vu = true;
+                            // Only types 50, 51 and 53 add gold, at 50, 150 and 100 each. Other
+                            // types add nothing.
+                            if (wi.monsterItems[vx.position].getMonster().getType() == 50) wi.rewardGold += 50;
+                            else if (wi.monsterItems[vx.position].getMonster().getType() == 51) wi.rewardGold += 150;
+                            else if (wi.monsterItems[vx.position].getMonster().getType() == 53) wi.rewardGold += 100;
+
+                            // The item is read for its type above before this call starts its
+                            // removal animation.
+                            wi.monsterItems[vx.position].removeMeByAnimation(wi.getMonsterItemPosition(vx.position), wi.getMonsterItemPosition(vx.toPosition)); wi.addNewBullet(vx.position);
+                        }
+
+                        if (vu) SoundManager.getInstance().Play("ice_bomb");
+                        else SoundManager.getInstance().Play(SoundManager.getRandomBomb());
+                        // This short pause lets the removal animations start before pieces fall
+                        // into the emptied cells.
+                        return Yield(2, new WaitForSeconds(0.1f));
+
+                    case 2:
+                        wc = wh.moveAndNewArray.GetEnumerator();
+                        while (wc.MoveNext())
+                        {
+                            wa = (CheckResultInfo)wc.Current;
+                            // Entries are either Move or New. The continue keeps a Move entry from
+                            // also being handled as New.
+                            if (wa.result == CheckResultState.Move)
+                            {
+                                // In mode 2, a piece flagged isLeave exits the board instead of
+                                // moving. It lowers the matching special-result level, clamped at
+                                // 0, and its slot is not reassigned here.
+                                if (wi.levelInfo.getTypeInfo().levelMode.mode == 2 && wa.isLeave)
+                                {
+                                    wb = 0;
+                                    while (wb < wi.jewelGameLogic.getSpacialMonstersResult().Length)
+                                    {
+                                        if (wi.jewelGameLogic.getSpacialMonstersResult()[wb].id == wi.monsterItems[wa.position].getMonster().getType())
+                                        {
+                                            wi.jewelGameLogic.getSpacialMonstersResult()[wb].level = wi.jewelGameLogic.getSpacialMonstersResult()[wb].level - 1;
+                                            if (wi.jewelGameLogic.getSpacialMonstersResult()[wb].level < 0) wi.jewelGameLogic.getSpacialMonstersResult()[wb].level = 0;
+                                        }
+                                        wb += 1;
+                                    }
+                                    SoundManager.getInstance().Play("leave_sound");
+                                    wi.StartCoroutine(wi.monsterItems[wa.position].leaveMeByAnimation(wi.getMonsterItemPosition(wa.position), wi.getLeaveTypePosition(0)));
+                                }
+                                else
+                                {
+                                    // The item is copied to its target slot before it is updated
+                                    // and animated. The source slot still refers to the same item
+                                    // until a later entry overwrites it.
+                                    wi.monsterItems[wa.toPosition] = wi.monsterItems[wa.position]; wi.monsterItems[wa.toPosition].setMonster(wa.monster); wi.monsterItems[wa.toPosition].updateAllUiInfo();
+                                    wi.StartCoroutine(wi.monsterItems[wa.toPosition].moveOnEaseOutBounce(wi.getMonsterItemPosition(wa.position), wi.getMonsterItemPosition(wa.toPosition), 0.4f, 0f));
+                                }
+                                continue;
+                            }
+
+                            if (wa.result == CheckResultState.New)
+                            {
+                                // vw keeps the largest waitStep seen so far.
+                                if (vw < wa.waitStep) { vw = wa.waitStep; }
+                                // Spawn delay grows by about 0.0909 s per wait step, so waitStep
+                                // 11 gives about 1 s. Lower pieces can then land before the ones
+                                // above them.
+                                wi.monsterItems[wa.position] = wi.addNewMonsterItem(wa.position, wi.jewelGameLogic.getJewels()[wa.position], (wa.waitStep) * 0.09090909f);
+                            }
+                        }
+                        // A false result takes the refill path: a notice object, a 0.5 s wait, a
+                        // new board, then the finish. Otherwise the update finishes right away.
+                        if (!wi.jewelGameLogic.updateNotifyPosition())
+                        {
+                            Object.Instantiate(Resources.Load<GameObject>("prefabs/NullMonsterCanDestroy"), new Vector3(0, 0, 0), Quaternion.identity);
+                            return Yield(3, new WaitForSeconds(0.5f));
+                        }
+                        return FinishUpdate();
+
+                    case 3:
+                        // The board data is refilled before any items are removed, so state 4
+                        // reads the new jewels.
+                        wi.jewelGameLogic.fillBoard(true);
+                        wd = 0;
+                        // Every slot from 0 to getItemNumbers() - 1 is animated out. Every slot in
+                        // that range must hold an item.
+                        for (; wd < wi.jewelGameLogic.getJewelGameBoard().getItemNumbers(); wd++) wi.StartCoroutine(wi.monsterItems[wd].removeMeMeByAnimation(wi.getMonsterItemPosition(wd)));
+                        return Yield(4, new WaitForSeconds(0.5f));
+
+                    case 4:
+                        we = 0;
+                        while (we < wi.jewelGameLogic.getJewelGameBoard().getItemNumbers())
+                        {
+                            // The delay is (7 - row) * 0.0909 s, so row 7 appears at once and row
+                            // 0 after about 0.64 s.
+                            wg = JewelGameLogic.getRow(we); wi.monsterItems[we] = wi.addNewMonsterItem(we, wi.jewelGameLogic.getJewels()[we], (7 - wg) * 0.09090909f);
+                            we += 1;
+                        }
+                        return Yield(5, new WaitForSeconds(1f));
+
+                    case 5:
+                        // The return value is ignored here, so the refill runs at most once per
+                        // call.
+                        wi.jewelGameLogic.updateNotifyPosition();
+                        return FinishUpdate();
+
+                    case 1:
+                        return false;
+                }
+            }
+
+            /// <summary>
+            /// Shared end step for the normal and refill paths. Each prompt flag is cleared before
+            /// its prompt is shown, so each prompt appears at most once. The checks only read slots
+            /// 22 and 31.
+            /// </summary>
+            private bool FinishUpdate()
+            {
+                wi.updateUiByCheckIsWorking = false;
+                if (wi.showSpcailMonster && wi.monsterItems[22].getMonster().getSuperType() == 11)
+                {
+                    wi.showSpcailMonster = false;
+                    wi.showUseSpcailMonster();
+                }
+
+                if (wi.showSpcailMonsterBom && wi.monsterItems[31].getMonster().getSuperType() == 10)
+                {
+                    wi.showSpcailMonsterBom = false;
+                    wi.showUseSpcailMonsterBom();
+                }
+                // Marks the enumerator finished. Returning false ends the coroutine without
+                // yielding a value.
+                YieldDefault(1);
+                return false;
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class DoubleBonusGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal Transform button;
+
+        internal JewelGameLogicControl self_;
+
+        public DoubleBonusGenerator(Transform button, JewelGameLogicControl self_)
+        {
+            this.button = button;
+            this.self_ = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new DoubleBonusEnumerator(button, self_);
+        }
+
+        [Serializable]
+        internal sealed class DoubleBonusEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            internal Transform button;
+
+            internal JewelGameLogicControl self_;
+
+            public DoubleBonusEnumerator(Transform button, JewelGameLogicControl self_)
+            {
+                this.button = button;
+                this.self_ = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        // The button animation runs on its own while this enumerator waits 0.3 s.
+                        // The action therefore runs after the press feedback.
+                        self_.StartCoroutine(self_.btnAnimate(button, 0.1f, 0.2f));
+                        return Yield(2, new WaitForSeconds(0.3f));
+
+                    case 2:
+                        // Step levels double steps and time levels double time. Each uses its own
+                        // stored counter.
+                        if (!self_.levelInfo.getTypeInfo().isTime)
+                        {
+                            if (PlayerPrefs.GetInt("PlayerDoubleStep") > 0)
+                            {
+                                PlayerPrefs.SetInt("PlayerDoubleStep", PlayerPrefs.GetInt("PlayerDoubleStep") - 1);
+                                self_.doubleScript.initNum(PlayerPrefs.GetInt("PlayerDoubleStep"));
+                                // The current value is read back as text and doubled, for example
+                                // 15 steps becomes 30. int.Parse throws if the text is not a plain
+                                // integer.
+                                self_.levelManager.setStep(int.Parse(self_.levelManager.getTimeOrStepInfo()) * 2);
+                            }
+                            else
+                            {
+                                // With no stored doubles left, a payment request starts instead.
+                                // payPoint records which purchase is pending, and the product id
+                                // depends on whether the level id is above 10.
+                                self_.onPayProcess = true;
+                                self_.payPoint = 3;
+                                if (self_.levelInfo.getId() > 10) GameData.getPayInstance().pay(22);
+                                else GameData.getPayInstance().pay(6);
+                            }
+                        }
+                        else
+                        {
+                            if (PlayerPrefs.GetInt("PlayerDoubleTime") > 0)
+                            {
+                                PlayerPrefs.SetInt("PlayerDoubleTime", PlayerPrefs.GetInt("PlayerDoubleTime") - 1);
+                                self_.doubleScript.initNum(PlayerPrefs.GetInt("PlayerDoubleTime"));
+                                self_.levelManager.setTime(int.Parse(self_.levelManager.getTimeOrStepInfo()) * 2);
+                            }
+                            else
+                            {
+                                self_.onPayProcess = true;
+                                self_.payPoint = 4;
+                                // Records the time value at the moment the payment is requested.
+                                self_.bufferTime = int.Parse(self_.levelManager.getTimeOrStepInfo());
+                                if (self_.levelInfo.getId() > 10) GameData.getPayInstance().pay(23);
+                                else GameData.getPayInstance().pay(7);
+                            }
+                        }
+                        YieldDefault(1);
+                        break;
+
+                    case 1:
+                        break;
+                }
+                return false;
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class SoundVoiceGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal Transform button;
+
+        internal JewelGameLogicControl self_;
+
+        public SoundVoiceGenerator(Transform button, JewelGameLogicControl self_)
+        {
+            this.button = button;
+            this.self_ = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new SoundVoiceEnumerator(button, self_);
+        }
+
+        [Serializable]
+        internal sealed class SoundVoiceEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            internal Transform button;
+
+            internal JewelGameLogicControl self_;
+
+            public SoundVoiceEnumerator(Transform button, JewelGameLogicControl self_)
+            {
+                this.button = button;
+                this.self_ = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        self_.StartCoroutine(self_.btnAnimate(button, 0.1f, 0.2f));
+                        return Yield(2, new WaitForSeconds(0.3f));
+
+                    case 2:
+                        // The current state is read from the sprite name, so the loaded sprite
+                        // name must match these resource names exactly.
+                        if (self_.soundVoice.GetComponent<SpriteRenderer>().sprite.name == "voice_on_sound")
+                        {
+                            self_.soundVoice.GetComponent<SpriteRenderer>().sprite = Resources.Load("voice_off_sound", typeof(Sprite)) as Sprite;
+                            PlayerPrefs.SetInt("SoundVoice", 0);
+                            SoundManager.getInstance().setAllowPlay(false);
+                            // Besides blocking new sounds, this clears any that are already
+                            // playing when sound is turned off.
+                            SoundManager.getInstance().Clean();
+                        }
+                        else
+                        {
+                            self_.soundVoice.GetComponent<SpriteRenderer>().sprite = Resources.Load("voice_on_sound", typeof(Sprite)) as Sprite;
+                            PlayerPrefs.SetInt("SoundVoice", 1);
+                            SoundManager.getInstance().setAllowPlay(true);
+                        }
+                        YieldDefault(1);
+                        break;
+
+                    case 1:
+                        break;
+                }
+                return false;
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class BgVoiceGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal Transform button;
+
+        internal JewelGameLogicControl self_;
+
+        public BgVoiceGenerator(Transform button, JewelGameLogicControl self_)
+        {
+            this.button = button;
+            this.self_ = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new BgVoiceEnumerator(button, self_);
+        }
+
+        [Serializable]
+        internal sealed class BgVoiceEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            internal Transform button;
+
+            internal JewelGameLogicControl self_;
+
+            public BgVoiceEnumerator(Transform button, JewelGameLogicControl self_)
+            {
+                this.button = button;
+                this.self_ = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        self_.StartCoroutine(self_.btnAnimate(button, 0.1f, 0.2f));
+                        return Yield(2, new WaitForSeconds(0.3f));
+
+                    case 2:
+                        if (self_.bgVoice.GetComponent<SpriteRenderer>().sprite.name == "voice_on_bg")
+                        {
+                            self_.bgVoice.GetComponent<SpriteRenderer>().sprite = Resources.Load("voice_off_bg", typeof(Sprite)) as Sprite;
+                            PlayerPrefs.SetInt("BgVoice", 0);
+                            AudioManager.getInstance().setAllowPlay(false);
+                            AudioManager.getInstance().Stop();
+                        }
+                        else
+                        {
+                            self_.bgVoice.GetComponent<SpriteRenderer>().sprite = Resources.Load("voice_on_bg", typeof(Sprite)) as Sprite;
+                            PlayerPrefs.SetInt("BgVoice", 1);
+                            AudioManager.getInstance().setAllowPlay(true);
+                            // Music restarts with the track that matches the level type, because
+                            // Stop above discarded the previous one.
+                            AudioManager.getInstance().Play(self_.levelInfo.getTypeInfo().isTime ? "level_time_music" : "level_step_music");
+                        }
+                        YieldDefault(1);
+                        break;
+
+                    case 1:
+                        break;
+                }
+                return false;
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed class SkillButtonGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal Transform button;
+        internal int skillId;
+        internal JewelGameLogicControl self_;
+
+        public SkillButtonGenerator(Transform button, int skillId, JewelGameLogicControl self_)
+        {
+            this.button = button;
+            this.skillId = skillId;
+            this.self_ = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new SkillButtonEnumerator(button, skillId, self_);
+        }
+
+        [Serializable]
+        internal sealed class SkillButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            internal SkillInfo[] openSkills;
+
+            internal int skillPrice;
+            internal int skillIndex;
+            internal int index;
+            internal Transform button;
+            internal int skillId;
+            internal JewelGameLogicControl self_;
+
+            public SkillButtonEnumerator(Transform button, int skillId, JewelGameLogicControl self_)
+            {
+                this.button = button;
+                this.skillId = skillId;
+                this.self_ = self_;
+            }
+
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    default:
+                        self_.StartCoroutine(self_.btnAnimate(button, 0.1f, 0.2f));
+                        return Yield(2, new WaitForSeconds(0.3f));
+
+                    case 2:
+                        // A skill is refused during a swap, and nothing is spent. The guide steps
+                        // below are skipped as well.
+                        if (self_.isSwap)
+                        {
+                            SoundManager.getInstance().Play("bad_touch");
+                            break;
+                        }
+
+                        openSkills = self_.levelInfo.getOpenSkills();
+                        skillPrice = 0;
+                        skillIndex = -1;
+
+                        index = 0;
+                        // If several open skills share this id, the last one wins. If none
+                        // matches, the price stays 0 and the index stays -1, so no counter display
+                        // is updated.
+                        while (index < openSkills.Length)
+                        {
+                            if (openSkills[index].getSkillId() == skillId)
+                            {
+                                skillPrice = openSkills[index].getSkillPrice();
+                                skillIndex = index;
+                            }
+                            index += 1;
+                        }
+
+                        // A stored skill is used before any gold. Only slots 0 to 3 have a counter
+                        // display to refresh.
+                        if (XyPlayerMsgImpl.getPlayerSkillNum(skillId) >= 1)
+                        {
+                            XyPlayerMsgImpl.setPlayerSkillNum(skillId, XyPlayerMsgImpl.getPlayerSkillNum(skillId) - 1);
+
+                            if (skillIndex == 0) self_.skill1Script.initNum(XyPlayerMsgImpl.getPlayerSkillNum(skillId));
+                            else if (skillIndex == 1) self_.skill2Script.initNum(XyPlayerMsgImpl.getPlayerSkillNum(skillId));
+                            else if (skillIndex == 2) self_.skill3Script.initNum(XyPlayerMsgImpl.getPlayerSkillNum(skillId));
+                            else if (skillIndex == 3) self_.skill4Script.initNum(XyPlayerMsgImpl.getPlayerSkillNum(skillId));
+
+                            self_.StartCoroutine(self_.useSkill(skillId));
+                        }
+                        else
+                        {
+                            // A price of 0 always passes this check.
+                            if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= skillPrice)
+                            {
+                                print("skill money=" + skillPrice);
+                                GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - skillPrice);
+                                self_.StartCoroutine(self_.useSkill(skillId));
+                            }
+                            else
+                            {
+                                // The skill id and price are kept so the skill can be applied once
+                                // the purchase is handled.
+                                self_.clickSkillId = skillId;
+
+                                self_.clickSkillMoney = skillPrice;
+
+                                self_.onPayProcess = true;
+                                self_.payPoint = 2;
+                                GameData.getPayInstance().pay(8);
+                            }
+                        }
+
+                        // The skill-7 guide waits 3.2 s, then the skill-4 guide is checked and
+                        // waits another 3 s. Each guide is shown only once, because its
+                        // PlayerPrefs key is set to 1 before it is shown.
+                        if (!self_.canGuideSkill7)
+                        {
+                            return CheckSkill4Guide();
+                        }
+                        return Yield(3, new WaitForSeconds(3.2f));
+
+                    case 3:
+                        // The flag is cleared whether or not the guide was already shown, so this
+                        // wait happens only once.
+                        self_.canGuideSkill7 = false;
+                        if (PlayerPrefs.GetInt("AlreadyShowguide10") == 0)
+                        {
+
+                            PlayerPrefs.SetInt("AlreadyShowguide10", 1);
+                            self_.skill7GuideStart = true;
+                            self_.guideType = 1;
+
+                            self_.StartCoroutine(self_.showUseSkillGuide("卷帘大将出马！\n月牙铲可以产生三个妖怪头领"));
+                        }
+                        return CheckSkill4Guide();
+
+                    case 4:
+                        self_.canGuideSkill4 = false;
+                        if (PlayerPrefs.GetInt("AlreadyShowguide11") == 0)
+                        {
+
+                            PlayerPrefs.SetInt("AlreadyShowguide11", 1);
+                            self_.skill4GuideStart = true;
+                            self_.guideType = 4;
+
+                            self_.StartCoroutine(self_.showUseSkillGuide("你是猴子搬来的救兵吗？\n风火轮可以消灭最后一行妖怪"));
+                        }
+                        YieldDefault(1);
+                        break;
+
+                    case 1:
+                        break;
+                }
+                return false;
+            }
+
+            /// <summary>
+            /// Ends the coroutine when no skill-4 guide is pending. Otherwise it resumes at state 4
+            /// after 3 s.
+            /// </summary>
+            private bool CheckSkill4Guide()
+            {
+                if (!self_.canGuideSkill4)
+                {
+                    YieldDefault(1);
+                    return false;
+                }
+                return Yield(4, new WaitForSeconds(3f));
+            }
+        }
+    }
+
+    [Serializable]
+    internal sealed partial class cj : Boo.Lang.GenericGenerator<WaitForSeconds>
+    {
+        internal int xj;
+        internal JewelGameLogicControl xk;
+
+        /// <summary>
+        /// Both values are stored and handed to each new enumerator, so every enumeration starts
+        /// with the same skill id and owner.
+        /// </summary>
+        public cj(int skillId, JewelGameLogicControl self_)
+        {
+            xj = skillId;
+            xk = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new ck(xj, xk);
+        }
+
+        [Serializable]
+        internal sealed partial class ck : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        {
+            internal Vector3 xl;
+            internal Vector3 xm;
+            internal Vector3 xn;
+            internal Vector3 xo;
+
+            internal int xp;
+            internal int xq;
+            internal int xr;
+            internal int xs;
+            internal int[] xt;
+            internal int xu;
+            internal AllCheckResultInfo xv;
+            internal int xw;
+            internal int xx;
+            internal int xy;
+            internal JewelGameLogicControl xz;
+
+            public ck(int skillId, JewelGameLogicControl self_)
+            {
+                xy = skillId;
+                xz = self_;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+
+public class LevelTypeInfo {
+	public bool isTime;
+	public int time;
+	public int step;
+	public LevelModelInfo levelMode;
+	public LevelTagInfo levelTag;
+}

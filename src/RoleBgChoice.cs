@@ -1,0 +1,132 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class RoleBgChoice : MonoBehaviour
+{
+    [NonSerialized]
+    public static GameObject[] notChoiceRoles;
+    private int count;
+    private float time;
+
+    public RoleBgChoice()
+    {
+    }
+
+    public virtual void Start()
+    {
+        // The three backgrounds are looked up by scene name; any missing one leaves a null entry
+        // here.
+        notChoiceRoles = new GameObject[3] {GameObject.Find("level_ready_role_p1_bg"),GameObject.Find("level_ready_role_p2_bg"),GameObject.Find("level_ready_role_p3_bg")};
+    }
+
+    public virtual void Update()
+    {
+        RoleBgChoice self_ = this;
+        // This starts a new coroutine every frame while the array is non-empty, so several run at
+        // once and each advances the shared time counter.
+        if (!(RuntimeServices.EqualityOperator(notChoiceRoles, null)) && ((notChoiceRoles).Length) > 0)
+        {
+            StartCoroutine_Auto(self_.changeAnim(notChoiceRoles));
+        }
+
+    }
+
+    private System.Collections.IEnumerator changeAnim(GameObject[] roles)
+    {
+        // count is never changed in this class, so the loop keeps animating roles[0] only and
+        // never ends.
+        while (count < roles.Length)
+        {
+            notChoiceAnim(roles[count]);
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Steps through a looping wobble keyed on the accumulated time, in 1/12 s bands: 1x1, 1.1x1,
+    /// 1.2x1, 1.2x1.1, 1.1x1.2, 1.1x1.1.
+    /// </summary>
+    private void notChoiceAnim(GameObject gameObject)
+    {
+        time = (time) + (Time.deltaTime);
+        Vector3 scale;
+        if (!(time >= 0.083333336f))
+        {
+            int num = 1;
+            scale = gameObject.transform.localScale;
+            scale.x = num;
+            gameObject.transform.localScale = scale;
+            int num2 = 1;
+            scale = gameObject.transform.localScale;
+            scale.y = num2;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time >= 0.16666667f))
+        {
+            float num3 = 1.1f;
+            scale = gameObject.transform.localScale;
+            scale.x = num3;
+            gameObject.transform.localScale = scale;
+            int num4 = 1;
+            scale = gameObject.transform.localScale;
+            scale.y = num4;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time >= 0.25f))
+        {
+            float num5 = 1.2f;
+            scale = gameObject.transform.localScale;
+            scale.x = num5;
+            gameObject.transform.localScale = scale;
+            int num6 = 1;
+            scale = gameObject.transform.localScale;
+            scale.y = num6;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time >= 0.33333334f))
+        {
+            float num7 = 1.2f;
+            scale = gameObject.transform.localScale;
+            scale.x = num7;
+            gameObject.transform.localScale = scale;
+            float num8 = 1.1f;
+            scale = gameObject.transform.localScale;
+            scale.y = num8;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time >= 0.41666666f))
+        {
+            float num9 = 1.1f;
+            scale = gameObject.transform.localScale;
+            scale.x = num9;
+            gameObject.transform.localScale = scale;
+            float num10 = 1.2f;
+            scale = gameObject.transform.localScale;
+            scale.y = num10;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time >= 0.5f))
+        {
+            float num11 = 1.1f;
+            scale = gameObject.transform.localScale;
+            scale.x = num11;
+            gameObject.transform.localScale = scale;
+            float num12 = 1.1f;
+            scale = gameObject.transform.localScale;
+            scale.y = num12;
+            gameObject.transform.localScale = scale;
+        }
+        else if (!(time <= 1.2f))
+        {
+            time = 0;
+        }
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class TeamGoAnimation : MonoBehaviour
+{
+    [NonSerialized]
+    private const float needChangeTime = 0.2f;
+    [NonSerialized]
+    private static float overTime = 0.6f;
+    public Sprite[] sprites;
+    private SpriteRenderer teamRenderer;
+    private float time;
+
+    public TeamGoAnimation()
+    {
+    }
+
+    public virtual void changeSpeed()
+    {
+    }
+
+    public virtual void Start()
+    {
+        teamRenderer = (SpriteRenderer) GetComponent(typeof (SpriteRenderer));
+        teamRenderer.sprite = sprites[0];
+        // The cycle length follows the sprite count, e.g. 3 sprites give 0.6 s. overTime is
+        // static, so the last instance to start sets it for every instance.
+        overTime = (needChangeTime) * ((sprites).Length);
+    }
+
+    public virtual void Update()
+    {
+        time = (time) + (Time.deltaTime);
+        if (!(time <= overTime))
+        {
+            time = 0;
+        }
+
+        // Index = time / 0.2 s; the check drops the one frame where time equals the cycle end
+        // exactly.
+        int num = (int) ((time) / (needChangeTime));
+        if (num < ((sprites).Length))
+        {
+            teamRenderer.sprite = sprites[num];
+        }
+
+    }
+
+    public virtual void Main()
+    {
+    }
+}
