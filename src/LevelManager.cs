@@ -157,7 +157,7 @@ public class LevelManager
 	/// </summary>
 	public virtual int isWin(LevelInfo levelInfo, int resultScore, DeleteMonsterInfo[] deleteMonstersResult, SpacialMonsterInfo[] spacialMonstersResult, int protectedNum, int iceNum)
 	{
-		if (levelInfo.getTypeInfo().levelMode.mode == (int)LevelMode.SCORE)
+		if (levelInfo.getTypeInfo().levelMode.mode == LevelModelTypeInfo.SCORE)
 		{
 			if (resultScore < levelInfo.getScore())
 			{
@@ -169,7 +169,7 @@ public class LevelManager
 			}
 
 		}
-		else if (levelInfo.getTypeInfo().levelMode.mode == (int)LevelMode.COLLECT_MONSTER)
+		else if (levelInfo.getTypeInfo().levelMode.mode == LevelModelTypeInfo.DELETEMONSTER)
 		{
 			for (int i = 0; i < deleteMonstersResult.Length; i++)
 			{
@@ -186,7 +186,7 @@ public class LevelManager
 
 			return 1;
 		}
-		else if (levelInfo.getTypeInfo().levelMode.mode == (int)LevelMode.COLLECT_SPACIAL)
+		else if (levelInfo.getTypeInfo().levelMode.mode == LevelModelTypeInfo.DROP_ITEM)
 		{
 			for (int i = 0; i < spacialMonstersResult.Length; i++)
 			{
@@ -203,7 +203,7 @@ public class LevelManager
 
 			return 1;
 		}
-		else if (levelInfo.getTypeInfo().levelMode.mode == (int)LevelMode.PROTECT)
+		else if (levelInfo.getTypeInfo().levelMode.mode == LevelModelTypeInfo.PROTECT_MONSTER_SAVE)
 		{
 			if (protectedNum > 0)
 			{
@@ -217,7 +217,7 @@ public class LevelManager
 
 			return 1;
 		}
-		else if (levelInfo.getTypeInfo().levelMode.mode == (int)LevelMode.BREAK_ICE)
+		else if (levelInfo.getTypeInfo().levelMode.mode == LevelModelTypeInfo.CLEAN_ICE)
 		{
 			if (iceNum > 0)
 			{
