@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Guide object that removes itself after 2 seconds.
+/// Guide object that removes itself after 2 seconds and lets the 60-second board (BoardControl) start.
 /// </summary>
 [System.Serializable]
 public class Level1GuideCOntrol : MonoBehaviour
@@ -25,6 +25,7 @@ public class Level1GuideCOntrol : MonoBehaviour
 	{
 		time += Time.deltaTime;
 		if(time>overTime){
+			BoardControl.gameState = GameState.WaitingPlaying;
 			DestroyObject(gameObject);
 		}
 	}
