@@ -12,6 +12,10 @@ namespace Host
         static readonly Dictionary<string, int> lengths = new Dictionary<string, int>
         {
             ["CloudContorl.clouds"] = 7,
+            ["LevelCountManager.levelTipNums"] = 12,
+            ["LevelCountManager.levelCounts"] = 5,
+            ["BoardControl.enemys"] = 7,
+            ["BoardControl.positions"] = 49,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>
