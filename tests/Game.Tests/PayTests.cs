@@ -1,0 +1,74 @@
+// Issue 7's payment jobs: the pay screen's buttons, the Java side's unpaid answers, and what each pay point grants.
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PayTests
+    {
+        [Fact]
+        public void PayScreenButtonsAskForPointsOneToFiveAndBackGoesToTheMap()
+        {
+            using (Play play = new Play().Start("PayScene"))
+            {
+                play.Do("wait 2");
+                string[] buttons = { "pay_btn_2_yuan", "pay_btn_4_yuan", "pay_btn_6_yuan", "pay_btn_8_yuan", "pay_btn_10_yuan" };
+                for (int i = 0; i < buttons.Length; i++)
+                {
+                    play.Do("click " + buttons[i], "wait 0.5");
+                    Assert.Contains("[java] pay(0, " + (i + 1) + ", ", play.Text);
+                    Assert.Contains("Main Camera.failPay(" + (i + 1) + ")", play.Text);
+                }
+                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
+                play.Do("click pay_back_btn", "wait 1.5");
+                Assert.Contains("[scene] MapLoadScene", play.Text);
+            }
+        }
+
+        [Fact]
+        public void EveryPayPointIsAnsweredUnpaidAndOnlyTheFreeGiftsAreGivenAnyway()
+        {
+            using (Play play = new Play().Start("PayScene"))
+            {
+                for (int n = 1; n <= 23; n++)
+                {
+                    GameData.getPayInstance().pay(n);
+                    Assert.Equal(XyGamePay.PAY_REQUEST, XyGamePay.payState);
+                    play.Do("wait 0.1");
+                    Assert.Equal(XyGamePay.PAY_FAIL, XyGamePay.payState);
+                    Assert.Contains("Main Camera.failPay(" + n + ")", play.Text);
+                    Assert.Equal(n < 13 ? 0 : n == 13 ? 2000 : 4000, PlayerPrefs.GetInt("playerGold"));
+                    Assert.Equal(n < 15 ? 0 : 1, PlayerPrefs.GetInt("playerSkill8"));
+                }
+                Assert.Equal(0, PlayerPrefs.GetInt("ExtendStep") + PlayerPrefs.GetInt("ExtendTime") + PlayerPrefs.GetInt("BuyGoldLevel"));
+            }
+        }
+
+        [Fact]
+        public void SuccessPayGrantsWhatEachPayPointGives()
+        {
+            // point: gold added, skill 8 added, ExtendStep, ExtendTime, BuyGoldLevel (notes/pay-points.md)
+            int[][] grants = {
+                null, new[] { 2000, 0, 0, 0, 0 }, new[] { 4000, 0, 0, 0, 0 }, new[] { 6000, 0, 0, 0, 0 }, new[] { 8000, 0, 0, 0, 0 },
+                new[] { 10000, 0, 0, 0, 0 }, new[] { 0, 0, 0, 0, 0 }, new[] { 0, 0, 0, 0, 0 }, new[] { 10000, 0, 0, 0, 0 },
+                new[] { 0, 0, 5, 0, 0 }, new[] { 10000, 0, 0, 0, 0 }, new[] { 0, 3, 0, 0, 0 }, new[] { 10000, 0, 0, 0, 0 },
+                new[] { 2000, 0, 0, 0, 0 }, new[] { 2000, 0, 0, 0, 0 }, new[] { 0, 1, 0, 0, 0 }, new[] { 0, 0, 5, 0, 0 },
+                new[] { 0, 0, 0, 0, 1 }, new[] { 0, 0, 0, 15, 0 }, new[] { 0, 0, 0, 15, 0 }, new[] { 0, 0, 0, 15, 0 },
+                new[] { 0, 0, 5, 0, 0 }, new[] { 0, 0, 0, 0, 0 }, new[] { 0, 0, 0, 0, 0 },
+            };
+            using (Play play = new Play().Start("PayScene"))
+            {
+                for (int n = 1; n <= 23; n++)
+                {
+                    int gold = PlayerPrefs.GetInt("playerGold"), skill = PlayerPrefs.GetInt("playerSkill8");
+                    foreach (string key in new[] { "ExtendStep", "ExtendTime", "BuyGoldLevel" }) PlayerPrefs.SetInt(key, 0);
+                    GameData.getPayInstance().successPay(n.ToString());
+                    Assert.Equal(XyGamePay.PAY_SUCCESS, XyGamePay.payState);
+                    int[] got = { PlayerPrefs.GetInt("playerGold") - gold, PlayerPrefs.GetInt("playerSkill8") - skill,
+                        PlayerPrefs.GetInt("ExtendStep"), PlayerPrefs.GetInt("ExtendTime"), PlayerPrefs.GetInt("BuyGoldLevel") };
+                    Assert.True(string.Join(",", grants[n]) == string.Join(",", got), "pay point " + n + ": " + string.Join(",", got));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,134 @@
+// Issue 7's screens: the tip dialog, about, the transition into the next level, the level-ready roles and the 60-second board.
+using System.Collections.Generic;
+using Host;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ScreenTests
+    {
+        static GameObject OpenTip(string tipName)
+        {
+            // As MapTestMoveControl.openTip and TransitionControl.openPayTip open it.
+            GameObject tip = (GameObject)Object.Instantiate(Resources.Load<GameObject>("prefabs/TipPrefab"), new Vector3(0, 0, 0), Quaternion.identity);
+            tip.name = tipName;
+            tip.GetComponent<TipControl>().tipName = tipName;
+            return tip;
+        }
+
+        [Fact]
+        public void TipDialogShowsItsTextAndItsButtonsAct()
+        {
+            using (Play play = new Play().Start("AboutScene"))
+            {
+                GameObject tip = OpenTip("5");
+                play.Do("wait 0.1");
+                Assert.Equal(PayInfo.getPayInfo(5).getPropDesc(), tip.GetComponent<TipControl>().msg.text);
+                Assert.Equal(XyGamePay.PAY_REQUEST, XyGamePay.payState);
+                play.Do("click tip_cancel", "wait 0.5");
+                Assert.Equal(XyGamePay.PAY_FAIL, XyGamePay.payState);
+                Assert.False(tip.activeSelf);
+                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
+
+                tip = OpenTip("quitTip");
+                play.Do("wait 0.1");
+                Assert.Equal("点击确定退出游戏！", tip.GetComponent<TipControl>().msg.text);
+                Assert.False(tip.GetComponent<TipControl>().tipGold.activeSelf);
+                play.Do("click tip_ok", "wait 0.5");
+                Assert.Contains("quit ok\n[quit]", play.Text.Replace("\r", ""));
+            }
+        }
+
+        [Fact]
+        public void AboutBackReturnsToTheMap()
+        {
+            using (Play play = new Play().Start("AboutScene"))
+            {
+                play.Do("click about_back", "wait 0.3");
+                Assert.Equal("MapScene", Engine.LoadedLevel);
+            }
+        }
+
+        [Fact]
+        public void TransitionAfterAWinMakesItsOfferOnceAndGoesIntoTheNextLevel()
+        {
+            using (Play play = new Play())
+            {
+                PlayerPrefs.Open(play.PrefsFile);
+                PlayerPrefs.SetInt("playerTargetLevelId", 3);
+                PlayerPrefs.SetInt("playerCurrentLevelId", 4);
+                PlayerPrefs.SetInt("currentResult", 1);
+                play.Start("TransitionScene").Do("wait 1.5");
+                Assert.Equal("levelTipNums3", Play.Find<SpriteRenderer>("levelCounts2").sprite.name);
+                Assert.Equal(MapDesc.getLevelDesc(4)[1], Play.Find<GUIText>("levelDesc1").text);
+                play.Do("wait 2");
+                Assert.Contains("[java] pay(0, 10, 3, new)", play.Text);
+                Assert.Contains("[scene] JewelScene", play.Text);
+                Assert.Equal(4, PlayerPrefs.GetInt("playerTargetLevelId"));
+                Assert.Equal(1, PlayerPrefs.GetInt("show310"));
+                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
+            }
+        }
+
+        [Fact]
+        public void LevelReadyAnimatesTheRoleBackground()
+        {
+            using (Play play = new Play().Start("ReadyLoadScene"))
+            {
+                play.Do("wait 0.1");
+                Assert.Equal("LevelReadyScene", Engine.LoadedLevel);
+                HashSet<float> scales = new HashSet<float>();
+                for (int i = 0; i < 15; i++)
+                {
+                    play.Do("wait 0.04");
+                    scales.Add(GameObject.Find("level_ready_role_p1_bg").transform.localScale.x);
+                }
+                Assert.True(scales.Count > 1);
+            }
+        }
+
+        [Fact]
+        public void BoardSwipesClearCountsDownAndSavesTheResult()
+        {
+            using (Play play = new Play())
+            {
+                PlayerPrefs.Open(play.PrefsFile);
+                PlayerPrefs.SetInt("playerTargetLevelId", 1);
+                PlayerPrefs.SetInt("playerCurrentLevelId", 1);
+                play.Start("BoardScene").Do("wait 7");
+                Assert.Equal("", Play.Find<GUIText>("gameCountdownGUIText").text);
+                // Seed 1 puts 4s at row 0, columns 2, 4 and 5: moving column 3 left makes a chain.
+                play.Do("wait 1", "swipe 0 1.8 -1 1.8", "wait 3");
+                Assert.Equal("300", Play.Find<GUIText>("gameScoreGUIText").text);
+                Assert.Equal("56", Play.Find<GUIText>("gameCountdownGUIText").text);
+                play.Do("wait 57");
+                Assert.Equal("BoardScene", Engine.LoadedLevel);
+                play.Do("wait 20");
+                Assert.Equal("LevelResultScene", Engine.LoadedLevel);
+                Assert.True(PlayerPrefs.GetInt("currentScore") > 300);
+                Assert.Equal(1, PlayerPrefs.GetInt("currentResult"));
+            }
+        }
+
+        [Fact]
+        public void BoardSkillsClearTheMiddleAndPlayTheHintedSwaps()
+        {
+            using (Play play = new Play().Start("BoardScene"))
+            {
+                play.Do("wait 8");
+                BoardControl board = Play.Find<BoardControl>("board");
+                board.StartCoroutine(board.swapSkill());
+                play.Do("wait 0.4");
+                int score = int.Parse(Play.Find<GUIText>("gameScoreGUIText").text);
+                Assert.True(score > 0);
+                play.Do("wait 10");
+                score = int.Parse(Play.Find<GUIText>("gameScoreGUIText").text);
+                // The skill blasts the 3x3 middle: nine cells at 100 * 2^(6-3) each.
+                Assert.True(board.checkSkill(1));
+                play.Do("wait 0.1");
+                Assert.Equal(score + 7200, int.Parse(Play.Find<GUIText>("gameScoreGUIText").text));
+            }
+        }
+    }
+}
