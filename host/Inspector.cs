@@ -12,6 +12,12 @@ namespace Host
         static readonly Dictionary<string, int> lengths = new Dictionary<string, int>
         {
             ["CloudContorl.clouds"] = 7,
+            ["LevelResultInfoManager.startRender"] = 3,
+            ["LevelResultInfoManager.resultScoreNum"] = 11,
+            ["LevelResultInfoManager.resultScoreObj"] = 9,
+            ["LevelResultInfoManager.rewardGoldNum"] = 4,
+            ["RewardResultControl.resultScoreNum"] = 11,
+            ["RewardResultControl.resultScoreObj"] = 9,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>
