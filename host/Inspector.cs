@@ -16,6 +16,12 @@ namespace Host
             ["LevelCountManager.levelCounts"] = 5,
             ["BoardControl.enemys"] = 7,
             ["BoardControl.positions"] = 49,
+            ["LevelResultInfoManager.startRender"] = 3,
+            ["LevelResultInfoManager.resultScoreNum"] = 11,
+            ["LevelResultInfoManager.resultScoreObj"] = 9,
+            ["LevelResultInfoManager.rewardGoldNum"] = 4,
+            ["RewardResultControl.resultScoreNum"] = 11,
+            ["RewardResultControl.resultScoreObj"] = 9,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>
