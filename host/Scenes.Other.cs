@@ -6,17 +6,8 @@ namespace Host
 {
     public static partial class Scenes
     {
-        /// <summary>A scene started on its own (--scene) finds GameData as the menu leaves it (MenuTouchControl.initGameMsg).</summary>
-        static void MenuData()
-        {
-            if (GameData.getPlayerMsg() != null) return;
-            GameData.init(new XyPlayerMsgImpl(), new XyGameMsgImpl(), new XyResultMsgImpl());
-            GameData.init(new XyGamePay());
-        }
-
         static void PayScene()
         {
-            MenuData();
             GameObject pay = Obj("pay", typeof(PayControl));
             foreach (string button in new[] { "pay_back_btn", "pay_btn_2_yuan", "pay_btn_4_yuan", "pay_btn_6_yuan", "pay_btn_8_yuan", "pay_btn_10_yuan" })
                 Child(pay, button);
@@ -29,7 +20,6 @@ namespace Host
 
         static void TransitionScene()
         {
-            MenuData();
             ClipEvents.On(Obj("level_count", typeof(LevelCountManager)), "AfterShowCountAnimEvent", 1f);
             GameObject wukong = Obj("transition", typeof(TransitionControl)).GetComponent<TransitionControl>().wukong;
             wukong.AddComponent<WukongMoveEndEvent>();
@@ -54,7 +44,6 @@ namespace Host
 
         static void BoardScene()
         {
-            MenuData();
             GameObject board = Obj("board", typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(AudioSource), typeof(BoardControl));
             SpriteRenderer[] positions = board.GetComponent<BoardControl>().positions;
             for (int i = 0; i < positions.Length; i++) positions[i].transform.position = new Vector3(-2.7f + 0.9f * (i % 7), 1.8f - 0.9f * (i / 7), 0);

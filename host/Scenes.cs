@@ -10,13 +10,22 @@ namespace Host
     {
         public static void Build(string name)
         {
-            GameObject camera = Obj("Main Camera", typeof(Camera), typeof(XyGamePay));
+            Obj("Main Camera", typeof(Camera), typeof(XyGamePay));
             Obj("SoundWordManager", typeof(AudioSource), typeof(SoundWordManager));
             Obj("SoundManager", typeof(AudioSource), typeof(SoundManager));
             Obj("AudioManager", typeof(AudioSource), typeof(AudioManager));
+            MenuData();
             MethodInfo scene = typeof(Scenes).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
             if (scene == null) Engine.Log("[host] no scene table entry for " + name);
             else scene.Invoke(null, null);
+        }
+
+        /// <summary>A scene started on its own (--scene) finds GameData as the menu leaves it (MenuTouchControl.initGameMsg).</summary>
+        static void MenuData()
+        {
+            if (GameData.getPlayerMsg() != null) return;
+            GameData.init(new XyPlayerMsgImpl(), new XyGameMsgImpl(), new XyResultMsgImpl());
+            GameData.init(new XyGamePay());
         }
 
         /// <summary>A scene object with a sprite renderer and the given scripts (their inspector fields filled).</summary>
