@@ -12,6 +12,9 @@ namespace Host
         static readonly Dictionary<string, int> lengths = new Dictionary<string, int>
         {
             ["CloudContorl.clouds"] = 7,
+            ["MapLevelControl.levelCount"] = 2, ["MapLevelControl.levelStars"] = 3, ["MapLevelControl.levelNums"] = 10,
+            ["MapCurrentLevelControl.levelCount"] = 2, ["MapCurrentLevelControl.levelStars"] = 3, ["MapCurrentLevelControl.levelNums"] = 10,
+            ["MapNextLevelControl.levelCount"] = 2, ["MapNextLevelControl.levelStars"] = 3, ["MapNextLevelControl.levelNums"] = 10,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>

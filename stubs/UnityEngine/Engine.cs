@@ -57,7 +57,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, coroutine and pending call, and sets time and the random seed anew.</summary>
         public static void Reset(int seed)
         {
-            foreach (GameObject go in objects) go.destroyed = true;
+            foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
             objects.Clear(); toDestroy.Clear(); coroutines.Clear(); nextFrame.Clear();
             Frame = 0; Now = 0; levelLoadTime = 0; pendingLevel = null; LoadedLevel = ""; QuitRequested = false;
             Input.Clear();
