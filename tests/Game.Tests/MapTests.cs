@@ -73,12 +73,11 @@ namespace Game.Tests
                 Assert.Equal(1, PlayerPrefs.GetInt("firstTip"));
                 Assert.Null(GameObject.Find("tipFinger"));
 
-                Map(play, 12);
+                Map(play);
                 bg = Play.Find<Transform>("mapBgLayer");
-                Assert.Equal(-2.4f, bg.position.y, 3);
                 play.Do("swipe 0 400 0 0");
-                Assert.Equal(-7.9f, bg.position.y, 3);
-                Assert.Equal(-7.9f + 2.4f, Marker<Transform>("level12").position.y, 3);
+                Assert.Equal(-5.5f, bg.position.y, 3);
+                Assert.Equal(-5.5f - 2.55f, Marker<Transform>("level1").position.y, 3);
                 play.Do("swipe 0 0 0 800");
                 Assert.Equal(0, bg.position.y);
                 Assert.Equal(2.5f, Play.Find<Transform>("mapStone").position.y);
