@@ -22,6 +22,9 @@ namespace Host
             ["LevelResultInfoManager.rewardGoldNum"] = 4,
             ["RewardResultControl.resultScoreNum"] = 11,
             ["RewardResultControl.resultScoreObj"] = 9,
+            ["MapLevelControl.levelCount"] = 2, ["MapLevelControl.levelStars"] = 3, ["MapLevelControl.levelNums"] = 10,
+            ["MapCurrentLevelControl.levelCount"] = 2, ["MapCurrentLevelControl.levelStars"] = 3, ["MapCurrentLevelControl.levelNums"] = 10,
+            ["MapNextLevelControl.levelCount"] = 2, ["MapNextLevelControl.levelStars"] = 3, ["MapNextLevelControl.levelNums"] = 10,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>

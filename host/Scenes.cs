@@ -14,18 +14,21 @@ namespace Host
             Obj("SoundWordManager", typeof(AudioSource), typeof(SoundWordManager));
             Obj("SoundManager", typeof(AudioSource), typeof(SoundManager));
             Obj("AudioManager", typeof(AudioSource), typeof(AudioManager));
-            MenuData();
+            if (name != "CompanyScene" && name != "MenuScene") MenuData();
             MethodInfo scene = typeof(Scenes).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
             if (scene == null) Engine.Log("[host] no scene table entry for " + name);
             else scene.Invoke(null, null);
         }
 
-        /// <summary>A scene started on its own (--scene) finds GameData as the menu leaves it (MenuTouchControl.initGameMsg).</summary>
+        /// <summary>A scene started on its own (--scene) finds GameData and the player as the menu leaves them (MenuTouchControl.initGameMsg).</summary>
         static void MenuData()
         {
-            if (GameData.getPlayerMsg() != null) return;
-            GameData.init(new XyPlayerMsgImpl(), new XyGameMsgImpl(), new XyResultMsgImpl());
-            GameData.init(new XyGamePay());
+            if (GameData.getPlayerMsg() == null)
+            {
+                GameData.init(new XyPlayerMsgImpl(), new XyGameMsgImpl(), new XyResultMsgImpl());
+                GameData.init(new XyGamePay());
+            }
+            if (!PlayerPrefs.HasKey("firstLogin")) GameData.getPlayerMsg().initPlayer();
         }
 
         /// <summary>A scene object with a sprite renderer and the given scripts (their inspector fields filled).</summary>
