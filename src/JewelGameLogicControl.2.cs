@@ -121,7 +121,7 @@ public partial class JewelGameLogicControl {
     /// Dims all 49 board cells with black boxes. Indices listed in showPositions are left
     /// uncovered, and an empty array covers every cell. The board mask is chosen by guideType.
     /// </summary>
-    public override void levelTipBlackBox(int[] showPositions)
+    public virtual void levelTipBlackBox(int[] showPositions)
     {
         levelGuideBlackBoxs = new GameObject[49];
         for (int i = 0; i < 49; i++)
@@ -170,7 +170,7 @@ public partial class JewelGameLogicControl {
         cloudScript.openCloud();
     }
    
-      public override void initAudio( )
+      public virtual void initAudio( )
     {Component[] audios = GetComponents(typeof(AudioSource));
     }
 
@@ -195,7 +195,7 @@ public partial class JewelGameLogicControl {
     /// Reads the open skills into id and price arrays. The sprite loop indexes ids by renderer, so
     /// the level must open at least as many skills as there are skill renderers.
     /// </summary>
-    public override void initSkillInfo()
+    public virtual void initSkillInfo()
     {
         SkillInfo[] openSkill = levelInfo.getOpenSkills();
         int[] ids=new int[openSkill.Length];
@@ -239,7 +239,7 @@ public partial class JewelGameLogicControl {
    /// grows toward the bottom: row 6 gets 1/11 and row 0 gets 7/11. The intro tip starts one second
    /// later.
    /// </summary>
-   public override IEnumerator  initBoard( )
+   public virtual IEnumerator  initBoard( )
     {
         if (guideManager.isWorking())
             jewelGameLogic.setJewels(guideManager.getJewels());
@@ -267,7 +267,7 @@ public partial class JewelGameLogicControl {
         yield return new WaitForSeconds(2.9f);
         StartCoroutine(startGameNow());
     }
-     public override void Update() {
+     public virtual void Update() {
 
         // The level music starts once, on the first frame where AudioManager exists. Time levels
         // get a different track from step levels.
@@ -596,7 +596,7 @@ public partial class JewelGameLogicControl {
         else
             countdownTimer = 0;
     }
-    public override IEnumerator endWorking( int step )
+    public virtual IEnumerator endWorking( int step )
     {
         // Waits 1.6 seconds before saving the result. The level id, score and step are written to
         // PlayerPrefs first. The score is then read back from PlayerPrefs and passed on, so the
@@ -606,7 +606,7 @@ public partial class JewelGameLogicControl {
         PlayerPrefs.SetInt("score", jewelGameLogic.getScoreManager().getScores());
         PlayerPrefs.SetInt("stepId", step);
         gameState = GameState.End;
-			// A step of 0 is passed as the success flag. Every call in this file passes 0.
+			// A step of 0 means no moves are left for the end bonus.
 			gameFinishUpdatePlayerInfo(GameData.getPlayerMsg().getPlayerInfo(),step==0,PlayerPrefs.GetInt("score"));
 		
     }
@@ -615,7 +615,7 @@ public partial class JewelGameLogicControl {
      /// Every 6 seconds the two pieces of a suggested move are highlighted. A voice line plays 25%
      /// of the time.
      /// </summary>
-     public override void dealNotify() {
+     public virtual void dealNotify() {
         notifyTime += Time.deltaTime;
         if (notifyTime > 6)
         {
@@ -628,7 +628,7 @@ public partial class JewelGameLogicControl {
     /// <summary>
     /// Both positions index monsterItems, so they must be valid board indices.
     /// </summary>
-    public override  void  notifyObjectAnimation(int position1, int position2)
+    public virtual void  notifyObjectAnimation(int position1, int position2)
     {
         GameObject.Instantiate(notifyPrefab, monsterItems[position1].getTransform().position, Quaternion.identity);
          GameObject.Instantiate(notifyPrefab, monsterItems[position2].getTransform().position, Quaternion.identity);

@@ -6,7 +6,7 @@ public partial class JewelGameLogicControl
 	/// <summary>
 	/// 扫描触摸
 	/// </summary>
-	public override void scanTouch()
+	public virtual void scanTouch()
 	{
 		if (Input.touchCount > 0) {
 			// Touch 0's phase decides the gesture, but the position comes from
@@ -62,15 +62,15 @@ public partial class JewelGameLogicControl
 					// upward while row index grows downward, so an upward drag subtracts 7.
 					if (Mathf.Abs(changeX) >= Mathf.Abs(changeY)) {
 						if (changeX > 0) {
-							StartCoroutine(swap(beginPosition, beginPosition + 1));
+							StartCoroutine(monsterItemChain(beginPosition, beginPosition + 1));
 						}else {
-							StartCoroutine(swap(beginPosition, beginPosition - 1));
+							StartCoroutine(monsterItemChain(beginPosition, beginPosition - 1));
 						}
 					} else {
 						if (changeY > 0) {
-							StartCoroutine(swap(beginPosition, beginPosition - 7));
+							StartCoroutine(monsterItemChain(beginPosition, beginPosition - 7));
 						}else {
-							StartCoroutine(swap(beginPosition, beginPosition + 7));
+							StartCoroutine(monsterItemChain(beginPosition, beginPosition + 7));
 						}
 					}
 					// Resetting here makes one drag fire at most one swap. Later Moved frames fall
@@ -86,15 +86,15 @@ public partial class JewelGameLogicControl
 					} else {
 						if (Mathf.Abs(changeX) >= Mathf.Abs(changeY)) {
 							if (changeX > 0) {
-								StartCoroutine(swap(beginPosition, beginPosition + 1));
+								StartCoroutine(monsterItemChain(beginPosition, beginPosition + 1));
 							}else {
-								StartCoroutine(swap(beginPosition, beginPosition - 1));
+								StartCoroutine(monsterItemChain(beginPosition, beginPosition - 1));
 							}
 						} else {
 							if (changeY > 0) {
-								StartCoroutine(swap(beginPosition, beginPosition - 7));
+								StartCoroutine(monsterItemChain(beginPosition, beginPosition - 7));
 							}else {
-								StartCoroutine(swap(beginPosition, beginPosition + 7));
+								StartCoroutine(monsterItemChain(beginPosition, beginPosition + 7));
 							}
 						}
 						touchState = TouchState.UnTouching;
@@ -109,7 +109,7 @@ public partial class JewelGameLogicControl
     /// <param name="touchX">屏幕坐标x</param>
     /// <param name="touchY">屏幕坐标y</param>
     /// <returns>索引位置</returns>
-	public override int getTouchPosition(float touchX, float touchY)
+	public virtual int getTouchPosition(float touchX, float touchY)
 	{
 		int colPosition = getTouchColPosition(touchX);
 		int rowPosition = getTouchRowPosition(touchY);
@@ -121,7 +121,7 @@ public partial class JewelGameLogicControl
 	/// </summary>
 	/// <param name="touchX">屏幕坐标x</param>
 	/// <returns>列索引位置（0~6）</returns>
-	public override int getTouchColPosition(float touchX)
+	public virtual int getTouchColPosition(float touchX)
 	{
 		// Column bands are 0.8 units wide and centred on -2.4..2.4 in steps of 0.8, matching
 		// getMonsterItemPosition. Anything left of -2 is column 0 and anything right of 2 is
@@ -149,7 +149,7 @@ public partial class JewelGameLogicControl
 	/// </summary>
 	/// <returns>行索引位置(0~6)</returns>
 	/// <param name="touchY">屏幕坐标y</param>
-	public override int getTouchRowPosition(float touchY)
+	public virtual int getTouchRowPosition(float touchY)
 	{
 		int rowPosition;
 		// Rows count top-down, so the lowest Y band is row 6. All bands are shifted by OFFSETY to
@@ -175,7 +175,7 @@ public partial class JewelGameLogicControl
 	/// <summary>
 	/// 交换两个游戏中相邻的宝石
 	/// </summary>
-	public override IEnumerator swapSkill()
+	public virtual IEnumerator swapSkill()
 	{
 		// The two positions come from jewelGameLogic's notify pair, not from the swipe arguments
 		// passed to swap.
@@ -295,7 +295,7 @@ public partial class JewelGameLogicControl
 			} 
 		}
 	}
-	public override IEnumerator swap(int position1, int position2)
+	public virtual IEnumerator swap(int position1, int position2)
 	{
 		//无移动进程，交换
 		if (notifyTime == 0) {
@@ -327,113 +327,17 @@ public partial class JewelGameLogicControl
 		TipControl tipControl = (TipControl)tip.GetComponent("TipControl");
 		tipControl.tipName = tipName;
 	}
-	public override IEnumerator updateUiByCheckResultInfo(AllCheckResultInfo allCheckResultInfo)
+	public virtual IEnumerator updateUiByCheckResultInfo(AllCheckResultInfo allCheckResultInfo)
 	{
-		// This flag is cleared only in the no-chain branch, so it stays true through cascades
-		// until a check finds nothing left.
-		updateUiByCheckIsWorking = true;
-		if (allCheckResultInfo.chainsList.Count > 0) {
-			// On time levels every clearing pass adds 3 seconds and shows the bonus text before
-			// redrawing.
-			if (levelInfo.getTypeInfo().isTime) {
-				// The undraw lock is held during the bonus display and the redraw, so nothing else
-				// draws the board meanwhile.
-				base.setUnDrawLock(true);
-				levelManager.setTime(levelManager.getTime() + 3);
-				SkillNumControl script = (SkillNumControl)GameObject.Find("sentence_ongame_time").GetComponent("SkillNumControl");
-				yield return StartCoroutine(script.showNum("time+3.png"));
-				yield return new WaitForSeconds(1f);
-				base.setUnDrawLock(false);
-			}
-			AudioManager.getInstance().PlayBulletSoundEffect();
-			base.setUnDrawLock(true);
-			//重绘逻辑
-			yield return StartCoroutine(base.redraw(allCheckResultInfo.maxStep));
-			yield return new WaitForSeconds(0.1f);
-			base.setUnDrawLock(false);
-		} else {
-			updateUiByCheckIsWorking = false;
-			//清除手指标注
-			ArrayList fingerObjArr = new ArrayList(GameObject.FindGameObjectsWithTag("FINGER_TAG")) ;
-			for (int i = 0; i < fingerObjArr.Count; i++) {
-				GameObject fingerObj = (GameObject)fingerObjArr[i];
-				Destroy(fingerObj);
-			}
-			//没有消除的情况下，判断一下该步是否能够挖出隐藏level
-			int potentialHiddenNum = jewelGameLogic.getPotentialHiddenNum();
-			if (potentialHiddenNum != -1) {
-				// One protected gem from the special list is dropped in per hidden slot. Each is
-				// staggered by 0.1 s in order.
-				for (int hiddenPotential = potentialHiddenNum; hiddenPotential > 0; hiddenPotential--) {
-					GameObject newMonsterObj = (GameObject)Instantiate(Resources.Load("prefabs/MonsterItemPrefab", typeof(GameObject)), 
-							new Vector3(0, 2.95f, 0), Quaternion.identity);
-					MonsterItem monsterScript = (MonsterItem)newMonsterObj.GetComponent("MonsterItem");
-					int position = jewelGameLogic.getHiddenLevelNewMonsterPosition();
-					// Index 0 is read on every pass, so the same Monster object is placed again
-					// each time.
-					Monster monster = jewelGameLogic.getSpacialMonsters()[0];
-					monster.setTarget(false);
-					monster.setRoundAble(false);
-					monster.setProtectedLevel(2);
-					monster.setProtectedNum(2);
-					jewelGameLogic.getMonsters()[position] = monster;
-					monsterItems[position] = monsterScript;
-					monsterScript.initMonsterItem(monster);
-					//开始执行延迟进入动画
-					Vector3 positionVector = getMonsterItemPosition(position);
-					StartCoroutine(monsterScript.moveOnEaseOutBounce(
-						new Vector3(positionVector.x, 2.95f, 0), 
-						positionVector, 
-						0.6f,
-						(jewelGameLogic.getPotentialHiddenNum() - hiddenPotential) * 0.1f));
-					newMonsterObj.transform.parent = GameObject.Find("board").transform;
-					//如果大于指定数目消除模式，则消除结束，跳关
-					int winResult = levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(),
-							jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(),
-							jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum());
-					if (winResult == (int)GameOverResult.WIN) {
-						StartCoroutine(endWorking(levelManager.getStep()));
-					}
-					yield return new WaitForSeconds(0.1f);
-				}
-			} else {
-				// Poll once a second while the board has no chains left or the game is not in
-				// ON_GAME state. On step levels, stop early once a loss is reported.
-				while (base.checkAll().Count == 0
-						|| !levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(),
-						jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(),
-						jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()).Equals((int)GameOverResult.ON_GAME)) {
-					if (!levelInfo.getTypeInfo().isTime && 
-							(levelManager.isLose(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(),
-							jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum())) == (int)GameOverResult.LOSE) {
-						break;
-					}
-					yield return new WaitForSeconds(1);
-				}
-				// A loss is checked before a win, so a last move that meets both conditions ends
-				// as a loss with 0 steps.
-				int loseResult = levelManager.isLose(levelInfo, jewelGameLogic.getScoreManager().getScores(),
-						jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), 
-						jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum());
-				if (loseResult == (int)GameOverResult.LOSE) {
-					StartCoroutine(endWorking(0));
-				} else {
-					int winResult = levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(),
-							jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(),
-							jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum());
-					if (winResult == (int)GameOverResult.WIN) {
-						StartCoroutine(endWorking(levelManager.getStep()));
-					}
-				}
-			}
-		}
+		// 消除、下落、补充的界面更新由 bw 生成器执行
+		return new bw(allCheckResultInfo, this).GetEnumerator();
 	}
 	/// <summary>
 	/// 用移动方法交换游戏盘上两个宝石
 	/// </summary>
 	/// <param name="position1">位置索引1.</param>
 	/// <param name="position2">位置索引2.</param>
-	public override void moveMonsterItemBySwap(int position1, int position2)
+	public virtual void moveMonsterItemBySwap(int position1, int position2)
 	{
 		// Both tweens run together for 0.15 s. Only positions animate, and the array slots are
 		// swapped separately by changeMonsterItem.
@@ -444,7 +348,7 @@ public partial class JewelGameLogicControl
 			getMonsterItemPosition(position1), 0.15f, 0));
 	}
 
-	public override void moveMonsterItemBySwapBack(int position1, int position2)
+	public virtual void moveMonsterItemBySwapBack(int position1, int position2)
 	{
 		// This is the reverse of moveMonsterItemBySwap: each gem goes from the other cell back to
 		// its own.
@@ -459,14 +363,14 @@ public partial class JewelGameLogicControl
 	/// </summary>
 	/// <param name="position1">位置索引1.</param>
 	/// <param name="position2">位置索引2.</param>
-	public override void changeMonsterItem(int position1, int position2)
+	public virtual void changeMonsterItem(int position1, int position2)
 	{
 		MonsterItem temp = monsterItems[position1];
 		monsterItems[position1] = monsterItems[position2];
 		monsterItems[position2] = temp;
 	}
 
-	public override void addFinger(int position1, int position2)
+	public virtual void addFinger(int position1, int position2)
 	{
 		Vector3 tmp1 = getMonsterItemPosition(position1);
 		Vector3 tmp2 = getMonsterItemPosition(position2);
@@ -478,7 +382,7 @@ public partial class JewelGameLogicControl
 				new Vector3(tmp2.x, tmp2.y - 0.7f, 0), 0.15f));
 	}
 
-	public override void addNewBullet(int position)
+	public virtual void addNewBullet(int position)
 	{
 		Vector3 newPosition = getMonsterItemPosition(position);
 		GameObject bullet = (GameObject)Instantiate(Resources.Load("prefabs/BulletPrefab", typeof(GameObject)), 
@@ -489,7 +393,7 @@ public partial class JewelGameLogicControl
 		StartCoroutine(script.move(newPosition, new Vector3(-2 + Random.Range(-10, 10) * 0.1f, 3.3f 
 				+ Random.Range(-3, 5) * 0.1f, 0), 1, 0));
 	}
-	public override MonsterItem addNewMonsterItem(int position, Monster monster, float delay)
+	public virtual MonsterItem addNewMonsterItem(int position, Monster monster, float delay)
 	{
 		Vector3 newPosition = getMonsterItemPosition(position);
 		item = (GameObject)Instantiate(Resources.Load("prefabs/MonsterItemPrefab", typeof(GameObject)), 
@@ -501,7 +405,7 @@ public partial class JewelGameLogicControl
 		return monsterScript;
 	}
 
-	public override Vector3 getMonsterItemPosition(int position)
+	public virtual Vector3 getMonsterItemPosition(int position)
 	{
 		int col = JewelGameLogic.getCol(position);
 		int row = JewelGameLogic.getRow(position);
@@ -510,7 +414,7 @@ public partial class JewelGameLogicControl
 		return new Vector3(-2.4f + col * 0.8f, 2.4f + OFFSETY - row * 0.8f, 0);
 	}
 
-	public override Vector3 getMonsterPosition(int position)
+	public virtual Vector3 getMonsterPosition(int position)
 	{
 		int col = JewelGameLogic.getCol(position);
 		int row = JewelGameLogic.getRow(position);
@@ -791,49 +695,15 @@ public partial class JewelGameLogicControl
 	}
 
 	private IEnumerator skillPressed(Transform button, string gameObjectStr, int skillId)
-	{	
-		if (XyPlayerMsgImpl.getPlayerSkillNum(skillId) <= 0) {
-			int nowSkillBoughtNum;
-			// -1 means never bought. It is stored as 0 first, so the count starts at 0.
-			if (XyPlayerMsgImpl.getPlayerSkillBought(skillId) == -1) {
-				XyPlayerMsgImpl.setPlayerSkillBought(skillId, 0);
-				nowSkillBoughtNum = XyPlayerMsgImpl.getPlayerSkillBought(skillId);
-			} else {
-				nowSkillBoughtNum = XyPlayerMsgImpl.getPlayerSkillBought(skillId);
-				// Purchases of one skill are capped at 5. After that the button does nothing.
-				if (nowSkillBoughtNum >= 5) {
-					yield break;
-				}
-			}
-			onPayProcess = true;
-			payPoint = 2;
-			//购买需要付费
-			if (levelInfo.getId() > 10) {
-				GameData.getPayInstance().pay(PizEnum.BUY_SKILL_SELL.getValue() + skillId);
-			} else {
-				GameData.getPayInstance().pay(PizEnum.BUY_SKILL.getValue() + skillId);
-			}
-			// The bought count goes up when payment is requested, not when it succeeds.
-			XyPlayerMsgImpl.setPlayerSkillBought(skillId, nowSkillBoughtNum + 1);			
-		} else {
-			StartCoroutine(btnAnimate(button, 0.1f, 0.2f));
-			yield return new WaitForSeconds(0.3f);
-			StartCoroutine(useSkill(skillId));			
-		}
+	{
+		// 技能按钮：已有技能直接使用，否则扣金币或付费购买（SkillButtonGenerator）
+		return new SkillButtonGenerator(button, skillId, this).GetEnumerator();
 	}
 
 	private IEnumerator useSkill(int skillId)
 	{
-		int oldSkillNum = XyPlayerMsgImpl.getPlayerSkillNum(skillId);
-		int nowSkillNum = oldSkillNum - 1;
-		playerFireCost();
-		// Clamped so a skill count never drops below zero.
-		if (nowSkillNum < 0) {
-			nowSkillNum = 0;
-		}
-		XyPlayerMsgImpl.setPlayerSkillNum(skillId, nowSkillNum);
-		yield return StartCoroutine(base.useSkill(skillId));
-		LeaderBoardManager.SpendSkill(skillId);
+		// 技能效果由 cj 生成器执行
+		return new cj(skillId, this).GetEnumerator();
 	}
 
 	private IEnumerator backPressed(Transform button)
@@ -873,7 +743,7 @@ public partial class JewelGameLogicControl
 		touchState = TouchState.UnTouching;
 	}
 	
-	public override IEnumerator moveOnEaseOutBounceStyle1(Transform moveTransform, 
+	public virtual IEnumerator moveOnEaseOutBounceStyle1(Transform moveTransform, 
 			Vector3 startPos, Vector3 endPos, float time, float waitTime)
 	{
 		float i = 0;

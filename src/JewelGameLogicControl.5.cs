@@ -507,6 +507,32 @@ public partial class JewelGameLogicControl : MonoBehaviour
             internal JewelGameLogicControl ui;
 
             public bn(JewelGameLogicControl self_) { ui = self_; }
+
+            /// <summary>
+            /// Same steps as initBoard: the guide's preset jewels replace the board while a guide
+            /// works, every cell gets its item with a delay that grows toward the top row, and the
+            /// game tip starts after one second (state 2).
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        ui.StartCoroutine_Auto(ui.showGameInfoTip());
+                        YieldDefault(1);
+                        return false;
+                }
+                if (ui.guideManager.isWorking()) ui.jewelGameLogic.setJewels(ui.guideManager.getJewels());
+                for (uf = 0; uf < ui.jewelGameLogic.getJewelGameBoard().getItemNumbers(); uf++)
+                {
+                    ug = JewelGameLogic.getCol(uf);
+                    uh = JewelGameLogic.getRow(uf);
+                    ui.monsterItems[uf] = ui.addNewMonsterItem(uf, ui.jewelGameLogic.getJewels()[uf], (6 - uh) * 1f / 11f + 1f / 11f);
+                }
+                return Yield(2, new WaitForSeconds(1f));
+            }
         }
     }
 }

@@ -2,56 +2,31 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-[System.Serializable]
 public partial class JewelGameLogicControl : MonoBehaviour {
 	int notifyPosition1;
 	int notifyPosition2;
-	public MonsterItem[] monsterItems;
 	JewelGameBoard  jewelGameBoard;
 	public GameObject monsterItemPrefab;
-	int notifyTime;
 	float waitTime;
-	bool isSwap;
-	JewelGameLogic jewelGameLogic;
 	
-	public GuideManager guideManager;
-	public LevelManager levelManager;
 	private int levelTargetNum;
-	public GameObject overPrefab;
 	private int len;
 	private int notifyStep;
 	private int score;
 	public GameObject skill0;
-	public GameObject skill1;
-	public GameObject skill2;
-	public GameObject skill3;
-	public GameObject skill4;
-	public GameObject skill0price;
-	public GameObject skill1price;
-	public GameObject skill2price;
-	public GameObject skill3price;
-	public GameObject doubleObj;
 	public TweenNumberUtil coinUpdateTween;
 	public TweenNumberUtil coinDeleteTween;
 	public GameObject newCoinItem;
-	LevelInfo levelInfo;
-	public GuideFinger guideFinger;
-	public GuideLightBox guideLightBox;
 	public GameObject guideGameLogicMask;
-	bool updateUiByCheckIsWorking;
 	bool isDoubleGold;
-	int rewardGold;
 	
-	bool onPayProcess;
 	float payTime;
-	int payPoint;
 	public GameObject guide2Obj;
 	public GameObject guide3Obj;
 	public GameObject guide7Obj;
 	public GameObject guide1Obj;
 	int lastSpecialCreateStep;
 	
-	int guideType;
 	int all_target_page1_num;
 	public Transform all_target_page1_obj;
 	public Transform all_target_page2_obj;
@@ -61,22 +36,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	public AudioClip myAudioClip;
 	
 	int guide7_last_skill_num;
-	public GameObject showGameInfoObj;
 	bool powerShow;
 	bool guide7_show;
-	
-	public void Start () {
-		guideManager = ((GuideManager)(gameObject.GetComponent("GuideManager")));
-		jewelGameLogic = new JewelGameLogic();
-		levelManager = new LevelManager();
-		levelInfo = GameData.getLevelInfo(StaticData.selectLevelId);
-		skill0.transform.localPosition = new Vector3(skill0.transform.localPosition.x, skill0.transform.localPosition.y + 400, skill0.transform.localPosition.z);
-		skill1.transform.localPosition = new Vector3(skill1.transform.localPosition.x, skill1.transform.localPosition.y + 400, skill1.transform.localPosition.z);
-		skill2.transform.localPosition = new Vector3(skill2.transform.localPosition.x, skill2.transform.localPosition.y + 400, skill2.transform.localPosition.z);
-		skill3.transform.localPosition = new Vector3(skill3.transform.localPosition.x, skill3.transform.localPosition.y + 400, skill3.transform.localPosition.z);
-		doubleObj.transform.localPosition = new Vector3(doubleObj.transform.localPosition.x, doubleObj.transform.localPosition.y + 400, doubleObj.transform.localPosition.z);
-		skill4.transform.localPosition = new Vector3(skill4.transform.localPosition.x, skill4.transform.localPosition.y + 400, skill4.transform.localPosition.z);
-	}
 	
 	/// <summary>
 	/// Builds the board views. While a guide is running, the board is first replaced by the guide's
@@ -96,22 +57,13 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Scales the tip in over 0.8 s. A second scale-out starts at 2.5 s and ends at 3.3 s. The 2.9
-	/// s wait means the game start is called while the tip is still shrinking.
+	/// Called when the level is over (endWorking): the moves left (stored as "stepId") become the
+	/// bonus, then the result is saved and the result scene follows.
 	/// </summary>
-	IEnumerator showGameInfoTip() {
-		this.showGameInfoObj = new GameObject();
-		this.showGameInfoObj = (GameObject)GameObject.Instantiate(((GameObject)(Resources.Load("prefabs/game_tip"))), new Vector3(0, 0, 0), Quaternion.identity);
-		StartCoroutine(sizeChange(showGameInfoObj,new Vector3(0, 0, 0), new Vector3(1f, 1f, 1f), 0.8f, 0));
-		StartCoroutine(sizeChange(showGameInfoObj, new Vector3(1f, 1f, 1f), new Vector3(0, 0, 0), 0.8f, 2.5f));
-		yield return new WaitForSeconds(2.9f);
-		StartCoroutine(startGameNow());
+	void gameFinishUpdatePlayerInfo(PlayerInfo playerInfo, bool noStepLeft, int score) {
+		StartCoroutine(endGameService(noStepLeft ? 0 : PlayerPrefs.GetInt("stepId")));
 	}
-	
-	IEnumerator startGameNow() {
-		yield return 1;
-	}
-	
+
 	/// <summary>
 	/// Ends the level. step is the number of moves left; when it is 0, the bonus part is skipped
 	/// and the result screen comes next.
@@ -323,162 +275,12 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Plays bomb effects and hides the exploded items, swaps item views to their new monsters, and
-	/// shows the combo effect. waitTime ends up set from the last result's step, (step + 1) / 11 s.
-	/// </summary>
-	IEnumerator updateUiByCheckResultInfo(AllCheckResultInfo allCheckResultInfo) {
-		Vector3 position1 = new Vector3(0, 0, 0);
-		Vector3 position2 = new Vector3(0, 0, 0);
-		Vector3 position3 = new Vector3(0, 0, 0);
-		int j = 0;
-		Vector3 createPosition = new Vector3(0, 0, 0);
-		GameObject bomAniObj = null;
-		LineBombAnimation lba = null;
-		bool changeShow = false;
-		float tmpWaitTime = 0;
-		int tmpNum = 0;
-		for(int i = 0;i < allCheckResultInfo.getCheckResultInfos().Count;i++) {
-			CheckResultInfo checkResultInfo = (CheckResultInfo)allCheckResultInfo.getCheckResultInfos()[i];
-			waitTime = (checkResultInfo.getStep() + 1) * 0.09090909f;
-			this.updateUiByCheckIsWorking = true;
-			position1 = this.getMonsterItemContainerPosition(checkResultInfo.getPosition1());
-			position2 = this.getMonsterItemContainerPosition(checkResultInfo.getPosition2());
-			position3 = this.getMonsterItemContainerPosition(checkResultInfo.getPosition3());
-			// The temporary object only carries the position; it is then replaced by the
-			// instantiated prefab placed there.
-			bomAniObj = new GameObject();
-			changeShow = false;
-			if(checkResultInfo.getMonster().getType() == Monster.TYPE_LINE_BOM) {
-				// getBomSwitch picks the direction: the line runs from position2 to position1,
-				// otherwise from position1 to position2.
-				if(checkResultInfo.getBomSwitch()) {
-					tmpNum++;
-					SoundManager.getInstance().Play("bom");
-					bomAniObj.transform.position = new Vector3(position2.x - 0.05f, position2.y + 2, position2.z);
-					bomAniObj = (GameObject)GameObject.Instantiate(((GameObject) (Resources.Load("prefabs/bom1_message1"))), bomAniObj.transform.position, Quaternion.identity);
-					Vector3 startPoint = bomAniObj.transform.position;
-					bomAniObj.transform.LookAt(new Vector3(position1.x, position1.y + 2, position1.z));
-					float degree = Vector3.Angle(startPoint, new Vector3(position1.x, position1.y + 2, position1.z));
-					Vector3 eulerAngles = new Vector3(0, 0, degree);
-					bomAniObj.transform.rotation = Quaternion.Euler(eulerAngles);
-					lba = ((LineBombAnimation)(bomAniObj.GetComponent("LineBombAnimation")));
-					lba.speed = 0.1f;
-					lba.lineObj.transform.rotation = Quaternion.Euler(new Vector3(((Vector3)bomAniObj.transform.eulerAngles).x, ((Vector3)bomAniObj.transform.eulerAngles).y - 90, ((Vector3)bomAniObj.transform.eulerAngles).z));
-					lba.frameCheck = 0;
-					StartCoroutine(lba.moveLine(bomAniObj.transform.position, new Vector3(position1.x, position1.y+2, position1.z), lba.speed));
-					// Switched line bombs hide their target later and later. The delays are 0.2,
-					// 0.3 and then 0.5 s for the first three, because tmpNum grows by one each
-					// time and tmpWaitTime adds 0.1 × tmpNum.
-					StartCoroutine(changeMonsterShowProcess(getMonsterItemPosition(checkResultInfo.getPosition1()), 0.2f + tmpWaitTime));
-					changeShow = true;
-					tmpWaitTime = 0.1f * tmpNum + tmpWaitTime;
-					jewelGameLogic.getScoreManager().addScore(checkResultInfo.getMonster(), jewelGameLogic.getPower());
-				} else {
-					SoundManager.getInstance().Play("bom");
-					bomAniObj.transform.position = new Vector3(position1.x - 0.05f, position1.y + 2, position1.z);
-					bomAniObj = (GameObject)GameObject.Instantiate(((GameObject) (Resources.Load("prefabs/bom1_message1"))), bomAniObj.transform.position, Quaternion.identity);
-					Vector3 startPoint = bomAniObj.transform.position;
-					bomAniObj.transform.LookAt(new Vector3(position2.x, position2.y + 2, position2.z));
-					float degree = Vector3.Angle(startPoint, new Vector3(position2.x, position2.y + 2, position2.z));
-					Vector3 eulerAngles = new Vector3(0, 0, degree);
-					bomAniObj.transform.rotation = Quaternion.Euler(eulerAngles);
-					lba = ((LineBombAnimation)(bomAniObj.GetComponent("LineBombAnimation")));
-					lba.lineObj.transform.rotation = Quaternion.Euler(new Vector3(((Vector3)bomAniObj.transform.eulerAngles).x, ((Vector3)bomAniObj.transform.eulerAngles).y - 90, ((Vector3)bomAniObj.transform.eulerAngles).z));
-					lba.frameCheck = 0;
-					StartCoroutine(lba.moveLine(bomAniObj.transform.position, new Vector3(position2.x, position2.y + 2, position2.z), lba.speed));
-					StartCoroutine(changeMonsterShowProcess(getMonsterItemPosition(checkResultInfo.getPosition2()), 0.2f + tmpWaitTime));
-					changeShow = true;
-					tmpWaitTime = 0.1f * tmpNum + tmpWaitTime;
-					jewelGameLogic.getScoreManager().addScore(checkResultInfo.getMonster(), jewelGameLogic.getPower());
-				}
-			} else if(checkResultInfo.getMonster().getType() == Monster.TYPE_CROSS_BOM) {
-				SoundManager.getInstance().Play("bom");
-				bomAniObj.transform.position = new Vector3(position1.x, position1.y + 2, position1.z);
-				bomAniObj = (GameObject)GameObject.Instantiate(((GameObject) (Resources.Load("prefabs/bom1_message3"))), bomAniObj.transform.position, Quaternion.identity);
-				StartCoroutine(changeMonsterShowProcess(getMonsterItemPosition(checkResultInfo.getPosition1()), 0.2f));
-				changeShow = true;
-				jewelGameLogic.getScoreManager().addScore(checkResultInfo.getMonster(), jewelGameLogic.getPower());
-			} else if(checkResultInfo.getMonster().getType() == Monster.TYPE_SQUARE_BOM) {
-				SoundManager.getInstance().Play("bom");
-				bomAniObj.transform.position = new Vector3(position1.x-0.05f, position1.y + 2, position1.z);
-				bomAniObj = (GameObject)GameObject.Instantiate(((GameObject) (Resources.Load("prefabs/bom1_message1"))), bomAniObj.transform.position, Quaternion.identity);
-				StartCoroutine(changeMonsterShowProcess(getMonsterItemPosition(checkResultInfo.getPosition1()), 0.2f));
-				changeShow = true;
-				jewelGameLogic.getScoreManager().addScore(checkResultInfo.getMonster(), jewelGameLogic.getPower());
-			} else if (checkResultInfo.getMonster().getType() == Monster.TYPE_UP_BOM) {
-				tmpWaitTime = 0.2f + tmpWaitTime;
-				tmpNum++;
-				SoundManager.getInstance().Play("bom");
-				bomAniObj.transform.position = new Vector3(0 - 0.05f, position1.y + 2.4f, position1.z);
-				bomAniObj = (GameObject) GameObject.Instantiate (((GameObject)(Resources.Load ("prefabs/bom1_message1"))), bomAniObj.transform.position, Quaternion.identity);
-				StartCoroutine(changeMonsterShowProcess(getMonsterItemPosition(checkResultInfo.getPosition1()), 0.2f));
-				changeShow = true;
-				jewelGameLogic.getScoreManager().addScore(checkResultInfo.getMonster(), jewelGameLogic.getPower());
-			}
-			
-		}
-		yield return new WaitForSeconds(0.2f);
-		for(j = 0;j < allCheckResultInfo.getCheckResultInfos().Count;j++) {
-			CheckResultInfo checkResultInfo = (CheckResultInfo)allCheckResultInfo.getCheckResultInfos()[j];
-			// Up-bomb results are left out here and applied only after the combo effect, at the
-			// end.
-			if(checkResultInfo.getMonster().getType() != Monster.TYPE_UP_BOM) {
-				monsterItems[checkResultInfo.getPosition1()].changeMonster(checkResultInfo.getMonster());
-				monsterItems[checkResultInfo.getPosition1()].changeToNormalStyle();
-				monsterItems[checkResultInfo.getPosition2()].changeMonster(checkResultInfo.getMonster());
-				monsterItems[checkResultInfo.getPosition2()].changeToNormalStyle();
-				monsterItems[checkResultInfo.getPosition3()].changeMonster(checkResultInfo.getMonster());
-				monsterItems[checkResultInfo.getPosition3()].changeToNormalStyle();
-			}
-		}
-		SoundManager.getInstance().Play("clear");
-		this.effectMove(allCheckResultInfo);
-		yield return new WaitForSeconds(waitTime);
-		// A combo effect is shown from the second combo on. It is placed at y = 4 - combs, so
-		// combo 2 sits at y 2 and combo 3 at y 1. The y scale is multiplied by height / width to
-		// keep the shape on any aspect ratio.
-		if(jewelGameLogic.getScoreManager().getCombs() >= 2) {
-			GameObject combEffect0 = (GameObject)GameObject.Instantiate(Resources.Load("prefabs/combEffect"), new Vector3(-3.8f, 4-jewelGameLogic.getScoreManager().getCombs(), 0), Quaternion.identity);
-			combEffect0.transform.localScale = new Vector3(50f, 50f/Screen.width*Screen.height, 50);
-			StartCoroutine(sizeChange(combEffect0, new Vector3(1,1,0), new Vector3(1.5f, 1.5f/Screen.width*Screen.height, 0), 0.3f, 0));
-			StartCoroutine(sizeChange(combEffect0, new Vector3(3f, 3f/Screen.width*Screen.height, 0), new Vector3(1.8f, 1.8f/Screen.width*Screen.height, 0), 0.1f, 0.5f));
-			// The sound name follows the combo count, e.g. "comb-3".
-			SoundManager.getInstance().Play("comb-" + jewelGameLogic.getScoreManager().getCombs());
-		}
-		yield return new WaitForSeconds(0.2f);
-		for(j = 0;j < allCheckResultInfo.getCheckResultInfos().Count;j++) {
-			CheckResultInfo checkResultInfo = (CheckResultInfo)allCheckResultInfo.getCheckResultInfos()[j];
-			if(checkResultInfo.getMonster().getType() == Monster.TYPE_UP_BOM) {
-				monsterItems[checkResultInfo.getPosition1()].changeMonster(checkResultInfo.getMonster());
-				monsterItems[checkResultInfo.getPosition1()].changeToNormalStyle();
-			}
-		}
-	}
 	
-	IEnumerator changeJewelStyleProcess() {
-		yield return new WaitForSeconds(waitTime);
-		jewelGameLogic.changeJewelByMonster();
-		jewelGameLogic.setNeedChangeStyle(false);
-	}
 	
 	public void minusStep() {
 		this.levelManager.minusStep();
 	}
 	
-	/// <summary>
-	/// Hides the first item whose world x and y exactly equal the given position. The position has
-	/// to come from getMonsterItemPosition for the match to hit.
-	/// </summary>
-	IEnumerator changeMonsterShowProcess(Vector3 position, float time) {
-		yield return new WaitForSeconds(time);
-		for(int i=0;i<monsterItems.Length;i++){
-			if(monsterItems[i].transform.position.x == position.x && monsterItems[i].transform.position.y == position.y) {
-				monsterItems[i].hide();	
-				break;
-			}
-		}
-	}
 	
 	/// <summary>
 	/// Plays up to three hint moves in a row, each with a finger, using the notify positions the

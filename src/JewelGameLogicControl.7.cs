@@ -8,8 +8,51 @@ public partial class JewelGameLogicControl : MonoBehaviour
 {
     internal sealed partial class bw : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
+        internal AllCheckResultInfo wh;
+        internal JewelGameLogicControl wi;
+
+        public bw(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
+        {
+            wh = allCheckResultInfo;
+            wi = self_;
+        }
+
+        public override IEnumerator<WaitForSeconds> GetEnumerator()
+        {
+            return new bx(wh, wi);
+        }
+
         internal sealed partial class bx : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
+            internal Vector3 vm;
+            internal Vector3 vn;
+            internal Vector3 vo;
+            internal int vp;
+            internal Vector3 vq;
+            internal Vector3 vr;
+            internal GameObject vs;
+            internal LineBombAnimation vt;
+            internal bool vu;
+            internal float vv;
+            internal int vw;
+            internal CheckResultInfo vx;
+            internal int vy;
+            internal IEnumerator vz;
+            internal CheckResultInfo wa;
+            internal int wb;
+            internal IEnumerator wc;
+            internal int wd;
+            internal int we;
+            internal int wg;
+            internal AllCheckResultInfo wh;
+            internal JewelGameLogicControl wi;
+
+            public bx(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
+            {
+                wh = allCheckResultInfo;
+                wi = self_;
+            }
+
             /// <summary>
             /// Resumable state machine. The first call runs the default branch, each Yield stores
             /// the state to resume at, and state 1 means finished, so any later MoveNext returns

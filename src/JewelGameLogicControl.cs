@@ -220,29 +220,23 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reads the target level and fills the one or two goal icons and counts. Goal 2 is cleared
-	/// when the level has a single goal, so a stale icon from the scene never shows. Example:
-	/// expectNumber {30} gives "x30" and an empty second goal.
+	/// Reads the target level, then starts initLevel, which builds the board and fills the goal
+	/// icons and counts.
 	/// </summary>
 	private IEnumerator initLevelInfo () {
 		//level数据
 		levelInfo = new LevelInfo();
-		levelInfo = GameData.getLevelInfoById(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId());
+		levelInfo = GameData.getGameMsg().getLevelInfo(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId());
 		print("levelInfo.getId()="+levelInfo.getId());
-		// Assumes at least one goal; an empty expectType array would throw here.
-		require1Renderer.sprite = ImageManager.requireTypeToGUIText(levelInfo.getExpectInfo().expectType[0]);
-		require1GUIText.text = "x" + levelInfo.getExpectInfo().expectNumber[0];
-		if (levelInfo.getExpectInfo().expectType.Length > 1) {
-			require2Renderer.sprite = ImageManager.requireTypeToGUIText(levelInfo.getExpectInfo().expectType[1]);
-			require2GUIText.text = "x" + levelInfo.getExpectInfo().expectNumber[1];
-		} else {
-			require2Renderer.sprite = null;
-			require2GUIText.text = "";
-		}
 		
-		// Waits one frame so the goal display is applied before the board set-up begins.
+		// Waits one frame before the board set-up begins.
 		yield return 0;
 		StartCoroutine(initLevel());
+	}
+
+	//关卡、棋盘、技能栏与目标的初始化由 bc 生成器执行
+	private IEnumerator initLevel () {
+		return new bc(this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -250,88 +244,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	/// only one of step or time is set, chosen by isTime.
 	/// </summary>
 	private IEnumerator startGameNow(){
-		//初始化关卡管理器
-		levelManager = new LevelManager();
-		levelManager.setstepModel(!levelInfo.getTypeInfo().isTime);
-		if (!levelInfo.getTypeInfo().isTime) {
-			levelManager.setStep(levelInfo.getTypeInfo().step);
-		} else {
-			levelManager.setTime(levelInfo.getTypeInfo().time);
-		}		
-		// Skill prices come from the level's open skills; the tutorials below index that list up
-		// to [3], so it must hold at least four entries on level 6 and three on levels 5 and 8.
-		levelManager.setSkillPrices(levelInfo.getOpenSkills());
-		levelManager.setBoardBlocks(levelInfo.getBoardBlockInfo());
-
-        //第5关显示新手大力王引导
-        if (levelInfo.getId() == 5) {
-		    if (PlayerPrefs.GetInt("AlreadyShowguide7") == 0) {
-			    PlayerPrefs.SetInt("AlreadyShowguide7", 1);
-                // Grants one skill for the tutorial only when the player owns none. Gold is
-                // charged the skill-slot-2 price only if affordable; with too little gold the
-                // skill is still granted for free, so gold never goes negative.
-                if (GameData.getPlayerMsg().getPlayerSkillNum(3) == 0) {
-                    print("skill money=" + levelInfo.getOpenSkills()[2].getSkillPrice());
-                    if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= levelInfo.getOpenSkills()[2].getSkillPrice()) {
-                        GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - levelInfo.getOpenSkills()[2].getSkillPrice());
-                    }
-                    GameData.getPlayerMsg().setPlayerSkillNum(3, 1);
-                }
-			    skill3GuideStart = true;
-                guideType = GUIDE_USE_SKILL_1;
-			    StartCoroutine(showUseSkillGuide("吃俺老猪一耙！\n钉耙可以消灭三行妖怪！"));
-		    }
-        } else if(levelInfo.getId() == 6){       //游戏中增加月光宝盒的提示
-			if (PlayerPrefs.GetInt("AlreadyShowguide9") == 0) {
-			    PlayerPrefs.SetInt("AlreadyShowguide9", 1);
-                print("levelInfo.getOpenSkills()[0].getSkillPrice()=" + levelInfo.getOpenSkills()[0].getSkillPrice());
-                print("levelInfo.getOpenSkills()[1].getSkillPrice()=" + levelInfo.getOpenSkills()[1].getSkillPrice());
-                print("levelInfo.getOpenSkills()[2].getSkillPrice()=" + levelInfo.getOpenSkills()[2].getSkillPrice());
-                print("levelInfo.getOpenSkills()[3].getSkillPrice()=" + levelInfo.getOpenSkills()[3].getSkillPrice());
-			    skill5GuideStart = true;
-                guideType = GUIDE_USE_SKILL_3;
-			    StartCoroutine(showUseSkillGuide("般若菠萝蜜~~\n月光宝盒可以更新所有的妖怪"));
-			}
-        } else if(levelInfo.getId() == 8){       //游戏中增加如來降魔印的提示
-            if (PlayerPrefs.GetInt("AlreadyShowguide8") == 0) {
-				PlayerPrefs.SetInt("AlreadyShowguide8",1);
-                if (GameData.getPlayerMsg().getPlayerSkillNum(8) == 0) {
-                    // Uses the same price slot [2] as the level 5 grant, and the same rule: pay if
-                    // affordable, otherwise grant anyway.
-                    if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= levelInfo.getOpenSkills()[2].getSkillPrice()) {
-                        GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - levelInfo.getOpenSkills()[2].getSkillPrice());
-                    }
-                    GameData.getPlayerMsg().setPlayerSkillNum(8, 1);
-                }
-				skill8GuideStart = true;
-                guideType = GUIDE_USE_SKILL_2;
-				StartCoroutine(showUseSkillGuide("如~来~神~掌~\n如来神掌可以消灭整屏妖怪"));
-			}
-        }
-
-        //关卡初始化时，如果有特殊需求，不让子弹动
-		if(guideManager.isWorking()){
-		    jewelGameLogic.setJewels(guideManager.getJewels());
-			
-			//第4个关卡，显示少于4个颜色方块消除的对话引导
-			if(levelInfo.getId() == 3 && PlayerPrefs.GetInt("AlreadyShowguide4") == 0){
-				
-				PlayerPrefs.SetInt("AlreadyShowguide4",1);
-				
-                guideManager.setWorking(false);
-                guideManager.setCancelGuide(true);
-                StartCoroutine(showDeleteGuide());
-                yield return new WaitForSeconds(4.2f);
-                print("游戏删除引导完毕，将引导改为false");
-				cancelGuideTip();
-			}
-			
-			// Runs after the level-3 tip so the two tutorials never overlap. Without a guide, play
-			// starts at once.
-			StartCoroutine(initGuideInfo());
-		}else {
-			gameState = GameState.Playing;
-		}
+		// 关卡管理器与技能引导由 be 生成器执行
+		return new be(this).GetEnumerator();
 	}
 	
 	//新增的
