@@ -12,6 +12,23 @@ namespace Host
         static readonly Dictionary<string, int> lengths = new Dictionary<string, int>
         {
             ["CloudContorl.clouds"] = 7,
+            ["JewelGameLogicControl.countdownNum"] = 10,
+            ["JewelGameLogicControl.timerNumSprite"] = 10,
+            ["JewelGameLogicControl.stepNumSprite"] = 10,
+            ["JewelGameLogicControl.levelScore"] = 6,
+            ["JewelGameLogicControl.currentScore"] = 6,
+            ["JewelGameLogicControl.timerOrStep"] = 5,
+            ["JewelGameLogicControl.topStars"] = 3,
+            ["JewelGameLogicControl.skillSpriteRenderers"] = 4,
+            ["SkillNumControl.numSprites"] = 10,
+            ["SkillPriceControl.priceSprite"] = 10,
+            ["GameTipControl.levelTipNums"] = 15,
+            ["GameTipControl.levelCounts"] = 5,
+            ["NotifyAnimationControl.notifys"] = 10,
+            ["LineBombAnimation.bombs"] = 5,
+            ["BMWHorseAnimationControl.horses"] = 5,
+            ["JgbAnimationControl.jgbs"] = 8,
+            ["JcdpAnmationControl.jcdps"] = 8,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>
