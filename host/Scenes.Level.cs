@@ -19,8 +19,8 @@ namespace Host
         static void JewelScene()
         {
             // A run started at this scene (--scene) has not passed the menu, which sets up the game's
-            // services; do what the menu does first.
-            if (GameData.getPlayerMsg() == null)
+            // services and the player; do what the menu does first.
+            if (Engine.Frame == 0)
             {
                 GameData.init(new XyPlayerMsgImpl(), new XyGameMsgImpl(), new XyResultMsgImpl());
                 GameData.init(new XyGamePay());
