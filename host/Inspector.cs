@@ -25,6 +25,23 @@ namespace Host
             ["MapLevelControl.levelCount"] = 2, ["MapLevelControl.levelStars"] = 3, ["MapLevelControl.levelNums"] = 10,
             ["MapCurrentLevelControl.levelCount"] = 2, ["MapCurrentLevelControl.levelStars"] = 3, ["MapCurrentLevelControl.levelNums"] = 10,
             ["MapNextLevelControl.levelCount"] = 2, ["MapNextLevelControl.levelStars"] = 3, ["MapNextLevelControl.levelNums"] = 10,
+            ["JewelGameLogicControl.countdownNum"] = 10,
+            ["JewelGameLogicControl.timerNumSprite"] = 10,
+            ["JewelGameLogicControl.stepNumSprite"] = 10,
+            ["JewelGameLogicControl.levelScore"] = 6,
+            ["JewelGameLogicControl.currentScore"] = 6,
+            ["JewelGameLogicControl.timerOrStep"] = 5,
+            ["JewelGameLogicControl.topStars"] = 3,
+            ["JewelGameLogicControl.skillSpriteRenderers"] = 4,
+            ["SkillNumControl.numSprites"] = 10,
+            ["SkillPriceControl.priceSprite"] = 10,
+            ["GameTipControl.levelTipNums"] = 15,
+            ["GameTipControl.levelCounts"] = 5,
+            ["NotifyAnimationControl.notifys"] = 10,
+            ["LineBombAnimation.bombs"] = 5,
+            ["BMWHorseAnimationControl.horses"] = 5,
+            ["JgbAnimationControl.jgbs"] = 8,
+            ["JcdpAnmationControl.jcdps"] = 8,
         };
 
         /// <summary>Adds a script to an object and fills its empty inspector fields.</summary>
