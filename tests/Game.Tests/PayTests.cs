@@ -26,6 +26,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GoldPayOnTheMapAndInALevelAsksForPointFiveAndTheCallerGoesOnUnpaid()
+        {
+            using (Play play = new Play().Start("MapScene"))
+            {
+                play.Do("wait 2", "click gold_pay", "wait 0.5");
+                Assert.Contains("[java] pay(0, 5, ", play.Text);
+                Assert.False(OnPayProcess(Play.Find<MapTestMoveControl>("map")));
+                PlayerPrefs.SetInt("playerTargetLevelId", 7);
+                play.Start("JewelScene").Do("wait 6", "click gold_pay", "wait 0.5");
+                Assert.Equal(2, play.Text.Split("Main Camera.failPay(5)").Length - 1);
+                Assert.False(OnPayProcess(Play.Find<JewelGameLogicControl>("board")));
+                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
+            }
+        }
+
+        static bool OnPayProcess(object caller)
+        {
+            return (bool)caller.GetType().GetField("onPayProcess", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(caller);
+        }
+
+        [Fact]
         public void EveryPayPointIsAnsweredUnpaidAndOnlyTheFreeGiftsAreGivenAnyway()
         {
             using (Play play = new Play().Start("PayScene"))

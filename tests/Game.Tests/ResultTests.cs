@@ -207,25 +207,33 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GoldLevelRewardShowsAndCreditsTheGoldThenTheUnpaidOfferMarksTheLevelRewarded()
+        public void GoldLevelFromItsMapMarkerPaysItsPiecesThenCreditsTheGoldAndMakesItsUnpaidOffer()
         {
-            using (Play play = new Play().Start("MenuScene"))
+            using (Play play = new Play())
             {
-                play.Do("wait 0.1");
-                GameData.getPlayerMsg().getPlayerInfo().setCurrentLevelId(5);
-                GameData.getPlayerMsg().getPlayerInfo().setTargetLevelId(-1);
-                EndGoldLevel(play, 1250);
-                play.Do("wait 2");
-                Assert.Equal("1,250", Shown("resultScoreObj", 5, 4, 3, 2, 1));
-                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
-                play.Do("wait 3.2");
-                Assert.Equal(1250, PlayerPrefs.GetInt("playerGold"));
-                Assert.Contains("[java] pay(0, 17, -1, new)", play.Text);
+                PlayerPrefs.Open(play.PrefsFile);
+                PlayerPrefs.SetInt("firstLogin", 2);
+                PlayerPrefs.SetInt("playerCurrentLevelId", 10);
+                PlayerPrefs.SetInt("playerGold", 100);
+                play.Start("MapScene").Do("wait 2", "click rewardLevel", "wait 8");
+                Assert.Equal(-1, PlayerPrefs.GetInt("playerTargetLevelId"));
+                JewelGameLogicControl level = Play.Find<JewelGameLogicControl>("board");
+                JewelGameLogic logic = (JewelGameLogic)typeof(JewelGameLogicControl).GetField("jewelGameLogic", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(level);
+                System.Func<int, string> cell = p => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}", -2.4f + p % 7 * 0.8f, 2.0f - p / 7 * 0.8f);
+                play.Do("swipe " + cell(logic.getNotifyPosition1()) + " " + cell(logic.getNotifyPosition2()), "wait 1.5");
+                int gold = level.rewardGold;
+                Assert.True(gold > 0);
+                play.Do("wait 12");
+                Assert.NotNull(GameObject.Find("RewardResultPre(Clone)"));
+                Assert.Equal(100, PlayerPrefs.GetInt("playerGold"));
+                play.Do("wait 5");
+                Assert.Equal(100 + gold, PlayerPrefs.GetInt("playerGold"));
+                Assert.Contains("[java] pay(0, 17, -1, old)", play.Text);
                 play.Do("wait 0.2");
                 Assert.Contains("failPay(17)", play.Text);
                 Assert.Equal("JewelScene", Engine.LoadedLevel);
-                Assert.Equal(1, XyGameMsgImpl.getAlreadyRewardLevel(5));
-                Assert.Equal(5, PlayerPrefs.GetInt("playerTargetLevelId"));
+                Assert.Equal(1, XyGameMsgImpl.getAlreadyRewardLevel(10));
+                Assert.Equal(10, PlayerPrefs.GetInt("playerTargetLevelId"));
             }
         }
 
