@@ -120,14 +120,15 @@ namespace UnityEngine
             if (m == null) return;
             object r;
             try { r = m.Invoke(b, null); }
-            catch (TargetInvocationException e) { throw Rethrow(e); }
+            catch (TargetInvocationException e) { LogException(e.InnerException); return; }
             if (r is IEnumerator) StartCoroutine(b, (IEnumerator)r);
         }
 
-        static Exception Rethrow(TargetInvocationException e)
+        /// <summary>As Unity does, an exception in a script is logged and the frame goes on.</summary>
+        static void LogException(Exception e)
         {
-            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-            return e;
+            while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+            Log("[exception] " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
         }
 
         /// <summary>Calls Awake on the scripts of an active object tree that have not had it (not while a scene is being built).</summary>
@@ -147,7 +148,11 @@ namespace UnityEngine
         {
             Action[] calls = nextFrame.ToArray();
             nextFrame.Clear();
-            foreach (Action a in calls) a();
+            foreach (Action a in calls)
+            {
+                try { a(); }
+                catch (Exception e) { LogException(e); }
+            }
             List<GameObject> live = SceneObjects();
             foreach (GameObject go in live) if (go.transform.parent == null) AwakeTree(go);
             bool more = true;
@@ -202,7 +207,7 @@ namespace UnityEngine
         {
             bool more;
             try { more = c.routine.MoveNext(); }
-            catch (TargetInvocationException e) { throw Rethrow(e); }
+            catch (Exception e) { LogException(e); more = false; }
             if (!more) { c.done = true; return; }
             object y = c.routine.Current;
             c.readyFrame = Frame + 1;

@@ -25,7 +25,11 @@ namespace Game.Tests
 
         public Play Do(params string[] lines)
         {
-            foreach (string line in lines) Runner.Run(line);
+            foreach (string line in lines)
+            {
+                Runner.Run(line);
+                Assert.DoesNotContain("[exception]", Text);
+            }
             return this;
         }
 
