@@ -1,5 +1,5 @@
 // The level's prefabs (notes/resources.md): pieces, bullets, skill counters and prices, the game tip card,
-// the notices, the finger and the guide's talk figure and light box.
+// the notices, the finger, the guide's talk figure and light box, and the skill effects loaded by path.
 using UnityEngine;
 
 namespace Host
@@ -24,5 +24,8 @@ namespace Host
         static GameObject finger() { return Scenes.Obj("finger", typeof(FingerAnimation)); }
         static GameObject LevelTiplightBoxPre() { return Scenes.Obj("LevelTiplightBoxPre"); }
         static GameObject LevelTipWuKongTalkPre() { return Scenes.Obj("LevelTipWuKongTalkPre", typeof(LevelTipWukongTalkControl)); }
+        static GameObject ygbh() { return Scenes.Obj("ygbh", typeof(YgbhAnimationControl)); }
+        static GameObject yycAnimation() { return Scenes.Obj("yycAnimation", typeof(YycAnimationControl)); }
+        static GameObject rlsz() { return Scenes.Obj("rlsz", typeof(RlszAnimationControl)); }
     }
 }

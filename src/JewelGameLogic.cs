@@ -1104,7 +1104,7 @@ public class JewelGameLogic
 	}
 
 	/// <summary>
-	/// Turns about step pieces into row or column power-ups, spread out evenly. interval = usable
+	/// Turns step pieces (at most the usable ones) into row or column power-ups, spread out evenly. interval = usable
 	/// pieces / step. For example, 40 pieces and 5 steps gives one every 8 pieces. Returns the
 	/// changed positions, or null when step is 0 or less.
 	/// </summary>
@@ -1130,7 +1130,7 @@ public class JewelGameLogic
 					countdown--;
 					// Pieces that are already powered up are passed over without resetting the
 					// countdown, so the next plain piece is used instead.
-					if (countdown <= 0 && getJewels()[i].getSuperType() == 0)
+					if (countdown <= 0 && count < size && getJewels()[i].getSuperType() == 0)
 					{
 						getJewels()[i].setSuperType((UnityEngine.Random.Range(0f, 1f) <= 0.5f) ? 12 : 11);
 						if (positions == null)
