@@ -10,17 +10,17 @@ namespace Game.Tests
 {
     public class LevelTests
     {
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        static JewelGameLogicControl Control { get { return Play.Find<JewelGameLogicControl>("board"); } }
-        static JewelGameLogic Logic { get { return Field<JewelGameLogic>(Control, "jewelGameLogic"); } }
-        static LevelManager Manager { get { return Field<LevelManager>(Control, "levelManager"); } }
+        internal static JewelGameLogicControl Control { get { return Play.Find<JewelGameLogicControl>("board"); } }
+        internal static JewelGameLogic Logic { get { return Field<JewelGameLogic>(Control, "jewelGameLogic"); } }
+        internal static LevelManager Manager { get { return Field<LevelManager>(Control, "levelManager"); } }
 
         /// <summary>Starts JewelScene at the level (its tutorials already seen) and waits until play starts.</summary>
-        static Play Level(int level)
+        internal static Play Level(int level)
         {
             Play play = new Play().Start("JewelScene");
             PlayerPrefs.SetInt("playerTargetLevelId", level);
@@ -28,13 +28,13 @@ namespace Game.Tests
             return play.Do("wait 6");
         }
 
-        static string Cell(int position)
+        internal static string Cell(int position)
         {
             return string.Format(CultureInfo.InvariantCulture, "{0} {1}", -2.4f + position % 7 * 0.8f, 2.0f - position / 7 * 0.8f);
         }
 
         /// <summary>Swipes from one cell to another and waits until the board has settled.</summary>
-        static void Swipe(Play play, int from, int to)
+        internal static void Swipe(Play play, int from, int to)
         {
             play.Do("swipe " + Cell(from) + " " + Cell(to));
             while (Field<bool>(Control, "isSwap") || Field<bool>(Control, "updateUiByCheckIsWorking")) play.Do("wait 0.1");
@@ -234,7 +234,7 @@ namespace Game.Tests
         // that type, '.' a hole, '#' ice and a letter a protected piece (a = type 1).
         static readonly string[] Plain = { "1234561", "3456123", "5612345", "1234561", "3456123", "5612345", "1234561" };
 
-        static JewelGameLogic Board(params string[] changes)
+        internal static JewelGameLogic Board(params string[] changes)
         {
             string[] rows = (string[])Plain.Clone();
             for (int i = 0; i < changes.Length; i += 2) rows[int.Parse(changes[i])] = changes[i + 1];
