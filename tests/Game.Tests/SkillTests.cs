@@ -196,7 +196,7 @@ namespace Game.Tests
             logic.fillBoard(true);
             Assert.Same(before[0], logic.getJewels()[0]);
             Assert.Same(before[1], logic.getJewels()[1]);
-            Assert.True(Enumerable.Range(2, 47).Any(p => logic.getJewels()[p].getType() != before[p].getType()));
+            Assert.Contains(Enumerable.Range(2, 47), p => logic.getJewels()[p].getType() != before[p].getType());
             Assert.Null(logic.getChains(-1, -1, -1));
             Assert.True(logic.updateNotifyPosition());
             int p1 = logic.getNotifyPosition1(), p2 = logic.getNotifyPosition2();
