@@ -6,7 +6,6 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
     public class AudioClip : Object { }
-    public class TextAsset : Object { public string text = ""; }
 
     public class Material : Object
     {

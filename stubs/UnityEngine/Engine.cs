@@ -198,10 +198,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Coroutine c in coroutines) if (c.owner == (object)owner) c.done = true;
-        }
 
         static void Advance(Coroutine c)
         {

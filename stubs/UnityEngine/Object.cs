@@ -178,8 +178,6 @@ namespace UnityEngine
         }
         internal void SetParentLocal(Transform p) { m_Parent = p; p.children.Add(this); }
         public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         Vector3 lossyScale
@@ -209,7 +207,6 @@ namespace UnityEngine
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
         public Vector3 localPosition { get { return m_Local; } set { m_Local = value; } }
         public Vector3 eulerAngles { get { return m_Euler; } set { m_Euler = value; } }
-        public Vector3 localEulerAngles { get { return m_Euler; } set { m_Euler = value; } }
         public Quaternion rotation { get { return Quaternion.Euler(m_Euler); } set { m_Euler = value.eulerAngles; } }
         public void Rotate(Vector3 eulers) { m_Euler = m_Euler + eulers; }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -259,7 +256,6 @@ namespace UnityEngine
         internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
         public static void print(object message) { Debug.Log(message); }
     }
 }

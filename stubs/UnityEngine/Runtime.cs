@@ -10,7 +10,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get { return Engine.FrameStep; } }
-        public static float time { get { return Engine.Now; } }
         public static float timeSinceLevelLoad { get { return Engine.TimeSinceLevelLoad; } }
     }
 
@@ -40,7 +39,6 @@ namespace UnityEngine
             mousePosition = target.transform.position;
             mouseDown = true;
         }
-        public static void MouseDown(Vector3 position) { pointed = null; mousePosition = position; mouseDown = true; }
         public static void SetTouch(TouchPhase phase, Vector2 position)
         {
             touches.Clear();
@@ -98,7 +96,6 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
-        public static string loadedLevelName { get { return Engine.LoadedLevel; } }
         public static void LoadLevel(string name) { Engine.LoadLevel(name); }
         public static float GetStreamProgressForLevel(string levelName) { return 1; }
         public static void Quit() { Engine.Log("[quit]"); Engine.QuitRequested = true; }
@@ -138,8 +135,7 @@ namespace UnityEngine
         }
 
         public static IEnumerable<KeyValuePair<string, object>> All() { return prefs.OrderBy(kv => kv.Key, StringComparer.Ordinal); }
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
+        public static int GetInt(string key) { object v; return prefs.TryGetValue(key, out v) && v is int ? (int)v : 0; }
         public static void SetInt(string key, int value) { prefs[key] = value; Save(); }
         public static string GetString(string key) { object v; return prefs.TryGetValue(key, out v) && v is string ? (string)v : ""; }
         public static void SetString(string key, string value) { prefs[key] = value ?? ""; Save(); }
