@@ -41,11 +41,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying;
-        /// <summary>The last clip played over the source (kept for a look, as nothing sounds here).</summary>
-        public AudioClip lastOneShot;
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+        // Nothing sounds here: each clip played and each stop is printed. A source with no clip is named by its object.
+        public void Play() { isPlaying = true; Engine.Log("[audio] play " + Name(clip)); }
+        public void Stop() { if (isPlaying) Engine.Log("[audio] stop " + Name(clip)); isPlaying = false; }
+        public void PlayOneShot(AudioClip clip) { Engine.Log("[audio] play " + Name(clip)); }
+        string Name(AudioClip c) { return c == null ? name : c.name; }
     }
 
     public class Animator : Behaviour

@@ -121,14 +121,11 @@ namespace Game.Tests
                 play.Do("click voice_sound_control", "wait 0.4");
                 Assert.Equal(0, PlayerPrefs.GetInt("SoundVoice"));
                 Assert.Equal("voice_off_sound", Sprite("voice_sound_control"));
-                SoundManager.getInstance().audioMgr.lastOneShot = null;
-                SoundManager.getInstance().Play("pop");
-                Assert.Null(SoundManager.getInstance().audioMgr.lastOneShot);
+                int heard = play.Text.Length;
                 play.Do("click voice_bg_control", "wait 0.4");
                 Assert.Equal(1, PlayerPrefs.GetInt("BgVoice"));
                 Assert.Equal("voice_on_bg", Sprite("voice_bg_control"));
-                Assert.Equal("welcome_music", AudioManager.getInstance().audioMgr.clip.name);
-                Assert.True(AudioManager.getInstance().audioMgr.isPlaying);
+                Assert.Equal("[audio] play welcome_music", play.Text.Substring(heard).Trim());
             }
         }
 

@@ -58,14 +58,14 @@ namespace Game.Tests
             using (Play play = new Play().Start("MenuScene"))
             {
                 play.Do("wait 0.1");
-                Assert.True(AudioManager.getInstance().audioMgr.isPlaying);
-                Assert.Equal("welcome_music", AudioManager.getInstance().audioMgr.clip.name);
+                Assert.Contains("[audio] play welcome_music", play.Text);
                 PlayerPrefs.SetInt("BgVoice", 0);
                 PlayerPrefs.SetInt("SoundVoice", 0);
+                int heard = play.Text.Length;
                 play.Start("MenuScene").Do("wait 0.1");
-                Assert.False(AudioManager.getInstance().audioMgr.isPlaying);
                 SoundManager.getInstance().Play("pop");
-                Assert.Null(SoundManager.getInstance().audioMgr.lastOneShot);
+                Assert.DoesNotContain("[audio] play welcome_music", play.Text.Substring(heard));
+                Assert.DoesNotContain("[audio] play pop", play.Text.Substring(heard));
             }
         }
     }
