@@ -59,13 +59,4 @@ public class AudioManager : MonoBehaviour
     {
         audioMgr.Stop();
     }
-
-    /// <summary>The shot of a bullet flying to its goal, over the music.</summary>
-    public virtual void PlayBulletSoundEffect()
-    {
-        if (allowPlay)
-        {
-            audioMgr.PlayOneShot(Resources.Load("audio/bullet") as AudioClip);
-        }
-    }
 }

@@ -131,12 +131,6 @@ namespace UnityEngine
                 if (go.activeInHierarchy && (go.name == name || go.transform.PathEndsWith(name))) return go;
             return null;
         }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject go in Engine.SceneObjects()) if (go.activeInHierarchy && go.tag == tag) list.Add(go);
-            return list.ToArray();
-        }
     }
 
     public class Component : Object
@@ -217,11 +211,6 @@ namespace UnityEngine
             float c = Mathf.Cos(rad), s = Mathf.Sin(rad);
             position = point + new Vector3(d.x * c - d.y * s, d.x * s + d.y * c, d.z);
             m_Euler.z += angle * (axis.z < 0 ? -1 : 1);
-        }
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 d = worldPosition - position;
-            m_Euler = new Vector3(0, 0, (float)(Math.Atan2(d.y, d.x) * 180 / Math.PI));
         }
         public Transform Find(string name)
         {

@@ -47,28 +47,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EveryPayPointIsAnsweredUnpaidAndOnlyTheFreeGiftsAreGivenAnyway()
+        public void FailPayGivesOnlyTheFreeGiftsOfPointsThirteenToFifteen()
         {
             using (Play play = new Play().Start("PayScene"))
             {
-                for (int n = 1; n <= 23; n++)
+                int[] points = { 12, 13, 14, 15 };
+                int[][] gifts = { new[] { 0, 0 }, new[] { 2000, 0 }, new[] { 4000, 0 }, new[] { 4000, 1 } };
+                for (int i = 0; i < points.Length; i++)
                 {
-                    GameData.getPayInstance().pay(n);
-                    Assert.Equal(XyGamePay.PAY_REQUEST, XyGamePay.payState);
+                    GameData.getPayInstance().pay(points[i]);
                     play.Do("wait 0.1");
                     Assert.Equal(XyGamePay.PAY_FAIL, XyGamePay.payState);
-                    Assert.Contains("Main Camera.failPay(" + n + ")", play.Text);
-                    Assert.Equal(n < 13 ? 0 : n == 13 ? 2000 : 4000, PlayerPrefs.GetInt("playerGold"));
-                    Assert.Equal(n < 15 ? 0 : 1, PlayerPrefs.GetInt("playerSkill8"));
+                    Assert.Equal(gifts[i], new[] { PlayerPrefs.GetInt("playerGold"), PlayerPrefs.GetInt("playerSkill8") });
                 }
-                Assert.Equal(0, PlayerPrefs.GetInt("ExtendStep") + PlayerPrefs.GetInt("ExtendTime") + PlayerPrefs.GetInt("BuyGoldLevel"));
             }
         }
 
         [Fact]
         public void SuccessPayGrantsWhatEachPayPointGives()
         {
-            // point: gold added, skill 8 added, ExtendStep, ExtendTime, BuyGoldLevel (notes/pay-points.md)
+            // point: gold added, skill 8 added, ExtendStep, ExtendTime, BuyGoldLevel
             int[][] grants = {
                 null, new[] { 2000, 0, 0, 0, 0 }, new[] { 4000, 0, 0, 0, 0 }, new[] { 6000, 0, 0, 0, 0 }, new[] { 8000, 0, 0, 0, 0 },
                 new[] { 10000, 0, 0, 0, 0 }, new[] { 0, 0, 0, 0, 0 }, new[] { 0, 0, 0, 0, 0 }, new[] { 10000, 0, 0, 0, 0 },

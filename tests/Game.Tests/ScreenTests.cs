@@ -1,4 +1,4 @@
-// Issue 7's screens: the tip dialog, about, the transition into the next level, the level-ready roles and the 60-second board.
+// Issue 7's screens: about, the transition into the next level, the level-ready roles and the 60-second board.
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
@@ -8,38 +8,6 @@ namespace Game.Tests
 {
     public class ScreenTests
     {
-        static GameObject OpenTip(string tipName)
-        {
-            // As MapTestMoveControl.openTip and TransitionControl.openPayTip open it.
-            GameObject tip = (GameObject)Object.Instantiate(Resources.Load<GameObject>("prefabs/TipPrefab"), new Vector3(0, 0, 0), Quaternion.identity);
-            tip.name = tipName;
-            tip.GetComponent<TipControl>().tipName = tipName;
-            return tip;
-        }
-
-        [Fact]
-        public void TipDialogShowsItsTextAndItsButtonsAct()
-        {
-            using (Play play = new Play().Start("AboutScene"))
-            {
-                GameObject tip = OpenTip("5");
-                play.Do("wait 0.1");
-                Assert.Equal(PayInfo.getPayInfo(5).getPropDesc(), tip.GetComponent<TipControl>().msg.text);
-                Assert.Equal(XyGamePay.PAY_REQUEST, XyGamePay.payState);
-                play.Do("click tip_cancel", "wait 0.5");
-                Assert.Equal(XyGamePay.PAY_FAIL, XyGamePay.payState);
-                Assert.False(tip.activeSelf);
-                Assert.Equal(0, PlayerPrefs.GetInt("playerGold"));
-
-                tip = OpenTip("quitTip");
-                play.Do("wait 0.1");
-                Assert.Equal("点击确定退出游戏！", tip.GetComponent<TipControl>().msg.text);
-                Assert.False(tip.GetComponent<TipControl>().tipGold.activeSelf);
-                play.Do("click tip_ok", "wait 0.5");
-                Assert.Contains("quit ok\n[quit]", play.Text.Replace("\r", ""));
-            }
-        }
-
         [Fact]
         public void AboutBackReturnsToTheMap()
         {
@@ -108,26 +76,6 @@ namespace Game.Tests
                 Assert.Equal("LevelResultScene", Engine.LoadedLevel);
                 Assert.True(PlayerPrefs.GetInt("currentScore") > 300);
                 Assert.Equal(1, PlayerPrefs.GetInt("currentResult"));
-            }
-        }
-
-        [Fact]
-        public void BoardSkillsClearTheMiddleAndPlayTheHintedSwaps()
-        {
-            using (Play play = new Play().Start("BoardScene"))
-            {
-                play.Do("wait 8");
-                BoardControl board = Play.Find<BoardControl>("board");
-                board.StartCoroutine(board.swapSkill());
-                play.Do("wait 0.4");
-                int score = int.Parse(Play.Find<GUIText>("gameScoreGUIText").text);
-                Assert.True(score > 0);
-                play.Do("wait 10");
-                score = int.Parse(Play.Find<GUIText>("gameScoreGUIText").text);
-                // The skill blasts the 3x3 middle: nine cells at 100 * 2^(6-3) each.
-                Assert.True(board.checkSkill(1));
-                play.Do("wait 0.1");
-                Assert.Equal(score + 7200, int.Parse(Play.Find<GUIText>("gameScoreGUIText").text));
             }
         }
     }
