@@ -1,5 +1,5 @@
 // Plays the Unity editor's part for inspector fields: null public fields of engine types get blank
-// placeholders, and arrays get the length that the code indexes (notes/inspector-fields.md).
+// placeholders, and arrays get the length that the code indexes.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// The level's prefabs (notes/resources.md): pieces, bullets, skill counters and prices, the game tip card,
+// The level's prefabs: pieces, bullets, skill counters and prices, the game tip card,
 // the notices, the finger, the guide's talk figure and light box, and the skill effects loaded by path.
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 // The prefab table: for each Resources path that the code loads as a prefab, the object and scripts that
-// the prefab holds (notes/resources.md). Each prefab is a static method named after the path's last part.
+// the prefab holds. Each prefab is a static method named after the path's last part.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;

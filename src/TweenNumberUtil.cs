@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Number tween component, the type of JewelGameLogicControl's coin tween slots; nothing calls it.
+/// Number tween component: the type of JewelGameLogicControl's coin tween fields, coinUpdateTween and coinDeleteTween.
 /// </summary>
 [System.Serializable]
 public class TweenNumberUtil : MonoBehaviour {
