@@ -1,6 +1,5 @@
 // Issue 7's screens: about, the transition into the next level, the level-ready roles and the 60-second board.
 using System.Collections.Generic;
-using Host;
 using UnityEngine;
 using Xunit;
 
