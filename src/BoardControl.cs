@@ -205,8 +205,8 @@ public class BoardControl : MonoBehaviour
 							if (tr1 > 0)
 							{
 								// Horizontal neighbours are index plus or minus 1 on the 7-wide
-								// board; at a row edge this index wraps onto the adjacent row, and
-								// it is not range-checked here.
+								// board; at a row edge this index wraps onto the adjacent row or
+								// off the board, and swap refuses it.
 								StartCoroutine_Auto(swap(tr3, tr3 + 1));
 							}
 							else
@@ -359,6 +359,12 @@ public class BoardControl : MonoBehaviour
 	
 	public virtual IEnumerator swap(int position1, int position2)
 	{
+		// A drag off the board's edge has no neighbour to swap with.
+		if (position2 < 0 || position2 >= 49 || !jewelGame.isAdjacent(position1, position2))
+		{
+			audioBadSwap.Play();
+			yield break;
+		}
 		Vector3 pointA = positions[position1].transform.position;
 		Vector3 pointB = positions[position2].transform.position;
 		StartCoroutine_Auto(changeObject(positions[position1].transform, positions[position2].transform, pointA, pointB, 0.3f));

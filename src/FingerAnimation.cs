@@ -6,14 +6,14 @@ using System.Collections;
 public class FingerAnimation : MonoBehaviour {
 	private Vector3 endPos;
 	private Vector3 startPos;
+	private bool moving;
 	public virtual void  Start (){
 	}
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		// Starts a new coroutine every frame; each one reads the current position as its start, so
-		// many overlapping moves run at once.
-		this.circulatingMove();
+		// Starts the next out-and-back move once the last one has ended, so the finger loops.
+		if(!this.moving) this.circulatingMove();
 	}
 	/// <summary>
 	/// Moves once and then destroys the finger object.
@@ -56,6 +56,7 @@ public class FingerAnimation : MonoBehaviour {
 	/// Goes out to endPos and back to startPos. Both legs use the same rate and an overshoot ease.
 	/// </summary>
 	public virtual IEnumerator  circulatingMove ( Transform moveTransform  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
+		this.moving = true;
 		float i = (float)0;
 		if(waitTime > (float)0) {
 			while(i < waitTime) {
@@ -78,6 +79,7 @@ public class FingerAnimation : MonoBehaviour {
 			yield return null;
 		}
 		moveTransform.position = startPos;
+		this.moving = false;
 	}
 	public virtual void  Main (){
 	}

@@ -309,9 +309,8 @@ public class JewelGame {
     public virtual bool isAdjacent(int position1, int position2)
     {
 
-        // The differences are ±1 or ±cols. Cells at the end of one row and the start of the next
-        // differ by 1, so they count as adjacent too.
-        return !(position1 - position2 != 1 && position1 - position2 != -1
+        // The differences are ±1 within one row, or ±cols.
+        return !((position1 - position2 != 1 && position1 - position2 != -1 || getRow(position1) != getRow(position2))
         && position1 - position2 != cols && position1 - position2 != -cols);
     }
 

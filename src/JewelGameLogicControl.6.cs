@@ -149,12 +149,13 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	/// after it is set must clear it again.
 	/// </summary>
 	IEnumerator monsterItemChain(int position1, int position2) {
-		// Out-of-range positions are refused before isSwap is touched, so no flag needs clearing.
+		// Out-of-range and non-neighbouring positions are refused before isSwap is touched, so no
+		// flag needs clearing.
 		if(position1 < 0 || position1 >= monsterItems.Length) {
 			SoundManager.getInstance().Play("swap_bad");
 			yield break;;
 		}
-		if(position2 < 0 || position2 >= monsterItems.Length) {
+		if(position2 < 0 || position2 >= monsterItems.Length || !JewelGameLogic.isAdjacent(position1, position2)) {
 			SoundManager.getInstance().Play("swap_bad");
 			yield break;;	
 		}

@@ -94,6 +94,10 @@ namespace Game.Tests
                 JewelGameLogicControl c = Control;
                 JewelGameLogic logic = Logic;
                 int[] before = logic.getJewels().Select(m => m.getType()).ToArray();
+                // A drag right from the last column is refused, with no swap onto the next row.
+                play.Do("swipe " + Cell(6) + " 3.4 2.0");
+                Assert.True(Field<MonsterItem[]>(c, "monsterItems")[6].transform.position == c.getMonsterItemPosition(6));
+                Assert.EndsWith("[audio] play swap_bad", play.Text.Trim());
                 int a = Enumerable.Range(0, 48).First(p => p % 7 < 6 && !logic.canSwap(p, p + 1));
                 MonsterItem item = Field<MonsterItem[]>(c, "monsterItems")[a];
                 Swipe(play, a, a + 1);

@@ -69,6 +69,9 @@ namespace Game.Tests
                 play.Do("wait 1", "swipe 0 1.8 -1 1.8", "wait 3");
                 Assert.Equal("300", Play.Find<GUIText>("gameScoreGUIText").text);
                 Assert.Equal("56", Play.Find<GUIText>("gameCountdownGUIText").text);
+                // Drags off the board's edges swap nothing: left from cell 0, up from cell 3, right from cell 6 (not onto 7).
+                play.Do("swipe -2.7 1.8 -3.8 1.8", "swipe 0 1.8 0 3", "swipe 2.7 1.8 3.8 1.8");
+                Assert.True(Play.Find<BoardControl>("board").positions[6].transform.position == new Vector3(2.7f, 1.8f, 0));
                 play.Do("wait 57");
                 Assert.Equal("BoardScene", Engine.LoadedLevel);
                 play.Do("wait 20");

@@ -121,6 +121,11 @@ namespace Game.Tests
             using (Play play = Guided(1))
             {
                 Assert.Equal(GuideManager.guideType1Monsters, Logic.getJewels().Select(m => m.getType()));
+                // The finger goes up to the piece and back down, over and over.
+                Transform finger = Play.Find<Transform>("finger(Clone)");
+                float[] ys = Enumerable.Range(0, 180).Select(i => { Engine.Step(); return finger.position.y; }).ToArray();
+                Assert.Contains(ys, y => Math.Abs(y - 0.92f) < 0.01f);
+                Assert.Contains(ys, y => Math.Abs(y + 0.6f) < 0.01f);
                 Swipe(play, 10, 17);
                 play.Do("wait 0.5");
                 Assert.Equal(new[] { 5, 300, 1, 1 }, new[] { Manager.getStep(), Logic.getScoreManager().getScores(),
