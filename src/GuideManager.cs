@@ -132,8 +132,9 @@ public class GuideManager
 		if(getGuideType()==1){
 			workState=false;
 			CheckResultInfo[] removeInfo = new CheckResultInfo[3];
-			// For type 1 the swap forms a row of three at positions 16 to 18. The tiles at 9 to
-			// 11, one row up, drop into it, and 9 to 11 are refilled from the post-swap board.
+			// For type 1 the swap forms a row of three at positions 16 to 18, all of the type
+			// swapped in from 10. The tiles at 9 to 11, one row up, drop into it, and 9 to 11 are
+			// refilled from the post-swap board.
 			int[] guideMonsterRemove = new int[]{16,17,18};
 			int[] guideMonsterMove = new int[]{9,10,11};
 			int[] guideMonsterToPos = new int[]{16,17,18};
@@ -144,7 +145,7 @@ public class GuideManager
 				removeInfo[id]=new CheckResultInfo();
 				removeInfo[id].position=guideMonsterRemove[id];
 				removeInfo[id].toPosition=removeInfo[id].position;
-				removeInfo[id].monster = new Monster(guideAfterType1Monsters[guideMonsterRemove[id]],0,0,true);
+				removeInfo[id].monster = new Monster(guideType1Monsters[canSwaposition1],0,0,true);
 				removeInfo[id].result = CheckResultState.Remove;
 				allCheckResultInfo.removeArray.push(removeInfo[id]);
 				moveInfo[id]=new CheckResultInfo();
@@ -169,21 +170,21 @@ public class GuideManager
 			CheckResultInfo removeInfo1=new CheckResultInfo();
 			removeInfo1.position=1;
 			removeInfo1.toPosition=removeInfo1.position;
-			removeInfo1.monster=new Monster(guideAfterType2Monsters[1],0,0,true);
+			removeInfo1.monster=new Monster(guideType2Monsters[1],0,0,true);
 			removeInfo1.result=CheckResultState.Remove;
 			allCheckResultInfo.removeArray.push(removeInfo1);
 
 			CheckResultInfo removeInfo2=new CheckResultInfo();
 			removeInfo2.position=15;
 			removeInfo2.toPosition=removeInfo2.position;
-			removeInfo2.monster = new Monster(guideAfterType2Monsters[15],0,0,true);
+			removeInfo2.monster = new Monster(guideType2Monsters[15],0,0,true);
 			removeInfo2.result=CheckResultState.Remove;
 			allCheckResultInfo.removeArray.push(removeInfo2);
 
 			CheckResultInfo removeInfo3=new CheckResultInfo();
 			removeInfo3.position=22;
 			removeInfo3.toPosition=removeInfo3.position;
-			removeInfo3.monster = new Monster(guideAfterType2Monsters[22],0,0,true);
+			removeInfo3.monster = new Monster(guideType2Monsters[22],0,0,true);
 			removeInfo3.result=CheckResultState.Remove;
 			allCheckResultInfo.removeArray.push(removeInfo3);
 

@@ -641,7 +641,7 @@ public class JewelGameLogic
 	/// <summary>
 	/// Resolves one cascade, column by column from bottom to top. removedCount counts cells cleared
 	/// so far in the column, and emptyCount counts holes seen above a clear. A piece moves down by
-	/// those counts, plus any holes it crosses. After that, new pieces fill from the top with a
+	/// removedCount, plus any holes it crosses. After that, new pieces fill from the top with a
 	/// waitStep for staggered falling.
 	/// </summary>
 	public virtual AllCheckResultInfo check(int[] chains)
@@ -666,19 +666,29 @@ public class JewelGameLogic
 				if (chains[j * getJewelGameBoard().getRows() + i] > 2)
 				{
 					haveChains = true;
+					// A piece that stays, as below, skips the holes within its reach and never
+					// lands in one.
+					int stayOffset = removedCount;
+					for (int l = 1; l <= stayOffset; l++)
+					{
+						if (getJewels()[getPosition(i, j + l)].getType() == Monster.TYPE_NONE)
+						{
+							stayOffset++;
+						}
+					}
 					// A chain code above 7 (10 to 13) means this cell turns into a power-up. It
 					// stays as a piece, moves down, gets the code as its super type, and becomes
 					// the fire position that the cleared pieces fly toward.
 					if (chains[j * getJewelGameBoard().getRows() + i] > 7)
 					{
 						UnityEngine.Debug.Log("position chains>5 : " + (j * getJewelGameBoard().getRows() + i) + ";chains=" + chains[j * getJewelGameBoard().getRows() + i]);
-						getJewels()[getPosition(i, j + removedCount + emptyCount)] = getJewels()[getPosition(i, j)];
+						getJewels()[getPosition(i, j + stayOffset)] = getJewels()[getPosition(i, j)];
 						CheckResultInfo info = new CheckResultInfo();
 						info.position = getPosition(i, j);
-						info.monster = getJewels()[getPosition(i, j + removedCount + emptyCount)];
+						info.monster = getJewels()[getPosition(i, j + stayOffset)];
 						info.monster.setSuperType(chains[j * getJewelGameBoard().getRows() + i]);
 						info.result = CheckResultState.Move;
-						info.toPosition = getPosition(i, j + removedCount + emptyCount);
+						info.toPosition = getPosition(i, j + stayOffset);
 						allCheckResultInfo.moveAndNewArray.push(info);
 						allCheckResultInfo.firePosition = info.position;
 					}
@@ -689,13 +699,13 @@ public class JewelGameLogic
 						// normal piece instead of being removed.
 						if (protectedLevel > 0)
 						{
-							getJewels()[getPosition(i, j + removedCount + emptyCount)] = getJewels()[getPosition(i, j)];
+							getJewels()[getPosition(i, j + stayOffset)] = getJewels()[getPosition(i, j)];
 							CheckResultInfo info = new CheckResultInfo();
 							info.position = getPosition(i, j);
-							info.monster = getJewels()[getPosition(i, j + removedCount + emptyCount)];
+							info.monster = getJewels()[getPosition(i, j + stayOffset)];
 							info.monster.setProtectedLevel(protectedLevel - 1);
 							info.result = CheckResultState.Move;
-							info.toPosition = getPosition(i, j + removedCount + emptyCount);
+							info.toPosition = getPosition(i, j + stayOffset);
 							allCheckResultInfo.moveAndNewArray.push(info);
 						}
 						else

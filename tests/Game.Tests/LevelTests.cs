@@ -295,6 +295,12 @@ namespace Game.Tests
             Assert.Equal(new[] { 0, 1, 2 }, fresh.Where(r => r.position % 7 == 3).Select(r => r.waitStep).OrderBy(w => w));
             int[] cascade = logic.getChains(-1, -1, -1);
             Assert.True(cascade[45] >= 3 && cascade[46] >= 3 && cascade[47] >= 3);
+            // Column 0: a clear at the bottom, a hole, a piece, then a forming power-up, which lands where the piece was.
+            logic = Board("3", "1111561", "5", ".612345", "6", "2224561");
+            Monster power = logic.getJewels()[21];
+            logic.check(logic.getChains(21, 28, -1));
+            Assert.Same(power, logic.getJewels()[28]);
+            Assert.Equal(Monster.TYPE_NONE, logic.getJewels()[35].getType());
         }
 
         [Fact]

@@ -105,6 +105,13 @@ namespace Game.Tests
         [Fact]
         public void LevelsOneToFourStartOnTheGuideBoardsTakeOnlyTheGuidedMoveAndLevelOneThenOnlyTheSkillOneButton()
         {
+            // The guided move clears pieces of its chain's type: 2 on level 1, 12 on level 2.
+            foreach (int level in new[] { 1, 2 })
+            {
+                GuideManager guide = GuideManager.createNew(new XyGameMsgImpl().getLevelInfo(level).getMonsters(), level);
+                guide.isAllowMove(guide.getCanSwaposition1(), guide.getCanSwaposition2());
+                Assert.All(guide.getcheckResultInfo().removeArray.Cast<CheckResultInfo>(), r => Assert.Equal(level == 1 ? 2 : 12, r.monster.getType()));
+            }
             for (int level = 2; level <= 4; level++)
                 using (Play play = Guided(level))
                 {
