@@ -125,12 +125,12 @@ public partial class JewelGameLogicControl : MonoBehaviour
         }
         else if (scores == 0)
             num2 = 0;
-        // Segments are only instantiated when the count changes; a new count re-creates segments
-        // from index 0 without removing earlier ones.
+        // Segments are only instantiated when the count changes, from the last shown count on.
         if (num2 == showProgressBarNum)
             return;
+        int shownNum = showProgressBarNum;
         showProgressBarNum = num2;
-        for (int index = 0; index < num2; ++index)
+        for (int index = shownNum; index < num2; ++index)
         {
             // Segments sit 0.0523 units apart starting at x = -2.46, so segment 59 ends near x =
             // 0.63.

@@ -27,8 +27,11 @@ public class SkillNumControl : MonoBehaviour
     /// </summary>
     public virtual void initNum(int skillNum)
     {
-        // Slots are only overwritten, never cleared, so going from two digits to one leaves the
-        // old side digits visible. A negative count indexes out of range.
+        // All slots are cleared first, so going from two digits to one leaves no old side digits.
+        // A negative count indexes out of range.
+        ((SpriteRenderer) num0.GetComponent(typeof (SpriteRenderer))).sprite = null;
+        ((SpriteRenderer) num1.GetComponent(typeof (SpriteRenderer))).sprite = null;
+        ((SpriteRenderer) num2.GetComponent(typeof (SpriteRenderer))).sprite = null;
         if (skillNum == 0)
         {
             ((SpriteRenderer) num1.GetComponent(typeof (SpriteRenderer))).sprite = (UnityEngine.Sprite) Resources.Load("game_skill_add", typeof (Sprite));

@@ -134,6 +134,8 @@ namespace Game.Tests
                 Assert.Equal(1, Won());
                 int score = Logic.getScoreManager().getScores(), left = Manager.getStep();
                 Assert.True(left > 0);
+                // The score bar holds one segment for each that it shows, however often the count grew.
+                Assert.Equal(Field<int>(Control, "showProgressBarNum"), Engine.SceneObjects().Count(o => o.name.StartsWith("GameProgressBar")));
                 play.Do("wait 15");
                 Assert.Contains("[scene] ResultLoadScene", play.Text);
                 Assert.Equal("LevelResultScene", Engine.LoadedLevel);

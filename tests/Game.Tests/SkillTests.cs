@@ -86,11 +86,15 @@ namespace Game.Tests
             }
             using (Play play = Level(10))
             {
-                PlayerPrefs.SetInt("PlayerDoubleTime", 1);
+                PlayerPrefs.SetInt("PlayerDoubleTime", 11);
                 int time = int.Parse(Manager.getTimeOrStepInfo());
                 Press(play, "game_double");
                 Assert.InRange(int.Parse(Manager.getTimeOrStepInfo()), 2 * time - 2, 2 * time);
-                Assert.Equal(0, PlayerPrefs.GetInt("PlayerDoubleTime"));
+                // From 10 to 9 the count shows one digit, in the centre.
+                Press(play, "game_double");
+                SkillNumControl count = Field<SkillNumControl>(Control, "doubleScript");
+                Assert.Equal(new[] { null, "numSprites9", null }, new[] { count.num0, count.num1, count.num2 }.Select(n => n.GetComponent<SpriteRenderer>().sprite?.name));
+                Assert.Equal(9, PlayerPrefs.GetInt("PlayerDoubleTime"));
             }
         }
 
