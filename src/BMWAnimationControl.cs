@@ -8,7 +8,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Slides the object from left to right once, then destroys it two seconds after its first Update.
+/// Slides the object from left to right over and over, 0.4 s a pass, and destroys it two seconds
+/// after its first Update.
 /// </summary>
 [Serializable]
 public class BMWAnimationControl : MonoBehaviour
@@ -21,7 +22,7 @@ public class BMWAnimationControl : MonoBehaviour
     {
         UnityEngine.Vector3 startPos = new UnityEngine.Vector3(-3.2f, -0.6f, 0);
         UnityEngine.Vector3 endPos = new UnityEngine.Vector3(3.2f, -0.6f, 0);
-        // The slide across 6.4 units takes 0.4 s, well before the 2 s removal.
+        // Each slide across 6.4 units takes 0.4 s, so it runs five times before the 2 s removal.
         StartCoroutine(moveObject(startPos, endPos, .4f));
     }
     public virtual void Update()

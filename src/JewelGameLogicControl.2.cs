@@ -9,20 +9,16 @@ public partial class JewelGameLogicControl {
     /// </summary>
     IEnumerator showUseSkillGuide( string tipText )
     {
-        WukongTalkObj = new GameObject();
         WukongTalkObj = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/LevelTipWuKongTalkPre"), new Vector3(7, -2.5f, 0), Quaternion.identity);
 
         WukongTalkScript = (LevelTipWukongTalkControl)WukongTalkObj.GetComponent("LevelTipWukongTalkControl");
         int temp = 180;
-        Quaternion oldRot= WukongTalkScript.transform.rotation;
-        oldRot.y = temp;
+        Quaternion oldRot= Quaternion.Euler(new Vector3(0, temp, 0));
         WukongTalkScript.transform.rotation = oldRot;
         StartCoroutine(moveEaseOutBack(WukongTalkObj, new Vector3(7, -2.5f, 0), new Vector3(0, -2.5f, 0), 1,0.2f));
        
         yield return new WaitForSeconds(0.35f);
         WukongTalkScript.initText(tipText, new Vector3(0.34f, 0.4f, 0));
-       guideLightBox= new GameObject();
-        guideFinger = new GameObject();
  
         if (guideType == 1 )
         {
@@ -88,10 +84,8 @@ public partial class JewelGameLogicControl {
     void showUseSpcailMonster()
     {
         guideManager.setWorking(false);
-        guideLightBox = new GameObject();
         guideLightBox = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/LevelTiplightBoxPre"), new Vector3(-1.6f, -1.6f, 0), Quaternion.identity);
         ((SpriteRenderer)guideLightBox.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("tip_light_box_3", typeof(Sprite));
-        guideFinger = new GameObject();
         
         guideFinger = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/finger"), new Vector3(-1.2f, -1.0f, 0), Quaternion.identity);
 
@@ -106,10 +100,8 @@ public partial class JewelGameLogicControl {
     /// </summary>
     void showUseSpcailMonsterBom()
     {
-        guideLightBox = new GameObject();
         guideLightBox = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/LevelTiplightBoxPre"), new Vector3(0.0f, -1.6f, 0), Quaternion.identity);
         ((SpriteRenderer)guideLightBox.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("tip_light_box_1", typeof(Sprite));
-        guideFinger = new GameObject();
 
         guideFinger = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/finger"), new Vector3(0.5f, -1.8f, 0), Quaternion.identity);
 
@@ -126,7 +118,6 @@ public partial class JewelGameLogicControl {
         levelGuideBlackBoxs = new GameObject[49];
         for (int i = 0; i < 49; i++)
         {
-            levelGuideBlackBoxs[i] = new GameObject();
             bool onlyone = false;
             for (int j = 0; j < showPositions.Length; j++)
             {
@@ -136,7 +127,6 @@ public partial class JewelGameLogicControl {
                 levelGuideBlackBoxs[i] = (GameObject)Instantiate((GameObject)Resources.Load<GameObject>("prefabs/LevelTipBlackBox"), getMonsterItemPosition(i), Quaternion.identity);
         }
 
-        boardBlockObj = new GameObject();
         if (guideType == 2)
         {
             boardBlockObj = (GameObject)Instantiate((GameObject)Resources.Load<GameObject>("prefabs/BoardBlockDeletePre"), new Vector3(0, 0, 0), Quaternion.identity);
@@ -260,7 +250,6 @@ public partial class JewelGameLogicControl {
     /// </summary>
     IEnumerator showGameInfoTip()
     {
-        showGameInfoObj = new GameObject();
         showGameInfoObj = (GameObject)Instantiate((GameObject)Resources.Load<GameObject>("prefabs/game_tip"), new Vector3(0, 0, 0), Quaternion.identity);
         StartCoroutine(sizeChange(showGameInfoObj, new Vector3(0f,0f,0f), new Vector3(1f, 1f, 1f), 0.8f,0f));
         StartCoroutine(sizeChange(showGameInfoObj, new Vector3(1f, 1f, 1f), new Vector3(0f, 0f, 0f), 0.8f, 2.5f));

@@ -433,8 +433,6 @@ public partial class JewelGameLogicControl : MonoBehaviour
                         // and a finger that slides left by 1.0 along y -4.5. For example, type 1
                         // moves the finger from x 2.3 to 1.3 under the box at x 0.07.
                         owner.WukongTalkScript.initText(tipText, new Vector3(0.34f, 0.4f, 0));
-                        owner.guideLightBox = new GameObject();
-                        owner.guideFinger = new GameObject();
                         if (owner.guideType == 1)
                         {
                             owner.guideLightBox = (GameObject) UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/LevelTiplightBoxPre"), new Vector3(0.07f, -4.18f, 0), Quaternion.identity);

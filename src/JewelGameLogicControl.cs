@@ -260,7 +260,6 @@ public partial class JewelGameLogicControl : MonoBehaviour {
             if (PlayerPrefs.GetInt("AlreadyShowguide1") == 0) {
 
                 PlayerPrefs.SetInt("AlreadyShowguide1", 1);
-                WukongTalkObj = new GameObject();
                 WukongTalkObj = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTipWuKongTalkPre"), new Vector3(-7f, -2.5f, 0), Quaternion.identity);
                 WukongTalkScript = WukongTalkObj.GetComponent<LevelTipWukongTalkControl>();
                 // The talk panel slides in from x = -7 over 1 s. The text is set only after the
@@ -271,9 +270,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 // Cell indices left uncovered by the dark overlay; they must match the guide board
                 // layout and the finger path just below.
                 levelTipBlackBox(new int[] { 10, 16, 17, 18 });
-                guideLightBox = new GameObject();
                 guideLightBox = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTiplightBoxPre"), new Vector3(0f, 0.82f, 0), Quaternion.identity);
-                guideFinger = new GameObject();
                 guideFinger = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/finger"), new Vector3(0.5f, -0.6f, 0), Quaternion.identity);
                 guideFingerScript = (FingerAnimation)guideFinger.GetComponent("FingerAnimation");
                 guideFingerScript.initMovePosition(new Vector3(0.5f, -0.6f, 0), new Vector3(0.5f, 0.92f, 0));
@@ -289,7 +286,6 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 PlayerPrefs.SetInt("AlreadyShowguide3", 1);
                 showSpcailMonster = true;
                 spacialMonsterGuide = false;
-                WukongTalkObj = new GameObject();
                 WukongTalkObj = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTipWuKongTalkPre"), new Vector3(-7f, -3.5f, 0), Quaternion.identity);
                 WukongTalkScript = WukongTalkObj.GetComponent<LevelTipWukongTalkControl>();
                 StartCoroutine(moveEaseOutBack(WukongTalkObj, new Vector3(-7f, -3.5f, 0), new Vector3(0, -3.5f, 0), 1f, 0.2f));
@@ -298,10 +294,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 // Five cells left open for the four-in-a-row lesson. The finger drags left by 1
                 // unit, one cell, to complete the row.
                 levelTipBlackBox(new int[] { 1, 8, 9, 15, 22});
-                guideLightBox = new GameObject();
                 guideLightBox = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTiplightBoxPre"), new Vector3(-1.2f, 0.8f, 0), Quaternion.identity);
                 ((SpriteRenderer)guideLightBox.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("tip_light_box_2", typeof(Sprite));
-                guideFinger = new GameObject();
                 guideFinger = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/finger"), new Vector3(-0.1f, 0.5f, 0), Quaternion.identity);
                 guideFingerScript = (FingerAnimation)guideFinger.GetComponent("FingerAnimation");
                 guideFingerScript.initMovePosition(new Vector3(-0.1f, 0.5f, 0), new Vector3(-1.1f, 0.5f, 0));
@@ -328,10 +322,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 yield return new WaitForSeconds(0.5f);
                 WukongTalkScript.initText("相同颜色的妖怪组合成“T”或者\n“L”，会产生妖怪头目。激活妖怪\n头目，可以消灭头目周边的小妖！", new Vector3(0.65f, 0.21f, 0));
                 levelTipBlackBox(new int[] { 17, 24, 30, 31, 32, 33});
-                guideLightBox = new GameObject();
                 guideLightBox = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTiplightBoxPre"), new Vector3(0.46f, -0.4f, 0), Quaternion.identity);
                 ((SpriteRenderer)guideLightBox.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("tip_light_box_5", typeof(Sprite));
-                guideFinger = new GameObject();
                 guideFinger = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/finger"), new Vector3(-0.5f, -1.9f, 0), Quaternion.identity);
                 guideFinger.transform.position = new Vector3(-0.5f, -1.9f, 0);
                 guideFingerScript = (FingerAnimation)guideFinger.GetComponent("FingerAnimation");
@@ -350,16 +342,13 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 // reuses the type 1 cell set and finger path.
                 guideManager.setWorking(false);
                 guideManager.setCancelGuide(true);
-                WukongTalkObj = new GameObject();
                 WukongTalkObj = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTipWuKongTalkPre"), new Vector3(-7f, -2.5f, 0), Quaternion.identity);
                 WukongTalkScript = WukongTalkObj.GetComponent<LevelTipWukongTalkControl>();
                 StartCoroutine(moveEaseOutBack(WukongTalkObj, new Vector3(-7f, -2.5f, 0), new Vector3(0, -2.5f, 0), 1f, 0.2f));
                 yield return new WaitForSeconds(0.3f);
                 WukongTalkScript.initText("消灭冰块周边的妖怪，\n可以把冰块击碎", new Vector3(0.65f, 0.4f, 0));
                 levelTipBlackBox(new int[] { 10, 16, 17, 18 });
-                guideLightBox = new GameObject();
                 guideLightBox = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTiplightBoxPre"), new Vector3(0f, 0.82f, 0), Quaternion.identity);
-                guideFinger = new GameObject();
                 guideFinger = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/finger"), new Vector3(0.5f, -0.6f, 0), Quaternion.identity);
                 guideFingerScript = (FingerAnimation)guideFinger.GetComponent("FingerAnimation");
                 guideFingerScript.initMovePosition(new Vector3(0.5f, -0.6f, 0), new Vector3(0.5f, 0.92f, 0));
@@ -377,7 +366,6 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 
 	//第4个关卡显示引导对话
 	private IEnumerator showDeleteGuide() {
-		WukongTalkObj = new GameObject();
 		WukongTalkObj = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTipWuKongTalkPre"), new Vector3(-7f, -1.5f, 0), Quaternion.identity);
 		WukongTalkScript = WukongTalkObj.GetComponent<LevelTipWukongTalkControl>();
 		StartCoroutine(moveEaseOutBack(WukongTalkObj, new Vector3(-7f, -1.5f, 0), new Vector3(0, -1.5f, 0), 1f, 0.2f));
@@ -386,11 +374,9 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		// Recorded so later guide handling knows the goal tutorial is the active one.
 		guideType = GUIDE_DELETE_MONSTER;
         levelTipBlackBox(new int[] { });
-		guideLightBox = new GameObject();
 		guideLightBox = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/LevelTiplightBoxPre"), new Vector3(1.65f, 2.9f, 0), Quaternion.identity);
 		guideLightBox.transform.localScale = new Vector3(1.3f, 1f, 1);
 		((SpriteRenderer)guideLightBox.GetComponent(typeof(SpriteRenderer))).sprite = (Sprite)Resources.Load("tip_light_box_4", typeof(Sprite));
-		guideFinger = new GameObject();
 		// Uses the lower-case "prefabs" path where the other tutorials use "Prefabs".
 		guideFinger = (GameObject)Object.Instantiate(Resources.Load<GameObject>("prefabs/finger"), new Vector3(2.5f, 1.3f, 0), Quaternion.identity);
 		guideFingerScript = (FingerAnimation)guideFinger.GetComponent("FingerAnimation");
