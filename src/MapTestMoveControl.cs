@@ -336,6 +336,8 @@ public class MapTestMoveControl : MonoBehaviour{
     }
     
     private IEnumerator  ScanForInput (){
+        // dealInput replaces the field every frame, so the tap's own hit is kept for after the waits.
+        RaycastHit2D hit = this.hit;
         // HasInput is true only on the frame the button goes down, so a held press counts once.
         if (HasInput() && hit.collider != null){
             if (PlayerPrefs.GetInt("SoundVoice") == 1){

@@ -126,6 +126,14 @@ namespace Game.Tests
                 Assert.Equal(1, PlayerPrefs.GetInt("BgVoice"));
                 Assert.Equal("voice_on_bg", Sprite("voice_bg_control"));
                 Assert.Equal("[audio] play welcome_music", play.Text.Substring(heard).Trim());
+                // A tap on another button, or the pointer moved off, during the press is not acted on.
+                play.Do("click voice_bg_control", "wait 0.1", "click map_setting", "wait 0.7");
+                Assert.Equal(0, PlayerPrefs.GetInt("BgVoice"));
+                Assert.NotNull(GameObject.Find("voice_bg_control"));
+                play.Do("click voice_sound_control", "wait 0.1");
+                Input.pointed = null;
+                play.Do("wait 0.3");
+                Assert.Equal(1, PlayerPrefs.GetInt("SoundVoice"));
             }
         }
 
