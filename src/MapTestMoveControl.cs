@@ -362,9 +362,9 @@ public class MapTestMoveControl : MonoBehaviour{
             if (hit.transform.name == "map_level_bg"){
                 for (int i = 1; i <= currentLevel; i++){
                     // The collider can sit one or two levels below the levelN root, so both the
-                    // parent and the grandparent names are checked. Only levels up to currentLevel
-                    // can be started.
-                    if (hit.transform.parent.name == "level" + i || hit.transform.parent.parent.name == "level" + i){
+                    // parent and the grandparent names are checked; one level below, the grandparent
+                    // may be missing. Only levels up to currentLevel can be started.
+                    if (hit.transform.parent.name == "level" + i || (hit.transform.parent.parent != null && hit.transform.parent.parent.name == "level" + i)){
                         if (i == 1 && firstLogin){
                             firstLogin = false;
                             tipFinger.SetActive(false);

@@ -108,6 +108,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ALevelWhoseTapTargetSitsRightUnderItsMarkerGoesIntoIt()
+        {
+            using (Play play = new Play())
+            {
+                Map(play, 12);
+                Transform bg = Play.Find<Transform>("level7/map_level/map_level_bg");
+                bg.parent = bg.parent.parent;
+                Input.Click(bg.gameObject);
+                play.Do("wait 0.1");
+                Assert.Equal(7, PlayerPrefs.GetInt("playerTargetLevelId"));
+            }
+        }
+
+        [Fact]
         public void SettingsTogglesFlipMusicAndSound()
         {
             using (Play play = new Play())
