@@ -10,6 +10,7 @@ public class RoleBgChoice : MonoBehaviour
     public static GameObject[] notChoiceRoles;
     private int count;
     private float time;
+    private bool animStarted;
 
     public RoleBgChoice()
     {
@@ -25,10 +26,11 @@ public class RoleBgChoice : MonoBehaviour
     public virtual void Update()
     {
         RoleBgChoice self_ = this;
-        // This starts a new coroutine every frame while the array is non-empty, so several run at
-        // once and each advances the shared time counter.
-        if (!(RuntimeServices.EqualityOperator(notChoiceRoles, null)) && ((notChoiceRoles).Length) > 0)
+        // The coroutine is started once, on the first frame with a non-empty array, so one
+        // coroutine alone advances the shared time counter.
+        if (!animStarted && !(RuntimeServices.EqualityOperator(notChoiceRoles, null)) && ((notChoiceRoles).Length) > 0)
         {
+            animStarted = true;
             StartCoroutine_Auto(self_.changeAnim(notChoiceRoles));
         }
 
@@ -36,8 +38,8 @@ public class RoleBgChoice : MonoBehaviour
 
     private System.Collections.IEnumerator changeAnim(GameObject[] roles)
     {
-        // count is never changed in this class, so the loop keeps animating roles[0] only and
-        // never ends.
+        // Each role plays one cycle in turn: notChoiceAnim moves count on at the end of a cycle,
+        // and the loop ends after the last role.
         while (count < roles.Length)
         {
             notChoiceAnim(roles[count]);
@@ -47,7 +49,8 @@ public class RoleBgChoice : MonoBehaviour
 
     /// <summary>
     /// Steps through a looping wobble keyed on the accumulated time, in 1/12 s bands: 1x1, 1.1x1,
-    /// 1.2x1, 1.2x1.1, 1.1x1.2, 1.1x1.1.
+    /// 1.2x1, 1.2x1.1, 1.1x1.2, 1.1x1.1. Past 1.2 s the cycle ends: the time starts again and count
+    /// moves on to the next role.
     /// </summary>
     private void notChoiceAnim(GameObject gameObject)
     {
@@ -122,6 +125,7 @@ public class RoleBgChoice : MonoBehaviour
         else if (!(time <= 1.2f))
         {
             time = 0;
+            count++;
         }
 
     }

@@ -1,4 +1,5 @@
 // Issue 7's screens: about, the transition into the next level, the level-ready roles and the 60-second board.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -52,6 +53,21 @@ namespace Game.Tests
                     scales.Add(GameObject.Find("level_ready_role_p1_bg").transform.localScale.x);
                 }
                 Assert.True(scales.Count > 1);
+                // Role 1 then holds; roles 2 and 3 take their turns 1.23 s apart, and then the turns end.
+                Func<int, int, HashSet<float>> widths = (role, frames) =>
+                {
+                    HashSet<float> seen = new HashSet<float>();
+                    for (int i = 0; i < frames; i++)
+                    {
+                        play.Do("wait 0.033");
+                        seen.Add(GameObject.Find("level_ready_role_p" + role + "_bg").transform.localScale.x);
+                    }
+                    return seen;
+                };
+                Assert.Single(widths(1, 15));
+                Assert.True(widths(2, 30).Count > 1);
+                Assert.True(widths(3, 40).Count > 1);
+                Assert.Single(widths(1, 40));
             }
         }
 
