@@ -458,11 +458,12 @@ public class LevelResultInfoManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Doubles the scale, waits 0.2 s, pulses briefly, then halves it back. With time 0.5 the loop
-	/// lasts about 0.05 s and reaches only about 9 degrees. It also blocks input and releases it at
-	/// the end.
+	/// lasts about 0.05 s and reaches only about 9 degrees. It also blocks input and at the end puts
+	/// back the input state it found, so a star's pulse leaves the star reveal's block in place.
 	/// </summary>
 	private IEnumerator StarAnimate(Transform button, float scaleFactor, float time)
 	{
+		TouchState entryState = touchState;
 		touchState = TouchState.Touching;
 		button.localScale = button.localScale * 2;
 		Vector3 originalScale = button.localScale;
@@ -481,7 +482,7 @@ public class LevelResultInfoManager : MonoBehaviour {
 		
 		// Halving undoes the doubling above, so the object ends at the scale it had on entry.
 		button.localScale = originalScale/2;
-		touchState = TouchState.UnTouching;
+		touchState = entryState;
 	}
 	
 	/// <summary>
