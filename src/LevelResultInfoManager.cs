@@ -102,8 +102,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Writes the reward as digit sprites with the leading digit always in slot 3 and the rest
-	/// going down, e.g. 245 fills slots 3, 2, 1 with 2, 4, 5. Values 0 to 9 write nothing, and
-	/// slots not written here keep whatever sprite they had.
+	/// going down, e.g. 245 fills slots 3, 2, 1 with 2, 4, 5, and 0 to 9 fill slot 3 alone. Slots
+	/// not written here keep whatever sprite they had.
 	/// </summary>
 	private void initRewardGold(int goldNum){
 		if (goldNum >= 1000) {
@@ -118,6 +118,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 		}else if(goldNum >= 10){
 			rewardGoldNum[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum/10];
 			rewardGoldNum[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum%10];
+		}else{
+			rewardGoldNum[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum];
 		}
 	}
 	
