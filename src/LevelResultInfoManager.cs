@@ -202,7 +202,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 	/// <summary>
 	/// Sprite 10 is the group separator. Example: 12345 puts 1 and 2 in slots 5 and 4, the
 	/// separator in slot 3, and 3, 4, 5 in slots 2, 1, 0. For 1000 to 9999 the separator moves to
-	/// slot 4, e.g. 1234 gives slot 5 = 1, slot 4 = separator, slots 3, 2, 1 = 2, 3, 4.
+	/// slot 4, e.g. 1234 gives slot 5 = 1, slot 4 = separator, slots 3, 2, 1 = 2, 3, 4. Below 100
+	/// the leading digit goes in slot 3, e.g. 56 gives slots 3, 2 = 5, 6.
 	/// </summary>
 	private void initResultScore(int score){
 		if(score/1000000 >= 1){
@@ -240,8 +241,11 @@ public class LevelResultInfoManager : MonoBehaviour {
 			resultScoreObj[4].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score/100];
 			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%100/10];
 			resultScoreObj[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%100%10];
+		}else if(score/10 >= 1){
+			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score/10];
+			resultScoreObj[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%10];
 		}else{
-			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[0];
+			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score];
 		}
 	}
 	
