@@ -23,10 +23,8 @@ public class ActorAnimation : MonoBehaviour
     }
     public virtual void Update()
     {
-        time += UnityEngine.Time.deltaTime;
-        // Multiplying the accumulated time, not the delta, compounds every frame; only startSpeed
-        // 1 leaves it unchanged.
-        time *= startSpeed;
+        // startSpeed scales each frame's step, so 2 plays the pulse twice as fast.
+        time += UnityEngine.Time.deltaTime * startSpeed;
         UnityEngine.Vector3 scale;
         // Each band is .5/6 ≈ 0.083 s wide, so band 3 covers 0.25 to 0.333.
         if (time < .5f / 6f)
