@@ -8,7 +8,7 @@ public class TeamGoAnimation : MonoBehaviour
     [NonSerialized]
     private const float needChangeTime = 0.2f;
     [NonSerialized]
-    private static float overTime = 0.6f;
+    private float overTime = 0.6f;
     public Sprite[] sprites;
     private SpriteRenderer teamRenderer;
     private float time;
@@ -25,8 +25,8 @@ public class TeamGoAnimation : MonoBehaviour
     {
         teamRenderer = (SpriteRenderer) GetComponent(typeof (SpriteRenderer));
         teamRenderer.sprite = sprites[0];
-        // The cycle length follows the sprite count, e.g. 3 sprites give 0.6 s. overTime is
-        // static, so the last instance to start sets it for every instance.
+        // The cycle length follows the sprite count, e.g. 3 sprites give 0.6 s. Each instance
+        // keeps its own.
         overTime = (needChangeTime) * ((sprites).Length);
     }
 
