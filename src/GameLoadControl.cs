@@ -9,7 +9,7 @@ public class GameLoadControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		if (Application.GetStreamProgressForLevel("GameLoadScene") == 1){
+		if (Application.GetStreamProgressForLevel("JewelScene") == 1){
 			Application.LoadLevel("JewelScene");					
 		}				
 	}
