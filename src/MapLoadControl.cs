@@ -10,9 +10,9 @@ public class MapLoadControl : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		XyGamePay.printLog("go to map update");
-		// Loads MapScene only once the stream progress for MapLoadScene reports fully downloaded;
+		// Loads MapScene only once the stream progress for MapScene reports fully downloaded;
 		// until then Update keeps polling each frame.
-		if(Application.GetStreamProgressForLevel("MapLoadScene") == 1){
+		if(Application.GetStreamProgressForLevel("MapScene") == 1){
 		XyGamePay.printLog("go to map scene");
 
 		Application.LoadLevel("MapScene");

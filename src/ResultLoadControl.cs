@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Loading relay: switches to LevelResultScene once ResultLoadScene reports full stream progress.
+/// Loading relay: switches to LevelResultScene once LevelResultScene reports full stream progress.
 /// </summary>
 [System.Serializable]
 public class ResultLoadControl : MonoBehaviour {
     public virtual void Start() { }
 
     public virtual void Update() {
-        if (Application.GetStreamProgressForLevel("ResultLoadScene") == 1) Application.LoadLevel("LevelResultScene");
+        if (Application.GetStreamProgressForLevel("LevelResultScene") == 1) Application.LoadLevel("LevelResultScene");
     }
     public virtual void Main() { }
 }
