@@ -102,8 +102,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Writes the reward as digit sprites with the leading digit always in slot 3 and the rest
-	/// going down, e.g. 245 fills slots 3, 2, 1 with 2, 4, 5. Values 0 to 9 write nothing, and
-	/// slots not written here keep whatever sprite they had.
+	/// going down, e.g. 245 fills slots 3, 2, 1 with 2, 4, 5, and 0 to 9 fill slot 3 alone. Slots
+	/// not written here keep whatever sprite they had.
 	/// </summary>
 	private void initRewardGold(int goldNum){
 		if (goldNum >= 1000) {
@@ -118,6 +118,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 		}else if(goldNum >= 10){
 			rewardGoldNum[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum/10];
 			rewardGoldNum[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum%10];
+		}else{
+			rewardGoldNum[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[goldNum];
 		}
 	}
 	
@@ -200,7 +202,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 	/// <summary>
 	/// Sprite 10 is the group separator. Example: 12345 puts 1 and 2 in slots 5 and 4, the
 	/// separator in slot 3, and 3, 4, 5 in slots 2, 1, 0. For 1000 to 9999 the separator moves to
-	/// slot 4, e.g. 1234 gives slot 5 = 1, slot 4 = separator, slots 3, 2, 1 = 2, 3, 4.
+	/// slot 4, e.g. 1234 gives slot 5 = 1, slot 4 = separator, slots 3, 2, 1 = 2, 3, 4. Below 100
+	/// the leading digit goes in slot 3, e.g. 56 gives slots 3, 2 = 5, 6.
 	/// </summary>
 	private void initResultScore(int score){
 		if(score/1000000 >= 1){
@@ -238,8 +241,11 @@ public class LevelResultInfoManager : MonoBehaviour {
 			resultScoreObj[4].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score/100];
 			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%100/10];
 			resultScoreObj[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%100%10];
+		}else if(score/10 >= 1){
+			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score/10];
+			resultScoreObj[2].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score%10];
 		}else{
-			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[0];
+			resultScoreObj[3].GetComponent<SpriteRenderer>().sprite = resultScoreNum[score];
 		}
 	}
 	
@@ -458,11 +464,12 @@ public class LevelResultInfoManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Doubles the scale, waits 0.2 s, pulses briefly, then halves it back. With time 0.5 the loop
-	/// lasts about 0.05 s and reaches only about 9 degrees. It also blocks input and releases it at
-	/// the end.
+	/// lasts about 0.05 s and reaches only about 9 degrees. It also blocks input and at the end puts
+	/// back the input state it found, so a star's pulse leaves the star reveal's block in place.
 	/// </summary>
 	private IEnumerator StarAnimate(Transform button, float scaleFactor, float time)
 	{
+		TouchState entryState = touchState;
 		touchState = TouchState.Touching;
 		button.localScale = button.localScale * 2;
 		Vector3 originalScale = button.localScale;
@@ -481,7 +488,7 @@ public class LevelResultInfoManager : MonoBehaviour {
 		
 		// Halving undoes the doubling above, so the object ends at the scale it had on entry.
 		button.localScale = originalScale/2;
-		touchState = TouchState.UnTouching;
+		touchState = entryState;
 	}
 	
 	/// <summary>
