@@ -131,7 +131,7 @@ public class RewardResultControl : MonoBehaviour {
     /// <summary>
     /// Splits the value into decimal digits across fixed slots; index 10 in resultScoreNum is a
     /// separator glyph. Slot positions differ by magnitude, so slots set by a larger earlier value
-    /// are not cleared.
+    /// are not cleared. Below 100 the leading digit goes in slot 3, e.g. 50 gives slots 3, 2 = 5, 0.
     /// </summary>
     private void initResultScore(int score) {
         // Slot 8 takes score / 1000000, which must stay below 10 to index a digit sprite.
@@ -173,7 +173,10 @@ public class RewardResultControl : MonoBehaviour {
             (resultScoreObj[4].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[score / 100];
             (resultScoreObj[3].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[(score % 100) / 10];
             (resultScoreObj[2].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[(score % 100 % 10)];
-        } else (resultScoreObj[3].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[0];
+        } else if (score / 10 >= 1) {
+            (resultScoreObj[3].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[score / 10];
+            (resultScoreObj[2].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[score % 10];
+        } else (resultScoreObj[3].GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = resultScoreNum[score];
     }
 
     public virtual void Main() { }

@@ -247,9 +247,12 @@ namespace Game.Tests
                 GameData.getPlayerMsg().getPlayerInfo().setTargetLevelId(-1);
                 GameObject.Find("Main Camera").GetComponent<XyGamePay>().successPay("17");
                 Assert.Equal(88, GameData.getGameMsg().getLevelInfo(-1).getTypeInfo().time);
-                EndGoldLevel(play, 300);
-                play.Do("wait 5.2");
-                Assert.Equal(300, PlayerPrefs.GetInt("playerGold"));
+                EndGoldLevel(play, 50);
+                play.Do("wait 1.5");
+                RewardResultControl reward = Play.Find<RewardResultControl>("RewardResultPre(Clone)");
+                Assert.Equal(new[] { "resultScoreNum5", "resultScoreNum0" }, new[] { 3, 2 }.Select(i => reward.resultScoreObj[i].GetComponent<SpriteRenderer>().sprite.name));
+                play.Do("wait 3.7");
+                Assert.Equal(50, PlayerPrefs.GetInt("playerGold"));
                 Assert.DoesNotContain("[java] pay(", play.Text);
                 Assert.Equal("JewelScene", Engine.LoadedLevel);
                 Assert.Equal(0, PlayerPrefs.GetInt("BuyGoldLevel"));
