@@ -663,32 +663,32 @@ public class JewelGameLogic
 			int emptyCount = 0;
 			for (int j = getJewelGameBoard().getRows() - 1; j >= 0; j--)
 			{
+				int moveOffset = removedCount;
+				// The offset grows each time a hole is found within its reach, so a piece that
+				// falls or stays skips over holes and never lands in one.
+				for (int l = 1; l <= moveOffset; l++)
+				{
+					if (getJewels()[getPosition(i, j + l)].getType() == Monster.TYPE_NONE)
+					{
+						moveOffset++;
+					}
+				}
 				if (chains[j * getJewelGameBoard().getRows() + i] > 2)
 				{
 					haveChains = true;
-					// A piece that stays, as below, skips the holes within its reach and never
-					// lands in one.
-					int stayOffset = removedCount;
-					for (int l = 1; l <= stayOffset; l++)
-					{
-						if (getJewels()[getPosition(i, j + l)].getType() == Monster.TYPE_NONE)
-						{
-							stayOffset++;
-						}
-					}
 					// A chain code above 7 (10 to 13) means this cell turns into a power-up. It
 					// stays as a piece, moves down, gets the code as its super type, and becomes
 					// the fire position that the cleared pieces fly toward.
 					if (chains[j * getJewelGameBoard().getRows() + i] > 7)
 					{
 						UnityEngine.Debug.Log("position chains>5 : " + (j * getJewelGameBoard().getRows() + i) + ";chains=" + chains[j * getJewelGameBoard().getRows() + i]);
-						getJewels()[getPosition(i, j + stayOffset)] = getJewels()[getPosition(i, j)];
+						getJewels()[getPosition(i, j + moveOffset)] = getJewels()[getPosition(i, j)];
 						CheckResultInfo info = new CheckResultInfo();
 						info.position = getPosition(i, j);
-						info.monster = getJewels()[getPosition(i, j + stayOffset)];
+						info.monster = getJewels()[getPosition(i, j + moveOffset)];
 						info.monster.setSuperType(chains[j * getJewelGameBoard().getRows() + i]);
 						info.result = CheckResultState.Move;
-						info.toPosition = getPosition(i, j + stayOffset);
+						info.toPosition = getPosition(i, j + moveOffset);
 						allCheckResultInfo.moveAndNewArray.push(info);
 						allCheckResultInfo.firePosition = info.position;
 					}
@@ -699,13 +699,13 @@ public class JewelGameLogic
 						// normal piece instead of being removed.
 						if (protectedLevel > 0)
 						{
-							getJewels()[getPosition(i, j + stayOffset)] = getJewels()[getPosition(i, j)];
+							getJewels()[getPosition(i, j + moveOffset)] = getJewels()[getPosition(i, j)];
 							CheckResultInfo info = new CheckResultInfo();
 							info.position = getPosition(i, j);
-							info.monster = getJewels()[getPosition(i, j + stayOffset)];
+							info.monster = getJewels()[getPosition(i, j + moveOffset)];
 							info.monster.setProtectedLevel(protectedLevel - 1);
 							info.result = CheckResultState.Move;
-							info.toPosition = getPosition(i, j + stayOffset);
+							info.toPosition = getPosition(i, j + moveOffset);
 							allCheckResultInfo.moveAndNewArray.push(info);
 						}
 						else
@@ -785,16 +785,6 @@ public class JewelGameLogic
 					}
 					else
 					{
-						int moveOffset = removedCount;
-						// The offset grows each time a hole is found within its reach, so a piece
-						// skips over holes and never lands in one.
-						for (int l = 1; l <= moveOffset; l++)
-						{
-							if (getJewels()[getPosition(i, j + l)].getType() == Monster.TYPE_NONE)
-							{
-								moveOffset++;
-							}
-						}
 						getJewels()[getPosition(i, j + moveOffset)] = getJewels()[getPosition(i, j)];
 						CheckResultInfo info = new CheckResultInfo();
 						info.position = getPosition(i, j);
