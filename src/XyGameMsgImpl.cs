@@ -17,8 +17,7 @@ public class XyGameMsgImpl : GameMsg
 
     /// <summary>
     /// The six pay-point constants use the values 10 to 15. getTransitionPayPoint returns them as
-    /// raw numbers. The same constants also appear as plain numbers in the level data and in the
-    /// name table.
+    /// raw numbers.
     /// </summary>
     [NonSerialized]
 	public const  int SENT_GOLD_FREE  = 13;
@@ -81,18 +80,17 @@ public class XyGameMsgImpl : GameMsg
     public static bool isRewordGoldLevel(int levelId)
     {
         // These ids mark bonus-gold levels: 5, 10, 15, 19, 25, 28, 31, 35, 37, 42, 46, 50 and 55.
-        // BUY_NEXT_LEVEL and SENT_SKILL_FREE count here only as the numbers 10 and 15. Every other
-        // id, including 0 and negative ids, returns false.
+        // Every other id, including 0 and negative ids, returns false.
         bool flag = false;
         if (levelId == 5)
         {
             flag = true;
         }
-        if (levelId == BUY_NEXT_LEVEL)
+        if (levelId == 10)
         {
             flag = true;
         }
-        if (levelId == SENT_SKILL_FREE)
+        if (levelId == 15)
         {
             flag = true;
         }
@@ -294,15 +292,10 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "在10步达到3000分";
             levelInfo.score = 3000;
-            // Several constants from the pay-point set appear here as plain numbers: piece ids,
-            // step counts, ice counts, targets. They have no pay meaning in this method. Changing
-            // one of those constants would silently change level data too.
-            levelInfo.monsters = new int[] { SENT_GOLD_TEN, 2, SENT_GOLD_FREE, OPEN_LEVEL_FREE, SENT_SKILL_FREE, 16 };
+            levelInfo.monsters = new int[] { 12, 2, 13, 14, 15, 16 };
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
-            // BUY_NEXT_LEVEL is 10 here, so this level allows 10 steps, which matches the "10步" in
-            // its desc.
-            levelTypeInfo.step = BUY_NEXT_LEVEL;
+            levelTypeInfo.step = 10;
             levelMode.mode = LevelModelTypeInfo.SCORE;
             skillIds = new int[] { 1, 7, 3, 5 };
             skillPrices = new int[] { 1500, 1500, 2000, 3000 };
@@ -326,7 +319,7 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "清除所有冰块";
             levelInfo.score = 1000;
-            levelInfo.monsters = new int[] { SENT_GOLD_TEN, 2, SENT_GOLD_FREE, OPEN_LEVEL_FREE, SENT_SKILL_FREE, 16 };
+            levelInfo.monsters = new int[] { 12, 2, 13, 14, 15, 16 };
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 8;
@@ -339,13 +332,12 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "清除所有冰块";
             levelInfo.score = 3000;
-            levelInfo.monsters = new int[] { SENT_GOLD_TEN, 2, SENT_GOLD_FREE, OPEN_LEVEL_FREE, SENT_SKILL_FREE, 16 };
+            levelInfo.monsters = new int[] { 12, 2, 13, 14, 15, 16 };
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 16;
             levelMode.mode = LevelModelTypeInfo.CLEAN_ICE;
-            // OPEN_LEVEL_FREE is 14, so level 5 needs 14 ice cleared.
-            levelMode.iceNum = OPEN_LEVEL_FREE;
+            levelMode.iceNum = 14;
             skillIds = new int[] { 1, 7, 3, 5 };
             skillPrices = new int[] { 1500, 1500, 2000, 3000 };
         }
@@ -353,10 +345,10 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "消除指定元素";
             levelInfo.score = 3000;
-            levelInfo.monsters = new int[] { 1, 7, 8, 9, BUY_NEXT_LEVEL, BUY_SKILL };
+            levelInfo.monsters = new int[] { 1, 7, 8, 9, 10, 11 };
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
-            levelTypeInfo.step = BUY_NEXT_LEVEL;
+            levelTypeInfo.step = 10;
             levelMode.mode = LevelModelTypeInfo.DELETEMONSTER;
             deleteMonsterInfo[0].monsterId = 8;
             deleteMonsterInfo[0].monsterLevel = 5;
@@ -409,7 +401,7 @@ public class XyGameMsgImpl : GameMsg
             skillIds = new int[] { 4, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
-        else if (levelInfo.id == BUY_NEXT_LEVEL)
+        else if (levelInfo.id == 10)
         {
             levelInfo.desc = "40秒达到10000分";
             levelInfo.score = 10000;
@@ -423,7 +415,7 @@ public class XyGameMsgImpl : GameMsg
             skillIds = new int[] { 5, 2, 1, 8 };
             skillPrices = new int[] { 2000, 3000, 900, 3000 };
         }
-        else if (levelInfo.id == BUY_SKILL)
+        else if (levelInfo.id == 11)
         {
             levelInfo.desc = "消除指定元素";
             levelInfo.score = 15000;
@@ -433,13 +425,12 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 25;
             levelMode.mode = LevelModelTypeInfo.DELETEMONSTER;
             deleteMonsterInfo[0].monsterId = 34;
-            // SENT_SKILL_FREE is 15, used as the count of piece 34 to clear.
-            deleteMonsterInfo[0].monsterLevel = SENT_SKILL_FREE;
+            deleteMonsterInfo[0].monsterLevel = 15;
             levelMode.deleteMonsters = new DeleteMonsterInfo[] { deleteMonsterInfo[0] };
             skillIds = new int[] { 3, 5, 2, 8 };
             skillPrices = new int[] { 2000, 2000, 3000, 3000 };
         }
-        else if (levelInfo.id == SENT_GOLD_TEN)
+        else if (levelInfo.id == 12)
         {
             levelInfo.desc = "消除指定元素";
             levelInfo.score = 10000;
@@ -449,12 +440,12 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 15;
             levelMode.mode = LevelModelTypeInfo.DELETEMONSTER;
             deleteMonsterInfo[0].monsterId = 33;
-            deleteMonsterInfo[0].monsterLevel = SENT_SKILL_FREE;
+            deleteMonsterInfo[0].monsterLevel = 15;
             levelMode.deleteMonsters = new DeleteMonsterInfo[] { deleteMonsterInfo[0] };
             skillIds = new int[] { 3, 5, 2, 8 };
             skillPrices = new int[] { 2000, 2000, 3000, 3000 };
         }
-        else if (levelInfo.id == SENT_GOLD_FREE)
+        else if (levelInfo.id == 13)
         {
             levelInfo.desc = "使物品掉落到底部";
             levelInfo.score = 10000;
@@ -470,7 +461,7 @@ public class XyGameMsgImpl : GameMsg
             skillIds = new int[] { 1, 4, 3, 8 };
             skillPrices = new int[] { 900, 1500, 2000, 3000 };
         }
-        else if (levelInfo.id == OPEN_LEVEL_FREE)
+        else if (levelInfo.id == 14)
         {
             levelInfo.desc = "使物品掉落到底部";
             levelInfo.score = 25000;
@@ -489,13 +480,13 @@ public class XyGameMsgImpl : GameMsg
             skillIds = new int[] { 1, 4, 3, 8 };
             skillPrices = new int[] { 900, 1500, 2000, 3000 };
         }
-        else if (levelInfo.id == SENT_SKILL_FREE)
+        else if (levelInfo.id == 15)
         {
             levelInfo.desc = "40秒达到10000分";
             levelInfo.score = 10000;
             levelTypeInfo.time = 40;
             levelTypeInfo.step = 0;
-            levelInfo.monsters = new int[] { 1,8 ,9 ,BUY_NEXT_LEVEL, 35,3  };
+            levelInfo.monsters = new int[] { 1,8 ,9 ,10, 35,3  };
             levelTypeInfo.isTime = true;
             levelMode.mode = LevelModelTypeInfo.SCORE;
             skillIds = new int[] { 5, 2, 1, 8 };
@@ -517,12 +508,12 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "清除所有冰块";
             levelInfo.score = 2000;
-            levelInfo.monsters = new int[] { SENT_GOLD_TEN, 2, SENT_GOLD_FREE, OPEN_LEVEL_FREE, SENT_SKILL_FREE, 16 };
+            levelInfo.monsters = new int[] { 12, 2, 13, 14, 15, 16 };
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
-            levelTypeInfo.step = SENT_GOLD_TEN;
+            levelTypeInfo.step = 12;
             levelMode.mode = LevelModelTypeInfo.CLEAN_ICE;
-            levelMode.iceNum = OPEN_LEVEL_FREE;
+            levelMode.iceNum = 14;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 3000 };
         }
@@ -530,7 +521,7 @@ public class XyGameMsgImpl : GameMsg
         {
             levelInfo.desc = "清除所有冰块";
             levelInfo.score = 30000;
-            levelInfo.monsters = new int[] { SENT_GOLD_TEN, 2, SENT_GOLD_FREE, OPEN_LEVEL_FREE};
+            levelInfo.monsters = new int[] { 12, 2, 13, 14};
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 30;
@@ -655,7 +646,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 30;
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = BUY_SKILL;
+            levelMode.protectedNum = 11;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -781,7 +772,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 25;
             levelInfo.monsters = new int[] { 41, 42, 43, 44, 47, 48 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = SENT_GOLD_FREE;
+            levelMode.protectedNum = 13;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -794,7 +785,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 35;
             levelInfo.monsters = new int[] { 41, 42, 43, 44, 47, 48 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = SENT_GOLD_FREE;
+            levelMode.protectedNum = 13;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -805,7 +796,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 22;
-            levelInfo.monsters = new int[] { 1, 8, 9, BUY_NEXT_LEVEL,16, 18 };
+            levelInfo.monsters = new int[] { 1, 8, 9, 10,16, 18 };
             levelMode.mode = LevelModelTypeInfo.DELETEMONSTER;
             deleteMonsterInfo[0].monsterId = 16;
             deleteMonsterInfo[0].monsterLevel = 30;
@@ -824,7 +815,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 20;
             levelInfo.monsters = new int[] { 2, 10, 16, 18, 32, 38 };
             levelMode.mode = LevelModelTypeInfo.CLEAN_ICE;
-            levelMode.iceNum = SENT_GOLD_TEN;
+            levelMode.iceNum = 12;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 3000 };
         }
@@ -861,7 +852,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.isTime = false;
             levelTypeInfo.time = 0;
             levelTypeInfo.step = 25;
-            levelInfo.monsters = new int[] { 1,8 ,9 ,BUY_NEXT_LEVEL, 16 };
+            levelInfo.monsters = new int[] { 1,8 ,9 ,10, 16 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
             levelMode.protectedNum = 7;
             skillIds = new int[] { 5, 7, 3, 8 };
@@ -876,7 +867,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 20;
             levelInfo.monsters = new int[] { 23, 40, 41, 47, 43,44 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = BUY_SKILL;
+            levelMode.protectedNum = 11;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -902,7 +893,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 30;
             levelInfo.monsters = new int[] { 25, 27, 29, 34, 36 };
             levelMode.mode = LevelModelTypeInfo.CLEAN_ICE;
-            levelMode.iceNum = OPEN_LEVEL_FREE;
+            levelMode.iceNum = 14;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 3000 };
         }
@@ -1045,7 +1036,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 35;
             levelInfo.monsters = new int[] { 1, 2, 23, 24, 25, 26 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = SENT_GOLD_FREE;
+            levelMode.protectedNum = 13;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -1058,7 +1049,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 25;
             levelInfo.monsters = new int[] { 1, 2, 23, 24, 25, 26 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = BUY_NEXT_LEVEL;
+            levelMode.protectedNum = 10;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -1112,7 +1103,7 @@ public class XyGameMsgImpl : GameMsg
             levelTypeInfo.step = 25;
             levelInfo.monsters = new int[] { 1, 2, 23, 24, 25 };
             levelMode.mode = LevelModelTypeInfo.PROTECT_MONSTER_SAVE;
-            levelMode.protectedNum = SENT_SKILL_FREE;
+            levelMode.protectedNum = 15;
             skillIds = new int[] { 5, 7, 3, 8 };
             skillPrices = new int[] { 2000, 1500, 2000, 5000 };
         }
@@ -1265,27 +1256,27 @@ public class XyGameMsgImpl : GameMsg
         {
             mName = "老龙精";
         }
-        else if (monsterId == BUY_NEXT_LEVEL)
+        else if (monsterId == 10)
         {
             mName = "九头驸马";
         }
-        else if (monsterId == BUY_SKILL)
+        else if (monsterId == 11)
         {
             mName = "童女";
         }
-        else if (monsterId == SENT_GOLD_TEN)
+        else if (monsterId == 12)
         {
             mName = "鬼魂";
         }
-        else if (monsterId == SENT_GOLD_FREE)
+        else if (monsterId == 13)
         {
             mName = "黑无常";
         }
-        else if (monsterId == OPEN_LEVEL_FREE)
+        else if (monsterId == 14)
         {
             mName = "白无常";
         }
-        else if (monsterId == SENT_SKILL_FREE)
+        else if (monsterId == 15)
         {
             mName = "阎王";
         }
