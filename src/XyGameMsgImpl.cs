@@ -254,7 +254,6 @@ public class XyGameMsgImpl : GameMsg
     /// <summary>[InheritDoc]</summary>
     public virtual LevelInfo getLevelInfo(int levelId)
     {
-        XyGameMsgImpl xyGameMsgImpl = this;
         LevelInfo levelInfo = new LevelInfo();
         levelInfo.id = levelId;
         LevelTypeInfo levelTypeInfo = new LevelTypeInfo();
@@ -263,10 +262,9 @@ public class XyGameMsgImpl : GameMsg
         // only the slots it fills into levelMode, so the unused instances are discarded.
         SpacialMonsterInfo[] spacialMonsterInfo = new SpacialMonsterInfo[3];
         DeleteMonsterInfo[] deleteMonsterInfo = new DeleteMonsterInfo[3];
-        int n;
         // Every slot is filled before any branch runs, so a branch can set fields on index 0 or 1
         // without checking for null.
-        for (n = 0; n < 3; n++)
+        for (int n = 0; n < 3; n++)
         {
             spacialMonsterInfo[n] = new SpacialMonsterInfo();
             deleteMonsterInfo[n] = new DeleteMonsterInfo();
@@ -1156,11 +1154,10 @@ public class XyGameMsgImpl : GameMsg
         // until something stores "gamePro".
         levelInfo.basePro = levelInfo.basePro * gamePro;
         SkillInfo[] skillInfos = new SkillInfo[4];
-        int j;
         // skillIds and skillPrices must both hold at least four entries in matching order. Index j
         // of one pairs with index j of the other, and a shorter array would throw
         // IndexOutOfRangeException here.
-        for (j = 0; j < 4; j++)
+        for (int j = 0; j < 4; j++)
         {
             skillInfos[j] = new SkillInfo();
             skillInfos[j].setSkillId(skillIds[j]);
@@ -1173,16 +1170,16 @@ public class XyGameMsgImpl : GameMsg
             // in the level branch. An id that matches no branch leaves spacialMonsters at the
             // value LevelModelInfo starts with, and reading Length here assumes that value is not
             // null.
-            if (((levelMode.spacialMonsters).Length == 1))
+            if (levelMode.spacialMonsters.Length == 1)
             {
                 // This replaces the hand-written desc above, so for drop levels the text set in
                 // the branch is never the one returned. For example, level 7 ends up as "掉落一定数量的"
                 // plus the name of piece 101.
-                levelInfo.desc = ("掉落一定数量的" + xyGameMsgImpl.getMonsterName(levelMode.spacialMonsters[0].id));
+                levelInfo.desc = "掉落一定数量的" + getMonsterName(levelMode.spacialMonsters[0].id);
             }
-            else if (((levelMode.spacialMonsters).Length == 2))
+            else if (levelMode.spacialMonsters.Length == 2)
             {
-                levelInfo.desc = ((("掉落一定数量的" + xyGameMsgImpl.getMonsterName(levelMode.spacialMonsters[0].id)) + "和") + xyGameMsgImpl.getMonsterName(levelMode.spacialMonsters[1].id));
+                levelInfo.desc = "掉落一定数量的" + getMonsterName(levelMode.spacialMonsters[0].id) + "和" + getMonsterName(levelMode.spacialMonsters[1].id);
             }
         }
         else if (levelMode.mode == LevelModelTypeInfo.DELETEMONSTER)
@@ -1190,15 +1187,15 @@ public class XyGameMsgImpl : GameMsg
             // Same rule as for drop items. Only one or two delete targets rewrite desc, joined
             // with "和". A DELETEMONSTER level with no deleteMonsters set relies on the initial
             // value of that field.
-            if (((levelMode.deleteMonsters).Length == 1))
+            if (levelMode.deleteMonsters.Length == 1)
             {
-                levelInfo.desc = ("消灭一定数量的" + xyGameMsgImpl.getMonsterName(levelMode.deleteMonsters[0].monsterId));
+                levelInfo.desc = "消灭一定数量的" + getMonsterName(levelMode.deleteMonsters[0].monsterId);
             }
-            else if (((levelMode.deleteMonsters).Length == 2))
+            else if (levelMode.deleteMonsters.Length == 2)
             {
                 // This overwrites the branch desc as well. Level 46 is written as "40步达到35000分"
                 // but uses DELETEMONSTER mode, so its returned desc names pieces 2 and 24 instead.
-                levelInfo.desc = ((("消灭一定数量的" + xyGameMsgImpl.getMonsterName(levelMode.deleteMonsters[0].monsterId)) + "和") + xyGameMsgImpl.getMonsterName(levelMode.deleteMonsters[1].monsterId));
+                levelInfo.desc = "消灭一定数量的" + getMonsterName(levelMode.deleteMonsters[0].monsterId) + "和" + getMonsterName(levelMode.deleteMonsters[1].monsterId);
             }
         }
         // getRewardInfo is virtual, so a subclass override decides whether the score goal is kept.
