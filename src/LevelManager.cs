@@ -14,7 +14,7 @@ public class LevelManager
 
 	private float timeCount;
 
-	private int timeFormat;
+	private int secondsLeft;
 
 	private bool timeOrStepChanged;
 
@@ -89,7 +89,7 @@ public class LevelManager
 			timeOrStepChanged = true;
 		}
 
-		time = (float)newTime;
+		time = newTime;
 		// A new limit restarts the elapsed clock, so the countdown runs from the full new time.
 		timeCount = 0;
 	}
@@ -97,11 +97,10 @@ public class LevelManager
 	public virtual bool updateTimeModel()
 	{
 		timeCount += Time.deltaTime;
-		timeFormat = (int)timeCount;
 		// Remaining seconds is the limit minus whole elapsed seconds, truncated: with time 60 and
-		// timeCount 12.7, timeFormat is 48.
-		timeFormat = (int)(time - (float)timeFormat);
-		if (timeFormat <= 0)
+		// timeCount 12.7, secondsLeft is 48.
+		secondsLeft = (int)(time - (int)timeCount);
+		if (secondsLeft <= 0)
 		{
 			timeCount = 0;
 			levelEnded = true;
@@ -116,13 +115,13 @@ public class LevelManager
 
 	public virtual int getTimeOrStepValue()
 	{
-		return (stepModel) ? step : timeFormat;
+		return stepModel ? step : secondsLeft;
 	}
 
 	public virtual string getTimeOrStepInfo()
 	{
-		int value = (stepModel) ? step : timeFormat;
-		return string.Empty + (object)value;
+		int value = stepModel ? step : secondsLeft;
+		return string.Empty + value;
 	}
 
 	public virtual void minusStep()
