@@ -17,9 +17,7 @@ public class XyResultMsgImpl : ResultMsg {
 		resultInfo.star = growingInfo.getStar();
 		resultInfo.highestScore = growingInfo.getHighestScore();
 		
-		int tem = PlayerPrefs.GetInt("lastHighestScore");
-		
-		if(resultInfo.totalScore > tem)
+		if(resultInfo.totalScore > PlayerPrefs.GetInt("lastHighestScore"))
 		{
 			resultInfo.breakRecode = true;
 		}
@@ -102,16 +100,16 @@ public class XyResultMsgImpl : ResultMsg {
 			}
 			
 			//			计算首次得到奖励数量
-			bool tag = false;
+			bool firstStarRewarded = false;
 			for(int i= 0 ;i < star ;i++){				
 				if(!PlayerPrefs.HasKey("level"+playerInfo.getTargetLevelId()+"Star"+(i+1))){						
 					PlayerPrefs.SetInt("level"+playerInfo.getTargetLevelId()+"Star"+(i+1),1);
-					tag = true;
+					firstStarRewarded = true;
 					gold += firstStars[i];//首通奖励的金币
 				}
 			}
 				
-			if(!tag){
+			if(!firstStarRewarded){
 				gold = star*passBonus +  GameData.getGameMsg().getRewardInfo(playerInfo.getTargetLevelId()).getBaseReward();
 			}				
 			
