@@ -60,7 +60,7 @@ public class XyResultMsgImpl : ResultMsg {
 			PlayerPrefs.SetInt("currentResult",1);
 			
 			if(playerInfo.getTargetLevelId() == playerInfo.getCurrentLevelId()){
-				if(playerInfo.getTargetLevelId() < 60){
+				if(playerInfo.getTargetLevelId() < XyGameMsgImpl.levelTotle){
 					playerInfo.setNewOpenLevelId(playerInfo.getTargetLevelId()+1);
 					playerInfo.setCurrentLevelId(playerInfo.getTargetLevelId()+1);					
 				}else{
