@@ -1,19 +1,19 @@
 // Easing curves: each maps value (0 to 1) to a point between start and end.
 public class Tween {
 
-	private const float s = 1.70158f;
+	private const float overshoot = 1.70158f;
 
 	/// <summary>Overshoots end and settles back.</summary>
 	public static float easeOutBack (float start, float end, float value) {
 		end -= start;
 		value = value - 1;
-		return end * (value * value * ((s + 1) * value + s) + 1) + start;
+		return end * (value * value * ((overshoot + 1) * value + overshoot) + 1) + start;
 	}
 
 	/// <summary>Pulls back below start before heading for end.</summary>
 	public static float easeInBack (float start, float end, float value) {
 		end -= start;
-		return end * value * value * ((s + 1) * value - s) + start;
+		return end * value * value * ((overshoot + 1) * value - overshoot) + start;
 	}
 
 	/// <summary>Reaches end and bounces on it three times, each bounce smaller.</summary>
