@@ -143,12 +143,12 @@ public class BoardControl : MonoBehaviour
 			return;
 		}
 		time += Time.deltaTime;
-		int tr = ((int)((time)));
+		int seconds = (int)time;
 		// The round lasts 60 seconds. The whole seconds are shown counting down, and the end is
 		// triggered once the count reaches 0.
-		int tr0 = (60 - tr);
-		timeResult = (string.Empty + tr0);
-		if (tr0 <= 0)
+		int secondsLeft = 60 - seconds;
+		timeResult = (string.Empty + secondsLeft);
+		if (secondsLeft <= 0)
 		{
 			gameState = GameState.EndTime;
 			time = 0;
@@ -170,13 +170,13 @@ public class BoardControl : MonoBehaviour
 				// A touch only arms a swap when it begins inside the board rectangle, -3.15 to
 				// 3.15 in x and -4.25 to 2.25 in y; touches outside it leave touchState at
 				// UnTouching.
-				if (((Input.GetTouch(0).phase == TouchPhase.Began) ? 1 : 0) != 0)
+				if (Input.GetTouch(0).phase == TouchPhase.Began)
 				{
 					if (touchState == TouchState.UnTouching)
 					{
 						beginTouchPositionX = vec.x;
 						beginTouchPositionY = vec.y;
-						if (!(beginTouchPositionX <= -3.15f) && !(beginTouchPositionX >= 3.15f) && !(beginTouchPositionY <= -4.25f) && !(beginTouchPositionY >= 2.25f))
+						if (beginTouchPositionX > -3.15f && beginTouchPositionX < 3.15f && beginTouchPositionY > -4.25f && beginTouchPositionY < 2.25f)
 						{
 							touchState = TouchState.Touching;
 						}
@@ -191,70 +191,70 @@ public class BoardControl : MonoBehaviour
 					// Both deltas are truncated to int before the 0.1 dead-zone test, so a drag
 					// shorter than one world unit on both axes counts as a tap and triggers no
 					// swap.
-					int tr1 = ((int)((vec.x - beginTouchPositionX)));
-					int tr2 = ((int)((vec.y - beginTouchPositionY)));
-					int tr3 = getTouchPosition(beginTouchPositionX, beginTouchPositionY);
-					if (((Input.GetTouch(0).phase == TouchPhase.Moved) ? 1 : 0) != 0)
+					int dragX = (int)(vec.x - beginTouchPositionX);
+					int dragY = (int)(vec.y - beginTouchPositionY);
+					int fromPosition = getTouchPosition(beginTouchPositionX, beginTouchPositionY);
+					if (Input.GetTouch(0).phase == TouchPhase.Moved)
 					{
-						if (Mathf.Abs(tr1) < 0.1f && Mathf.Abs(tr2) < 0.1f)
+						if (Mathf.Abs(dragX) < 0.1f && Mathf.Abs(dragY) < 0.1f)
 						{
 							return;
 						}
-						if (Mathf.Abs(tr1) >= Mathf.Abs(tr2))
+						if (Mathf.Abs(dragX) >= Mathf.Abs(dragY))
 						{
-							if (tr1 > 0)
+							if (dragX > 0)
 							{
 								// Horizontal neighbours are index plus or minus 1 on the 7-wide
 								// board; at a row edge this index wraps onto the adjacent row or
 								// off the board, and swap refuses it.
-								StartCoroutine_Auto(swap(tr3, tr3 + 1));
+								StartCoroutine_Auto(swap(fromPosition, fromPosition + 1));
 							}
 							else
 							{
-								StartCoroutine_Auto(swap(tr3, tr3 - 1));
+								StartCoroutine_Auto(swap(fromPosition, fromPosition - 1));
 							}
 						}
-						else if (tr2 > 0)
+						else if (dragY > 0)
 						{
 							// Row 0 is the top of the board, so an upward drag (positive y)
 							// targets the cell one row up, index minus 7, and a downward drag
 							// targets index plus 7.
-							StartCoroutine_Auto(swap(tr3, tr3 - 7));
+							StartCoroutine_Auto(swap(fromPosition, fromPosition - 7));
 						}
 						else
 						{
-							StartCoroutine_Auto(swap(tr3, tr3 + 7));
+							StartCoroutine_Auto(swap(fromPosition, fromPosition + 7));
 						}
 						// Resetting to UnTouching once the swap starts means one drag yields one
 						// swap; the later Ended phase finds the state already cleared and does
 						// nothing.
 						touchState = TouchState.UnTouching;
 					}
-					else if (((Input.GetTouch(0).phase == TouchPhase.Ended) ? 1 : 0) != 0 || ((Input.GetTouch(0).phase == TouchPhase.Canceled) ? 1 : 0) != 0)
+					else if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
 					{
 						touchState = TouchState.UnTouching;
-						if (Mathf.Abs(tr1) < 0.1f && Mathf.Abs(tr2) < 0.1f)
+						if (Mathf.Abs(dragX) < 0.1f && Mathf.Abs(dragY) < 0.1f)
 						{
 							return;
 						}
-						if (Mathf.Abs(tr1) >= Mathf.Abs(tr2))
+						if (Mathf.Abs(dragX) >= Mathf.Abs(dragY))
 						{
-							if (tr1 > 0)
+							if (dragX > 0)
 							{
-								StartCoroutine_Auto(swap(tr3, tr3 + 1));
+								StartCoroutine_Auto(swap(fromPosition, fromPosition + 1));
 							}
 							else
 							{
-								StartCoroutine_Auto(swap(tr3, tr3 - 1));
+								StartCoroutine_Auto(swap(fromPosition, fromPosition - 1));
 							}
 						}
-						else if (tr2 > 0)
+						else if (dragY > 0)
 						{
-							StartCoroutine_Auto(swap(tr3, tr3 - 7));
+							StartCoroutine_Auto(swap(fromPosition, fromPosition - 7));
 						}
 						else
 						{
-							StartCoroutine_Auto(swap(tr3, tr3 + 7));
+							StartCoroutine_Auto(swap(fromPosition, fromPosition + 7));
 						}
 					}
 				}
@@ -265,9 +265,9 @@ public class BoardControl : MonoBehaviour
 	
 	public virtual int getTouchPosition(float touchX, float touchY)
 	{
-		int tr = getTouchColPosition(touchX);
-		int tr0 = getTouchRowPosition(touchY);
-		return jewelGame.getPosition(tr, tr0);
+		int col = getTouchColPosition(touchX);
+		int row = getTouchRowPosition(touchY);
+		return jewelGame.getPosition(col, row);
 	}
 	
 	public virtual int getTouchColPosition(float touchX)
@@ -375,7 +375,7 @@ public class BoardControl : MonoBehaviour
 			doSwap(position1, position2);
 			// A successful swap more than 4.5 seconds after the previous one resets the combo
 			// before this swap is counted.
-			if (!(time - lastSuccessSwapTime <= 4.5f))
+			if (time - lastSuccessSwapTime > 4.5f)
 			{
 				jewelGame.updateDoubleHitInfo(false);
 			}
@@ -607,7 +607,7 @@ public class BoardControl : MonoBehaviour
 	
 	public virtual void updatePerfectInfo()
 	{
-		if (!(time - lastSuccessSwapTime <= 4.5f))
+		if (time - lastSuccessSwapTime > 4.5f)
 		{
 			jewelGame.updateDoubleHitInfo(false);
 		}
