@@ -50,7 +50,7 @@ public class JewelGameLogic
 	{
 		var gameLogic = new JewelGameLogic();
 		gameLogic.level = newLevel;
-		gameLogic.jewelGameBoard = JewelGameBoard.createNew(Extensions.get_length(newMonsterList));
+		gameLogic.jewelGameBoard = JewelGameBoard.createNew(newMonsterList.Length);
 		gameLogic.monsterList = newMonsterList;
 		gameLogic.setGameModel(newModel);
 		gameLogic.jewels = new Monster[gameLogic.getJewelGameBoard().getCols() * gameLogic.getJewelGameBoard().getRows()];
@@ -249,7 +249,7 @@ public class JewelGameLogic
 				getJewels()[position].setType(getSpacialMonstersResult()[0].id);
 				position++;
 			}
-			if (Extensions.get_length(getSpacialMonstersResult()) > 1 && getSpacialMonstersResult()[1].level > 0)
+			if (getSpacialMonstersResult().Length > 1 && getSpacialMonstersResult()[1].level > 0)
 			{
 				int position = getSpacialMonstersResult()[1].positionY;
 				while (getJewels()[position].getType() > 100 || getJewels()[position].getType() == Monster.TYPE_NONE)
@@ -413,7 +413,6 @@ public class JewelGameLogic
 		{
 			int type = getJewels()[position1].getType();
 			int type2 = getJewels()[position2].getType();
-			bool canChain = false;
 			getJewels()[position1].setType(type2);
 			getJewels()[position2].setType(type);
 			bool chained = checkChain(position1, -1) > 2;
@@ -421,10 +420,9 @@ public class JewelGameLogic
 			{
 				chained = (checkChain(position2, -1) > 2);
 			}
-			canChain = chained;
 			getJewels()[position1].setType(type);
 			getJewels()[position2].setType(type2);
-			result = canChain;
+			result = chained;
 		}
 		return result;
 	}
@@ -592,19 +590,19 @@ public class JewelGameLogic
 	/// </summary>
 	public virtual bool changeMonster(int positionA, int positionB)
 	{
-		int result;
+		bool result;
 		if (positionA >= 0 && positionA < getJewelGameBoard().getItemNumbers() && positionB >= 0 && positionB < getJewelGameBoard().getItemNumbers())
 		{
 			Monster monster = getJewels()[positionA];
 			getJewels()[positionA] = getJewels()[positionB];
 			getJewels()[positionB] = monster;
-			result = 1;
+			result = true;
 		}
 		else
 		{
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	/// <summary>
@@ -615,7 +613,7 @@ public class JewelGameLogic
 	{
 		if (gameModel == 2)
 		{
-			for (int i = 0; i < Extensions.get_length(spacialMonstersResult); i++)
+			for (int i = 0; i < spacialMonstersResult.Length; i++)
 			{
 				if (spacialMonstersResult[i].level > 0 && !haveSpecialItem(spacialMonstersResult[i].id))
 				{
@@ -1071,7 +1069,7 @@ public class JewelGameLogic
 			neighbors[6] = -100;
 			neighbors[7] = -100;
 		}
-		for (int i = 0; i < Extensions.get_length(neighbors); i++)
+		for (int i = 0; i < neighbors.Length; i++)
 		{
 			if (neighbors[i] >= 0 && neighbors[i] < getJewelGameBoard().getItemNumbers() && chains[neighbors[i]] <= 2 && chains[neighbors[i]] > 0)
 			{
@@ -1123,7 +1121,7 @@ public class JewelGameLogic
 			int[] positions = null;
 			int count = 0;
 			int countdown = 0;
-			for (int i = 0; i < Extensions.get_length(getJewels()); i++)
+			for (int i = 0; i < getJewels().Length; i++)
 			{
 				if (getJewels()[i].getType() > 0)
 				{
@@ -1137,7 +1135,7 @@ public class JewelGameLogic
 						{
 							positions = new int[size];
 						}
-						if (count < Extensions.get_length(positions))
+						if (count < positions.Length)
 						{
 							positions[count] = i;
 							count++;
@@ -1161,7 +1159,7 @@ public class JewelGameLogic
 		else
 		{
 			int count = 0;
-			for (int i = 0; i < Extensions.get_length(getJewels()); i++)
+			for (int i = 0; i < getJewels().Length; i++)
 			{
 				if (getJewels()[i].getType() > 0)
 				{
@@ -1181,8 +1179,7 @@ public class JewelGameLogic
 		int col2 = getCol(position2);
 		int row2 = getRow(position2);
 		return ((row == row2 && Math.Abs(col - col2) == 1) 
-			|| (col == col2 && Math.Abs(row - row2) == 1)) 
-			? true : false;
+			|| (col == col2 && Math.Abs(row - row2) == 1));
 	}
 
 	/// <summary>
@@ -1203,8 +1200,7 @@ public class JewelGameLogic
 	/// </summary>
 	public static bool underPer(float per)
 	{
-		float value = UnityEngine.Random.Range(0f, 1f);
-		return (value <= per) ? false : true;
+		return UnityEngine.Random.Range(0f, 1f) > per;
 	}
 
 	public static int getRandomNumber(int from, int to)
