@@ -475,7 +475,7 @@ public class JewelGameLogic
 				}
 				// When the active skill's area covers this cell, a run of 1 or 2 is raised to the
 				// skill's value of 3. Longer natural runs are kept as they are.
-				result = ((left + 1 + right == 3 && down + 1 + up == 3) ? 10 : ((left + 1 + right >= down + 1 + up) ? ((checkSkillChain(col, row, skillId) > 2 && left + 1 + right <= 2) ? checkSkillChain(col, row, skillId) : (left + 1 + right)) : ((checkSkillChain(col, row, skillId) > 2 && down + 1 + up <= 2) ? checkSkillChain(col, row, skillId) : (down + 1 + up))));
+				result = ((left + 1 + right == 3 && down + 1 + up == 3) ? ChainType.LorT : ((left + 1 + right >= down + 1 + up) ? ((checkSkillChain(col, row, skillId) > 2 && left + 1 + right <= 2) ? checkSkillChain(col, row, skillId) : (left + 1 + right)) : ((checkSkillChain(col, row, skillId) > 2 && down + 1 + up <= 2) ? checkSkillChain(col, row, skillId) : (down + 1 + up))));
 			}
 		}
 		return result;
@@ -865,7 +865,7 @@ public class JewelGameLogic
 				{
 					if (j * getJewelGameBoard().getCols() + i == position1 || j * getJewelGameBoard().getCols() + i == position2)
 					{
-						chain = 13;
+						chain = ChainType.Five;
 					}
 				}
 				else if (chain == 4 && (j * getJewelGameBoard().getCols() + i == position1 || j * getJewelGameBoard().getCols() + i == position2))
@@ -873,7 +873,7 @@ public class JewelGameLogic
 					// Position numbers differ by 1 for a horizontal swap and by 7 for a vertical
 					// one. So 11 marks a 4-run made by a horizontal swap, and 12 one made by a
 					// vertical swap.
-					chain = ((Math.Abs(position1 - position2) >= 2) ? 12 : 11);
+					chain = ((Math.Abs(position1 - position2) >= 2) ? ChainType.FourOnCol : ChainType.FourOnRow);
 				}
 				chains[j * getJewelGameBoard().getCols() + i] = chain;
 				if (chain > 2)
@@ -925,31 +925,31 @@ public class JewelGameLogic
 					// Each powered-up piece in a chain fires its effect. 11 clears its row, 12
 					// clears its column, 13 clears every piece of its type, and 10 clears the 3x3
 					// square around it. bufferBombEffect records each one for check().
-					if (getJewels()[(int)superPositions[l]].getSuperType() == 11)
+					if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.FourOnRow)
 					{
 						chains = superEffectFourOnRow(chains, getRow((int)superPositions[l]));
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 1;
+						bufferBombEffect[l].type = BombEffect.TYPE_X_LINE;
 						bufferBombEffect[l].position = getRow((int)superPositions[l]);
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 12)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.FourOnCol)
 					{
 						chains = superEffectFourOnCol(chains, getCol((int)superPositions[l]));
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 2;
+						bufferBombEffect[l].type = BombEffect.TYPE_Y_LINE;
 						bufferBombEffect[l].position = getCol((int)superPositions[l]);
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 13)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.Five)
 					{
 						chains = superEffectFive(chains, getJewels()[(int)superPositions[l]].getType());
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 3;
+						bufferBombEffect[l].type = BombEffect.TYPE_FIVE;
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 10)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.LorT)
 					{
 						chains = superEffectLorT(chains, (int)superPositions[l]);
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 4;
+						bufferBombEffect[l].type = BombEffect.TYPE_LORT;
 					}
 				}
 			}
@@ -968,13 +968,13 @@ public class JewelGameLogic
 
 	private int[] swapSuperEffect(int position, int[] chains)
 	{
-		return (getJewels()[position].getSuperType() == 11) 
+		return (getJewels()[position].getSuperType() == ChainType.FourOnRow) 
 		? superEffectFourOnRow(chains, getRow(position)) 
-		: ((getJewels()[position].getSuperType() == 12) 
+		: ((getJewels()[position].getSuperType() == ChainType.FourOnCol) 
 		? superEffectFourOnCol(chains, getCol(position)) 
-		: ((getJewels()[position].getSuperType() == 13) 
+		: ((getJewels()[position].getSuperType() == ChainType.Five) 
 		? superEffectFive(chains, getJewels()[position].getType()) 
-		: ((getJewels()[position].getSuperType() == 10) 
+		: ((getJewels()[position].getSuperType() == ChainType.LorT) 
 		? superEffectLorT(chains, position) : chains)));
 	}
 
@@ -1130,7 +1130,7 @@ public class JewelGameLogic
 					// countdown, so the next plain piece is used instead.
 					if (countdown <= 0 && count < size && getJewels()[i].getSuperType() == 0)
 					{
-						getJewels()[i].setSuperType((UnityEngine.Random.Range(0f, 1f) <= 0.5f) ? 12 : 11);
+						getJewels()[i].setSuperType((UnityEngine.Random.Range(0f, 1f) <= 0.5f) ? ChainType.FourOnCol : ChainType.FourOnRow);
 						if (positions == null)
 						{
 							positions = new int[size];

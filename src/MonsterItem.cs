@@ -187,19 +187,19 @@ public class MonsterItem:MonoBehaviour
 				topRenderer.sprite = null;
 				superSprite = null;
 				superCount = 0;
-			}else if (monster.getSuperType() == 10)
+			}else if (monster.getSuperType() == ChainType.LorT)
 			{
 				topRenderer.sprite = CHAIN_LORT[0];
 				superSprite = CHAIN_LORT;				
-			}else if (monster.getSuperType() == 11)
+			}else if (monster.getSuperType() == ChainType.FourOnRow)
 			{
 				topRenderer.sprite = CHAIN_4_ROW[0];
 				superSprite = CHAIN_4_ROW;	
-			}else if (monster.getSuperType() == 12)
+			}else if (monster.getSuperType() == ChainType.FourOnCol)
 			{
 				topRenderer.sprite = CHAIN_4_COL[0];
 				superSprite = CHAIN_4_COL;	
-			}else if (monster.getSuperType() == 13)
+			}else if (monster.getSuperType() == ChainType.Five)
 			{
 				topRenderer.sprite = CHAIN_5[0];
 				superSprite = CHAIN_5;	
