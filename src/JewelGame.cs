@@ -40,8 +40,8 @@ public class JewelGame {
     }
 
     /// <summary>
-    /// Combo bonus: a streak of 0 to 2 gives GOOD (0), 3 gives 1, and 4 or more gives COOL (2).
-    /// PERFECT is never returned here.
+    /// Combo bonus: a streak of 0 to 2 gives GOOD (0), 3 gives 1, and 4 or more gives 2.
+    /// BoardControl shows 1 as cool and 2 as perfect, so COOL (2) and PERFECT (3) do not fit here.
     /// </summary>
     public virtual int getCurrentDoubleHitAddValue()
     {
@@ -49,7 +49,7 @@ public class JewelGame {
         {
             if (this.currentDoubleHit > 3)
             {
-                return COOL;
+                return 2;
             }
             else
             {
@@ -310,8 +310,8 @@ public class JewelGame {
     {
 
         // The differences are ±1 within one row, or ±cols.
-        return !((position1 - position2 != 1 && position1 - position2 != -1 || getRow(position1) != getRow(position2))
-        && position1 - position2 != cols && position1 - position2 != -cols);
+        return (position1 - position2 == 1 || position1 - position2 == -1) && getRow(position1) == getRow(position2)
+        || position1 - position2 == cols || position1 - position2 == -cols;
     }
 
     /// <summary>
@@ -342,20 +342,20 @@ public class JewelGame {
 		int centraly = this.getRow(position);
 		int type = this.getJewel(position);
 
-		int chain1 = 0;	// Left
-		int chain2 = 0;	// Right
-		int chain3 = 0;	// Up
-		int chain4 = 0;	// Down
+		int left = 0;
+		int right = 0;
+		int up = 0;
+		int down = 0;
 		
 		// Counts matching gems in each direction. The result is the longer of the horizontal and
 		// vertical runs, including the centre; for example, two to the left and one to the right
 		// give 4.
-		for (; type == this.getJewelByPoint(centralx + chain2 + 1, centraly); chain2++) { }
-		for (; type == this.getJewelByPoint(centralx - chain1 - 1, centraly); chain1++) { }
-		for (; type == this.getJewelByPoint(centralx, centraly + chain4 + 1); chain4++) { }
-		for (; type == this.getJewelByPoint(centralx, centraly - chain3 - 1); chain3++) { }
+		for (; type == this.getJewelByPoint(centralx + right + 1, centraly); right++) { }
+		for (; type == this.getJewelByPoint(centralx - left - 1, centraly); left++) { }
+		for (; type == this.getJewelByPoint(centralx, centraly + down + 1); down++) { }
+		for (; type == this.getJewelByPoint(centralx, centraly - up - 1); up++) { }
 
-		return (chain1+1+chain2 < chain4+1+chain3 ? chain4+1+chain3 : chain1+1+chain2);
+		return (left+1+right < down+1+up ? down+1+up : left+1+right);
 	}
 
     /// <summary>
