@@ -8,7 +8,7 @@ using UnityEngine;
 [Serializable]
 public class RlszAnimationControl : MonoBehaviour
 {
-    private SpriteRenderer yycRenderer;
+    private SpriteRenderer rlszRenderer;
 
     public RlszAnimationControl()
     {
@@ -16,57 +16,57 @@ public class RlszAnimationControl : MonoBehaviour
 
     public virtual void Start()
     {
-        yycRenderer = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
+        rlszRenderer = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
         StartCoroutine_Auto(scaleObject(3f, 2f, 0.7f));
     }
 
     public virtual System.Collections.IEnumerator scaleObject(float start, float end, float time)
     {
-        float num = 0;
-        float num2 = 1f / time;
+        float i = 0;
+        float rate = 1f / time;
         Vector3 scale;
-        while (num < 1f)
+        while (i < 1f)
         {
             // Progress is normalised to 0..1, so time sets the duration; the last frame may pass 1
             // slightly before the loop exits.
-            num += Time.deltaTime * num2;
+            i += Time.deltaTime * rate;
             scale = transform.localScale;
-            scale.x = start + (end - start) * num;
+            scale.x = start + (end - start) * i;
             transform.localScale = scale;
             scale = transform.localScale;
-            scale.y = start + (end - start) * num;
+            scale.y = start + (end - start) * i;
             transform.localScale = scale;
             yield return null;
         }
 
-        num = 0;
-        num2 = 5f;
-        while (num < 1f)
+        i = 0;
+        rate = 5f;
+        while (i < 1f)
         {
-            num += Time.deltaTime * num2;
+            i += Time.deltaTime * rate;
             scale = transform.localScale;
             // This phase starts from a fixed 2x rather than from end, so it lines up only while
             // end is 2.
-            scale.x = 2f - 1f * num;
+            scale.x = 2f - 1f * i;
             transform.localScale = scale;
             scale = transform.localScale;
-            scale.y = 2f - 1f * num;
+            scale.y = 2f - 1f * i;
             transform.localScale = scale;
             yield return null;
         }
 
         // The sprite is swapped while at 1x, so the new frame pops outward from its smallest size.
-        yycRenderer.sprite = (UnityEngine.Sprite) Resources.Load("rlsz_2", typeof (Sprite));
-        num = 0;
-        num2 = 10f;
-        while (num < 1f)
+        rlszRenderer.sprite = (UnityEngine.Sprite) Resources.Load("rlsz_2", typeof (Sprite));
+        i = 0;
+        rate = 10f;
+        while (i < 1f)
         {
-            num += Time.deltaTime * num2;
+            i += Time.deltaTime * rate;
             scale = transform.localScale;
-            scale.x = 1f + 1f * num;
+            scale.x = 1f + 1f * i;
             transform.localScale = scale;
             scale = transform.localScale;
-            scale.y = 1f + 1f * num;
+            scale.y = 1f + 1f * i;
             transform.localScale = scale;
             yield return null;
         }

@@ -28,16 +28,16 @@ public class SkillStepAnimation : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        countdownTime = (countdownTime) + (Time.deltaTime);
-        if (!(countdownTime <= overTime))
+        countdownTime += Time.deltaTime;
+        if (countdownTime > overTime)
         {
             countdownTime = 0;
         }
 
-        int num = (int) ((countdownTime) / (needChangeTime));
-        if (num < 4)
+        int index = (int)(countdownTime / needChangeTime);
+        if (index < BOMBFRAME)
         {
-            bombRenderer.sprite = bombs[num];
+            bombRenderer.sprite = bombs[index];
         }
 
     }

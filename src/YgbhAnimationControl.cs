@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class YgbhAnimationControl : MonoBehaviour {
-    private SpriteRenderer yycRenderer;
+    private SpriteRenderer ygbhRenderer;
 
     // Use this for initialization
     public void Start () {
-        yycRenderer = GetComponent<SpriteRenderer>();
+        ygbhRenderer = GetComponent<SpriteRenderer>();
         // Grows from zero to full size over one second, then swaps sprites and bursts.
         StartCoroutine(scaleObject(0, 1, 1f));
     }
@@ -24,9 +24,9 @@ public class YgbhAnimationControl : MonoBehaviour {
             yield return null;
         }
         yield return new WaitForSeconds(0.1f);
-        yycRenderer.sprite = (Sprite)Resources.Load("ygbh_2", typeof(Sprite));
+        ygbhRenderer.sprite = (Sprite)Resources.Load("ygbh_2", typeof(Sprite));
         yield return new WaitForSeconds(0.1f);
-        yycRenderer.sprite = (Sprite)Resources.Load("ygbh_3", typeof(Sprite));
+        ygbhRenderer.sprite = (Sprite)Resources.Load("ygbh_3", typeof(Sprite));
 
         transform.position = new Vector3(transform.position.x, -1.2f, transform.position.z);
 
