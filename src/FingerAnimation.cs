@@ -43,13 +43,11 @@ public class FingerAnimation : MonoBehaviour {
 	}
 	
 	public virtual void  initRotation ( float rotationZ  )  {
-		float temp = rotationZ;
-		Quaternion quaternion = this.transform.rotation;
-		Quaternion quaternion1 = quaternion;
+		Quaternion rotation = this.transform.rotation;
 		// Sets the raw quaternion z component, not an angle in degrees, so the value is not a
 		// Euler rotation.
-		quaternion1.z = temp;
-		this.transform.rotation = quaternion1;
+		rotation.z = rotationZ;
+		this.transform.rotation = rotation;
 	}
 	
 	/// <summary>

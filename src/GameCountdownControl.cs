@@ -55,7 +55,7 @@ public class GameCountdownControl : MonoBehaviour {
             t += Time.deltaTime * rate;
             // The pulse follows a sine over 0 to 180 degrees, so scale peaks at 1.5 times the
             // original at mid-time and then returns.
-            button.localScale =  originalScale + originalScale*(scaleFactor * Mathf.Sin(d * (float)0.0174532924));
+            button.localScale =  originalScale + originalScale*(scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
             d = (float)180 * t;
             yield return new WaitForEndOfFrame();
         }

@@ -15,15 +15,13 @@ public class LevelTipWukongTalkControl : MonoBehaviour {
 	}
 	
 	public virtual void changeWukongRotation(){
-		int rotationY = 180;
 		Quaternion rotation = transform.rotation;
 		// This writes the raw quaternion component, not an Euler angle, so the value 180 is not a
 		// 180 degree turn.
-		rotation.y = rotationY;
+		rotation.y = 180;
 		transform.rotation = rotation;
-		float posX = -0.09F;
 		Vector3 textPosition = sayText.transform.position;
-		textPosition.x = posX;
+		textPosition.x = -0.09F;
 		sayText.transform.position = textPosition;
 	}
 	

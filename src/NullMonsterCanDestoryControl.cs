@@ -7,8 +7,7 @@ using System.Collections;
 [System.Serializable]
 public class NullMonsterCanDestoryControl : MonoBehaviour {
     public virtual void Start() {
-        NullMonsterCanDestoryControl self = this;
-        StartCoroutine_Auto(self.Animate(transform, 0.5f, 0.5f));
+        StartCoroutine_Auto(Animate(transform, 0.5f, 0.5f));
     }
 
     private IEnumerator Animate(Transform button, float scaleFactor, float time) {

@@ -19,14 +19,13 @@ public class StepAnmationControl : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        StepAnmationControl self_ = this;
-        StartCoroutine_Auto(self_.Animate(transform, 0.5f, ANIMATIONTIME));
+        StartCoroutine_Auto(Animate(transform, 0.5f, ANIMATIONTIME));
     }
 
     public virtual void Update()
     {
-        time = (time) + (Time.deltaTime);
-        if (!(time <= OVERRIME))
+        time += Time.deltaTime;
+        if (time > OVERRIME)
         {
             UnityEngine.Object.Destroy(gameObject);
         }
@@ -44,7 +43,7 @@ public class StepAnmationControl : MonoBehaviour
             t += Time.deltaTime * rate;
             // Scale follows original * (1 + 0.5*sin(d)), a half sine that peaks at 1.5x midway and
             // returns to 1x. d lags t by one frame.
-            button.localScale = (originalScale) + ((originalScale) * ((scaleFactor) * (Mathf.Sin((d) * 0.017453292f))));
+            button.localScale = originalScale + originalScale * (scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
             d = 180 * t;
             yield return new WaitForEndOfFrame();
         }

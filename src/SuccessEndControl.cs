@@ -15,19 +15,17 @@ public class SuccessEndControl : MonoBehaviour
     }
 
     /// <summary>
-    /// The same half-sine pulse over 0.5 s, destroyed after 1 s. The ANIMATIONTIME constant is not
-    /// used; the literal holds the same value.
+    /// The same half-sine pulse over ANIMATIONTIME (0.5 s), destroyed after 1 s.
     /// </summary>
     public virtual void Start()
     {
-        SuccessEndControl self_ = this;
-        StartCoroutine_Auto(self_.Animate(transform, 0.5f, 0.5f));
+        StartCoroutine_Auto(Animate(transform, 0.5f, ANIMATIONTIME));
     }
 
     public virtual void Update()
     {
-        time = (time) + (Time.deltaTime);
-        if (!(time <= OVERRIME))
+        time += Time.deltaTime;
+        if (time > OVERRIME)
         {
             UnityEngine.Object.Destroy(gameObject);
         }
@@ -44,7 +42,7 @@ public class SuccessEndControl : MonoBehaviour
         {
             t += Time.deltaTime * rate;
             // Peaks at 1.5x the original scale midway: 1 + 0.5*sin(90 degrees).
-            button.localScale = (originalScale) + ((originalScale) * ((scaleFactor) * (Mathf.Sin((d) * 0.017453292f))));
+            button.localScale = originalScale + originalScale * (scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
             d = 180 * t;
             yield return new WaitForEndOfFrame();
         }

@@ -17,8 +17,7 @@ public class SwapGoodAnimationControl : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        SwapGoodAnimationControl self_ = this;
-        StartCoroutine_Auto(self_.Animate(transform, 0.5f, ANIMATIONTIME));
+        StartCoroutine_Auto(Animate(transform, 0.5f, ANIMATIONTIME));
     }
 
     public virtual void Update()
@@ -35,7 +34,7 @@ public class SwapGoodAnimationControl : MonoBehaviour
         {
             t += Time.deltaTime * rate;
             // d is updated after it is applied, so each frame uses the previous frame's angle.
-            button.localScale = (originalScale) + ((originalScale) * ((scaleFactor) * (Mathf.Sin((d) * 0.017453292f))));
+            button.localScale = originalScale + originalScale * (scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
             d = 180 * t;
             yield return new WaitForEndOfFrame();
         }
