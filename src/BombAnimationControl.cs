@@ -5,9 +5,9 @@ using UnityEngine;
 public class BombAnimationControl : MonoBehaviour {
 	
 	[System.NonSerialized]
-	private const float needChangeTime = (float).06;
+	private const float needChangeTime = .06f;
 	[System.NonSerialized]
-	private const float overTime = (float).6;
+	private const float overTime = .6f;
 	public Sprite[] bombs;
 	private SpriteRenderer bombRenderer;
 	private float time;

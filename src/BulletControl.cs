@@ -5,9 +5,9 @@ using System.Collections;
 
 public class BulletControl : MonoBehaviour {
 	[System.NonSerialized]
-	private const float needChangeTime = (float).05;
+	private const float needChangeTime = .05f;
 	[System.NonSerialized]
-	private const float overTime = (float).35;
+	private const float overTime = .35f;
 	private float time;
 	private SpriteRenderer bombRenderer;
 	[System.NonSerialized]
@@ -44,7 +44,7 @@ public class BulletControl : MonoBehaviour {
 		}else {
 			// Until the bullet arrives it only spins; the explosion starts once move sets
 			// showBomb.
-			this.transform.Rotate(Vector3.back * (float)200 * Time.deltaTime);
+			this.transform.Rotate(Vector3.back * 200 * Time.deltaTime);
 		}
 	}
 	
@@ -53,15 +53,15 @@ public class BulletControl : MonoBehaviour {
 	/// makes the rate infinite, so the bullet jumps straight to the end.
 	/// </summary>
 	public virtual IEnumerator  move ( Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
-		float i = (float)0;
-		if(waitTime > (float)0) {
+		float i = 0;
+		if(waitTime > 0) {
 			while(i < waitTime) {
 				i += Time.deltaTime;
 				yield return null;
 			}
 		}
-		i = (float)0;
-		float rate =((float)1) / time;
+		i = 0;
+		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
 			this.transform.position = Vector3.Lerp(startPos, endPos, i);

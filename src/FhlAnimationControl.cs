@@ -5,29 +5,29 @@ using System.Collections;
 
 public class FhlAnimationControl : MonoBehaviour {
 	[System.NonSerialized]
-	private const float startTime = (float)1;
+	private const float startTime = 1;
 	private bool start;
 	/// <summary>
 	/// Both coroutines wait one second first, and then the shrink to half size and the move run
 	/// together.
 	/// </summary>
 	public virtual void  Start (){
-		Vector3 srv = new Vector3((float)1, (float)1, (float)0);
-		Vector3 end = new Vector3((float).500000, (float).500000, (float)0);
-		this.StartCoroutine(this.scaleObject(srv, end, (float).5));
+		Vector3 startScale = new Vector3(1, 1, 0);
+		Vector3 endScale = new Vector3(.5f, .5f, 0);
+		this.StartCoroutine(this.scaleObject(startScale, endScale, .5f));
 		this.StartCoroutine(this.moveFhl());
 	}
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		this.transform.Rotate(Vector3.back * (float)400 * Time.deltaTime);
+		this.transform.Rotate(Vector3.back * 400 * Time.deltaTime);
 	}
 	
 	public virtual IEnumerator  scaleObject ( Vector3 startPos  ,  Vector3 endPos  ,  float time  )  {
 		// This delay lines up the shrink with the first move in moveFhl.
 		yield return new WaitForSeconds(1f);
-		float i = (float)0;
-		float rate =((float)1) / time;
+		float i = 0;
+		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
 			this.transform.localScale =  Vector3.Lerp(startPos, endPos, i);
@@ -41,14 +41,14 @@ public class FhlAnimationControl : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator  moveFhl (){
 		yield return new WaitForSeconds(1f);
-		Vector3 startPos = new Vector3((float)0, (float)-4.10, (float)0);
-		Vector3 endPos = new Vector3((float)-2.7, (float)-2.8, (float)0);
-		this.StartCoroutine(this.moveObject(startPos, endPos, (float).5));
+		Vector3 startPos = new Vector3(0, -4.10f, 0);
+		Vector3 endPos = new Vector3(-2.7f, -2.8f, 0);
+		this.StartCoroutine(this.moveObject(startPos, endPos, .5f));
 		yield return new WaitForSeconds(1f);
-		Vector3 srv2 = new Vector3((float)-2.7, (float)-2.8, (float)0);
-		Vector3 end2 = new Vector3((float)2.7, (float)-2.8, (float)0);
-		this.StartCoroutine(this.moveObject(srv2, end2, (float).5));
-		yield return new WaitForSeconds((float).5);
+		Vector3 sweepStart = new Vector3(-2.7f, -2.8f, 0);
+		Vector3 sweepEnd = new Vector3(2.7f, -2.8f, 0);
+		this.StartCoroutine(this.moveObject(sweepStart, sweepEnd, .5f));
+		yield return new WaitForSeconds(.5f);
 		GameObject.Destroy(this.gameObject);
 	}
 	
@@ -56,8 +56,8 @@ public class FhlAnimationControl : MonoBehaviour {
 	/// Ends with no snap to endPos, so the final position can overshoot a little.
 	/// </summary>
 	public virtual IEnumerator  moveObject ( Vector3 startPos  ,  Vector3 endPos  ,  float time  )  {
-		float i = (float)0;
-		float rate =((float)1) / time;
+		float i = 0;
+		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
 			this.transform.position =  Vector3.Lerp(startPos, endPos, i);

@@ -19,8 +19,8 @@ public class FingerAnimation : MonoBehaviour {
 	/// Moves once and then destroys the finger object.
 	/// </summary>
 	public virtual IEnumerator  move ( Vector3 startPos  ,  Vector3 endPos  ,  float time  )  {
-		float i = (float)0;
-		float rate =((float)1) / time;
+		float i = 0;
+		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
 			this.transform.position = Vector3.Lerp(startPos, endPos, i);
@@ -39,7 +39,7 @@ public class FingerAnimation : MonoBehaviour {
 	}
 	
 	public virtual void  circulatingMove (){
-		this.StartCoroutine(this.circulatingMove(this.transform, this.transform.position, this.endPos, 1.2f, (float).2));
+		this.StartCoroutine(this.circulatingMove(this.transform, this.transform.position, this.endPos, 1.2f, .2f));
 	}
 	
 	public virtual void  initRotation ( float rotationZ  )  {
@@ -55,25 +55,25 @@ public class FingerAnimation : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator  circulatingMove ( Transform moveTransform  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
 		this.moving = true;
-		float i = (float)0;
-		if(waitTime > (float)0) {
+		float i = 0;
+		if(waitTime > 0) {
 			while(i < waitTime) {
 				i += Time.deltaTime;
 				yield return null;
 			}
 		}
-		i = (float)0;
-		float rate =((float)1) / time;
+		i = 0;
+		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
-			moveTransform.position = Vector3.Lerp(startPos, endPos, Tween.easeOutBack((float)0, (float)1, i));
+			moveTransform.position = Vector3.Lerp(startPos, endPos, Tween.easeOutBack(0, 1, i));
 			yield return null;
 		}
 		moveTransform.position = endPos;
-		i = (float)0;
+		i = 0;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
-			moveTransform.position = Vector3.Lerp(endPos, startPos, Tween.easeOutBack((float)0, (float)1, i));
+			moveTransform.position = Vector3.Lerp(endPos, startPos, Tween.easeOutBack(0, 1, i));
 			yield return null;
 		}
 		moveTransform.position = startPos;

@@ -12,7 +12,7 @@ public class GameCountdownControl : MonoBehaviour {
 	public SpriteRenderer countdownRenderer;
 	 public Sprite[] countdownSprite;
 	[System.NonSerialized]
-	private const float countdowntime = (float)4.5;
+	private const float countdowntime = 4.5f;
 	 public  virtual void  Start ()
 	 {
 	 }
@@ -27,7 +27,7 @@ public class GameCountdownControl : MonoBehaviour {
 	 	 	 GameObject.Destroy(this.gameObject);
 	 	 
 	 	 this.bufferCounter += Time.deltaTime;
-	 	 if(this.bufferCounter > (float)1.0)
+	 	 if(this.bufferCounter > 1.0f)
 	 	 {
 	 	 	 // Subtracting 1 rather than resetting keeps the leftover time, so the steps don't
 	 	 	 // drift.
@@ -38,7 +38,7 @@ public class GameCountdownControl : MonoBehaviour {
 	 	 	 {
 	 	 	 	 this.audio.Play();
 	 	 	 	 this.countdownRenderer.sprite = this.countdownSprite[this.position];
-	 	 	 	 this.StartCoroutine(this.Animate(this.transform, (float).5, (float).5));
+	 	 	 	 this.StartCoroutine(this.Animate(this.transform, .5f, .5f));
 	 	 	 }
 	 	 	 
 	 	 	 this.position++;
@@ -47,16 +47,16 @@ public class GameCountdownControl : MonoBehaviour {
 	 }
 	private IEnumerator  Animate ( Transform button  ,  float scaleFactor  ,  float time  )  {
     	Vector3 originalScale =  button.localScale;
-        float rate =((float)1) / time;
-        float t = (float)0;
-        float d = (float)0;
+        float rate =1f / time;
+        float t = 0;
+        float d = 0;
         while (t < 1.0)
         {
             t += Time.deltaTime * rate;
             // The pulse follows a sine over 0 to 180 degrees, so scale peaks at 1.5 times the
             // original at mid-time and then returns.
             button.localScale =  originalScale + originalScale*(scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
-            d = (float)180 * t;
+            d = 180 * t;
             yield return new WaitForEndOfFrame();
         }
 
