@@ -978,45 +978,45 @@ public class JewelGameLogic
 		? superEffectLorT(chains, position) : chains)));
 	}
 
-	private int[] superEffectFourOnRow(int[] chains, int bufferY)
+	private int[] superEffectFourOnRow(int[] chains, int row)
 	{
 		for (int i = 0; i < 7; i++)
 		{
 			// Only cells with a value of 1 or 2 are raised to 3. This skips holes and cells
 			// already counted, and keeps power-ups from firing each other forever.
-			if (chains[bufferY * 7 + i] <= 2 && chains[bufferY * 7 + i] > 0)
+			if (chains[row * 7 + i] <= 2 && chains[row * 7 + i] > 0)
 			{
-				chains[bufferY * 7 + i] = 3;
-				if (getJewels()[bufferY * 7 + i].getSuperType() > 0)
+				chains[row * 7 + i] = 3;
+				if (getJewels()[row * 7 + i].getSuperType() > 0)
 				{
-					chains = swapSuperEffect(bufferY * 7 + i, chains);
+					chains = swapSuperEffect(row * 7 + i, chains);
 				}
 			}
 		}
 		return chains;
 	}
 
-	private int[] superEffectFourOnCol(int[] chains, int bufferX)
+	private int[] superEffectFourOnCol(int[] chains, int col)
 	{
 		for (int i = 0; i < 7; i++)
 		{
-			if (chains[bufferX + i * 7] <= 2 && chains[bufferX + i * 7] > 0)
+			if (chains[col + i * 7] <= 2 && chains[col + i * 7] > 0)
 			{
-				chains[bufferX + i * 7] = 3;
-				if (getJewels()[bufferX + i * 7].getSuperType() > 0)
+				chains[col + i * 7] = 3;
+				if (getJewels()[col + i * 7].getSuperType() > 0)
 				{
-					chains = swapSuperEffect(bufferX + i * 7, chains);
+					chains = swapSuperEffect(col + i * 7, chains);
 				}
 			}
 		}
 		return chains;
 	}
 
-	private int[] superEffectFive(int[] chains, int typeBuffer)
+	private int[] superEffectFive(int[] chains, int type)
 	{
 		for (int i = 0; i < 49; i++)
 		{
-			if (getJewels()[i].getType() == typeBuffer && chains[i] <= 2 && chains[i] > 0)
+			if (getJewels()[i].getType() == type && chains[i] <= 2 && chains[i] > 0)
 			{
 				chains[i] = 3;
 				if (getJewels()[i].getSuperType() > 0)

@@ -239,9 +239,9 @@ public class MonsterItem:MonoBehaviour
 
     } 
    	/// <summary>
-   	/// The cast truncates, so buffer is 1.
+   	/// Scales how far the later bounces of easeOutBounce dip below the end point.
    	/// </summary>
-   	int buffer = (int)1.2f;
+   	int bounceDepth = 1;
 	public virtual IEnumerator moveOnEaseOutBounce(Vector3 startPos, Vector3 endPos, float time , float waitTime)
     { 
         //wait seconds
@@ -280,12 +280,12 @@ public class MonsterItem:MonoBehaviour
 		else if (value < (2.5f / 2.75f))
 		{
 			value -= (2.25f / 2.75f);
-			r = end - buffer + buffer * (7.5625f * (value) * value + .9375f) + start;
+			r = end - bounceDepth + bounceDepth * (7.5625f * (value) * value + .9375f) + start;
 		}
 		else
 		{
 			value -= (2.625f / 2.75f);
-			r =end - buffer + buffer * (7.5625f * (value) * value + .984375f) + start;
+			r =end - bounceDepth + bounceDepth * (7.5625f * (value) * value + .984375f) + start;
 		}
 		return r;
    } 
