@@ -77,8 +77,8 @@ public class BoardControl : MonoBehaviour
 				value = height_value;
 			}
 		}
-		gameScoreGUIText.fontSize = ((int)((24 * value)));
-		gameCountdownGUIText.fontSize = ((int)((20 * value)));
+		gameScoreGUIText.fontSize = (int)(24 * value);
+		gameCountdownGUIText.fontSize = (int)(20 * value);
 	}
 	
 	public virtual void OnGUI()
@@ -458,7 +458,7 @@ public class BoardControl : MonoBehaviour
 					// blank cell while a drop is pending.
 					jewelGame.getJewels()[row * 7 + col] = 6;
 					removeObjectAnimation(positions[row * 7 + col].transform.position);
-					jewelGame.setScore(((int)((jewelGame.getScore() + 100 * Mathf.Pow(2, tempResult[row * 7 + col] - 3)))));
+					jewelGame.setScore((int)(jewelGame.getScore() + JewelGame.baseScore * Mathf.Pow(2, tempResult[row * 7 + col] - 3)));
 				}
 				else if (dropNumber > 0)
 				{
@@ -504,7 +504,7 @@ public class BoardControl : MonoBehaviour
 					int doubleHitValue = jewelGame.getCurrentDoubleHitAddValue();
 					// The combo level is added to the exponent, so every combo step doubles the
 					// points for each cleared cell.
-					jewelGame.setScore(((int)((jewelGame.getScore() + 100 * Mathf.Pow(2, tempResult[row * 7 + col] - 3 + doubleHitValue)))));
+					jewelGame.setScore((int)(jewelGame.getScore() + JewelGame.baseScore * Mathf.Pow(2, tempResult[row * 7 + col] - 3 + doubleHitValue)));
 				}
 				else if (dropNumber > 0)
 				{
@@ -543,7 +543,7 @@ public class BoardControl : MonoBehaviour
 					dropNumber++;
 					jewelGame.getJewels()[row * 7 + col] = 6;
 					removeObjectAnimation(positions[row * 7 + col].transform.position);
-					jewelGame.setScore(((int)((jewelGame.getScore() + 100 * Mathf.Pow(2, tempResult[row * 7 + col] - 3)))));
+					jewelGame.setScore((int)(jewelGame.getScore() + JewelGame.baseScore * Mathf.Pow(2, tempResult[row * 7 + col] - 3)));
 				}
 				else if (dropNumber > 0)
 				{
