@@ -50,7 +50,7 @@ public class JewelGameLogic
 	{
 		var gameLogic = new JewelGameLogic();
 		gameLogic.level = newLevel;
-		gameLogic.jewelGameBoard = JewelGameBoard.createNew(Extensions.get_length(newMonsterList));
+		gameLogic.jewelGameBoard = JewelGameBoard.createNew(newMonsterList.Length);
 		gameLogic.monsterList = newMonsterList;
 		gameLogic.setGameModel(newModel);
 		gameLogic.jewels = new Monster[gameLogic.getJewelGameBoard().getCols() * gameLogic.getJewelGameBoard().getRows()];
@@ -249,7 +249,7 @@ public class JewelGameLogic
 				getJewels()[position].setType(getSpacialMonstersResult()[0].id);
 				position++;
 			}
-			if (Extensions.get_length(getSpacialMonstersResult()) > 1 && getSpacialMonstersResult()[1].level > 0)
+			if (getSpacialMonstersResult().Length > 1 && getSpacialMonstersResult()[1].level > 0)
 			{
 				int position = getSpacialMonstersResult()[1].positionY;
 				while (getJewels()[position].getType() > 100 || getJewels()[position].getType() == Monster.TYPE_NONE)
@@ -413,7 +413,6 @@ public class JewelGameLogic
 		{
 			int type = getJewels()[position1].getType();
 			int type2 = getJewels()[position2].getType();
-			bool canChain = false;
 			getJewels()[position1].setType(type2);
 			getJewels()[position2].setType(type);
 			bool chained = checkChain(position1, -1) > 2;
@@ -421,10 +420,9 @@ public class JewelGameLogic
 			{
 				chained = (checkChain(position2, -1) > 2);
 			}
-			canChain = chained;
 			getJewels()[position1].setType(type);
 			getJewels()[position2].setType(type2);
-			result = canChain;
+			result = chained;
 		}
 		return result;
 	}
@@ -477,7 +475,7 @@ public class JewelGameLogic
 				}
 				// When the active skill's area covers this cell, a run of 1 or 2 is raised to the
 				// skill's value of 3. Longer natural runs are kept as they are.
-				result = ((left + 1 + right == 3 && down + 1 + up == 3) ? 10 : ((left + 1 + right >= down + 1 + up) ? ((checkSkillChain(col, row, skillId) > 2 && left + 1 + right <= 2) ? checkSkillChain(col, row, skillId) : (left + 1 + right)) : ((checkSkillChain(col, row, skillId) > 2 && down + 1 + up <= 2) ? checkSkillChain(col, row, skillId) : (down + 1 + up))));
+				result = ((left + 1 + right == 3 && down + 1 + up == 3) ? ChainType.LorT : ((left + 1 + right >= down + 1 + up) ? ((checkSkillChain(col, row, skillId) > 2 && left + 1 + right <= 2) ? checkSkillChain(col, row, skillId) : (left + 1 + right)) : ((checkSkillChain(col, row, skillId) > 2 && down + 1 + up <= 2) ? checkSkillChain(col, row, skillId) : (down + 1 + up))));
 			}
 		}
 		return result;
@@ -592,19 +590,19 @@ public class JewelGameLogic
 	/// </summary>
 	public virtual bool changeMonster(int positionA, int positionB)
 	{
-		int result;
+		bool result;
 		if (positionA >= 0 && positionA < getJewelGameBoard().getItemNumbers() && positionB >= 0 && positionB < getJewelGameBoard().getItemNumbers())
 		{
 			Monster monster = getJewels()[positionA];
 			getJewels()[positionA] = getJewels()[positionB];
 			getJewels()[positionB] = monster;
-			result = 1;
+			result = true;
 		}
 		else
 		{
-			result = 0;
+			result = false;
 		}
-		return result != 0;
+		return result;
 	}
 
 	/// <summary>
@@ -615,7 +613,7 @@ public class JewelGameLogic
 	{
 		if (gameModel == 2)
 		{
-			for (int i = 0; i < Extensions.get_length(spacialMonstersResult); i++)
+			for (int i = 0; i < spacialMonstersResult.Length; i++)
 			{
 				if (spacialMonstersResult[i].level > 0 && !haveSpecialItem(spacialMonstersResult[i].id))
 				{
@@ -867,7 +865,7 @@ public class JewelGameLogic
 				{
 					if (j * getJewelGameBoard().getCols() + i == position1 || j * getJewelGameBoard().getCols() + i == position2)
 					{
-						chain = 13;
+						chain = ChainType.Five;
 					}
 				}
 				else if (chain == 4 && (j * getJewelGameBoard().getCols() + i == position1 || j * getJewelGameBoard().getCols() + i == position2))
@@ -875,7 +873,7 @@ public class JewelGameLogic
 					// Position numbers differ by 1 for a horizontal swap and by 7 for a vertical
 					// one. So 11 marks a 4-run made by a horizontal swap, and 12 one made by a
 					// vertical swap.
-					chain = ((Math.Abs(position1 - position2) >= 2) ? 12 : 11);
+					chain = ((Math.Abs(position1 - position2) >= 2) ? ChainType.FourOnCol : ChainType.FourOnRow);
 				}
 				chains[j * getJewelGameBoard().getCols() + i] = chain;
 				if (chain > 2)
@@ -927,31 +925,31 @@ public class JewelGameLogic
 					// Each powered-up piece in a chain fires its effect. 11 clears its row, 12
 					// clears its column, 13 clears every piece of its type, and 10 clears the 3x3
 					// square around it. bufferBombEffect records each one for check().
-					if (getJewels()[(int)superPositions[l]].getSuperType() == 11)
+					if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.FourOnRow)
 					{
 						chains = superEffectFourOnRow(chains, getRow((int)superPositions[l]));
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 1;
+						bufferBombEffect[l].type = BombEffect.TYPE_X_LINE;
 						bufferBombEffect[l].position = getRow((int)superPositions[l]);
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 12)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.FourOnCol)
 					{
 						chains = superEffectFourOnCol(chains, getCol((int)superPositions[l]));
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 2;
+						bufferBombEffect[l].type = BombEffect.TYPE_Y_LINE;
 						bufferBombEffect[l].position = getCol((int)superPositions[l]);
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 13)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.Five)
 					{
 						chains = superEffectFive(chains, getJewels()[(int)superPositions[l]].getType());
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 3;
+						bufferBombEffect[l].type = BombEffect.TYPE_FIVE;
 					}
-					else if (getJewels()[(int)superPositions[l]].getSuperType() == 10)
+					else if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.LorT)
 					{
 						chains = superEffectLorT(chains, (int)superPositions[l]);
 						bufferBombEffect[l] = new BombEffect();
-						bufferBombEffect[l].type = 4;
+						bufferBombEffect[l].type = BombEffect.TYPE_LORT;
 					}
 				}
 			}
@@ -970,55 +968,55 @@ public class JewelGameLogic
 
 	private int[] swapSuperEffect(int position, int[] chains)
 	{
-		return (getJewels()[position].getSuperType() == 11) 
+		return (getJewels()[position].getSuperType() == ChainType.FourOnRow) 
 		? superEffectFourOnRow(chains, getRow(position)) 
-		: ((getJewels()[position].getSuperType() == 12) 
+		: ((getJewels()[position].getSuperType() == ChainType.FourOnCol) 
 		? superEffectFourOnCol(chains, getCol(position)) 
-		: ((getJewels()[position].getSuperType() == 13) 
+		: ((getJewels()[position].getSuperType() == ChainType.Five) 
 		? superEffectFive(chains, getJewels()[position].getType()) 
-		: ((getJewels()[position].getSuperType() == 10) 
+		: ((getJewels()[position].getSuperType() == ChainType.LorT) 
 		? superEffectLorT(chains, position) : chains)));
 	}
 
-	private int[] superEffectFourOnRow(int[] chains, int bufferY)
+	private int[] superEffectFourOnRow(int[] chains, int row)
 	{
 		for (int i = 0; i < 7; i++)
 		{
 			// Only cells with a value of 1 or 2 are raised to 3. This skips holes and cells
 			// already counted, and keeps power-ups from firing each other forever.
-			if (chains[bufferY * 7 + i] <= 2 && chains[bufferY * 7 + i] > 0)
+			if (chains[row * 7 + i] <= 2 && chains[row * 7 + i] > 0)
 			{
-				chains[bufferY * 7 + i] = 3;
-				if (getJewels()[bufferY * 7 + i].getSuperType() > 0)
+				chains[row * 7 + i] = 3;
+				if (getJewels()[row * 7 + i].getSuperType() > 0)
 				{
-					chains = swapSuperEffect(bufferY * 7 + i, chains);
+					chains = swapSuperEffect(row * 7 + i, chains);
 				}
 			}
 		}
 		return chains;
 	}
 
-	private int[] superEffectFourOnCol(int[] chains, int bufferX)
+	private int[] superEffectFourOnCol(int[] chains, int col)
 	{
 		for (int i = 0; i < 7; i++)
 		{
-			if (chains[bufferX + i * 7] <= 2 && chains[bufferX + i * 7] > 0)
+			if (chains[col + i * 7] <= 2 && chains[col + i * 7] > 0)
 			{
-				chains[bufferX + i * 7] = 3;
-				if (getJewels()[bufferX + i * 7].getSuperType() > 0)
+				chains[col + i * 7] = 3;
+				if (getJewels()[col + i * 7].getSuperType() > 0)
 				{
-					chains = swapSuperEffect(bufferX + i * 7, chains);
+					chains = swapSuperEffect(col + i * 7, chains);
 				}
 			}
 		}
 		return chains;
 	}
 
-	private int[] superEffectFive(int[] chains, int typeBuffer)
+	private int[] superEffectFive(int[] chains, int type)
 	{
 		for (int i = 0; i < 49; i++)
 		{
-			if (getJewels()[i].getType() == typeBuffer && chains[i] <= 2 && chains[i] > 0)
+			if (getJewels()[i].getType() == type && chains[i] <= 2 && chains[i] > 0)
 			{
 				chains[i] = 3;
 				if (getJewels()[i].getSuperType() > 0)
@@ -1071,7 +1069,7 @@ public class JewelGameLogic
 			neighbors[6] = -100;
 			neighbors[7] = -100;
 		}
-		for (int i = 0; i < Extensions.get_length(neighbors); i++)
+		for (int i = 0; i < neighbors.Length; i++)
 		{
 			if (neighbors[i] >= 0 && neighbors[i] < getJewelGameBoard().getItemNumbers() && chains[neighbors[i]] <= 2 && chains[neighbors[i]] > 0)
 			{
@@ -1123,7 +1121,7 @@ public class JewelGameLogic
 			int[] positions = null;
 			int count = 0;
 			int countdown = 0;
-			for (int i = 0; i < Extensions.get_length(getJewels()); i++)
+			for (int i = 0; i < getJewels().Length; i++)
 			{
 				if (getJewels()[i].getType() > 0)
 				{
@@ -1132,12 +1130,12 @@ public class JewelGameLogic
 					// countdown, so the next plain piece is used instead.
 					if (countdown <= 0 && count < size && getJewels()[i].getSuperType() == 0)
 					{
-						getJewels()[i].setSuperType((UnityEngine.Random.Range(0f, 1f) <= 0.5f) ? 12 : 11);
+						getJewels()[i].setSuperType((UnityEngine.Random.Range(0f, 1f) <= 0.5f) ? ChainType.FourOnCol : ChainType.FourOnRow);
 						if (positions == null)
 						{
 							positions = new int[size];
 						}
-						if (count < Extensions.get_length(positions))
+						if (count < positions.Length)
 						{
 							positions[count] = i;
 							count++;
@@ -1161,7 +1159,7 @@ public class JewelGameLogic
 		else
 		{
 			int count = 0;
-			for (int i = 0; i < Extensions.get_length(getJewels()); i++)
+			for (int i = 0; i < getJewels().Length; i++)
 			{
 				if (getJewels()[i].getType() > 0)
 				{
@@ -1181,8 +1179,7 @@ public class JewelGameLogic
 		int col2 = getCol(position2);
 		int row2 = getRow(position2);
 		return ((row == row2 && Math.Abs(col - col2) == 1) 
-			|| (col == col2 && Math.Abs(row - row2) == 1)) 
-			? true : false;
+			|| (col == col2 && Math.Abs(row - row2) == 1));
 	}
 
 	/// <summary>
@@ -1203,8 +1200,7 @@ public class JewelGameLogic
 	/// </summary>
 	public static bool underPer(float per)
 	{
-		float value = UnityEngine.Random.Range(0f, 1f);
-		return (value <= per) ? false : true;
+		return UnityEngine.Random.Range(0f, 1f) > per;
 	}
 
 	public static int getRandomNumber(int from, int to)
