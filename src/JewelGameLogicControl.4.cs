@@ -243,20 +243,20 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bc : GenericGenerator<WaitForSeconds>
+    internal sealed class InitLevelGenerator : GenericGenerator<WaitForSeconds>
     {
         internal JewelGameLogicControl owner;
 
-        public bc(JewelGameLogicControl self_) => owner = self_;
+        public InitLevelGenerator(JewelGameLogicControl self_) => owner = self_;
 
-        public override IEnumerator<WaitForSeconds> GetEnumerator() => (IEnumerator<WaitForSeconds>)new JewelGameLogicControl.bc.bd(owner);
+        public override IEnumerator<WaitForSeconds> GetEnumerator() => new InitLevelEnumerator(owner);
 
         [Serializable]
-        internal sealed class bd : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class InitLevelEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal JewelGameLogicControl owner;
 
-            public bd(JewelGameLogicControl self_) => owner = self_;
+            public InitLevelEnumerator(JewelGameLogicControl self_) => owner = self_;
 
             /// <summary>
             /// State 1 means finished; state 2 resumes after the 1.5 second wait; any other state
@@ -417,20 +417,20 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class be : GenericGenerator<WaitForSeconds>
+    internal sealed partial class StartGameGenerator : GenericGenerator<WaitForSeconds>
     {
-        internal JewelGameLogicControl ts;
+        internal JewelGameLogicControl owner;
 
-        public be(JewelGameLogicControl self_) => ts = self_;
+        public StartGameGenerator(JewelGameLogicControl self_) => owner = self_;
 
-        public override IEnumerator<WaitForSeconds> GetEnumerator() => (IEnumerator<WaitForSeconds>)new JewelGameLogicControl.be.bf(ts);
+        public override IEnumerator<WaitForSeconds> GetEnumerator() => new StartGameEnumerator(owner);
 
         [Serializable]
-        internal sealed partial class bf : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class StartGameEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal JewelGameLogicControl tt;
+            internal JewelGameLogicControl owner;
 
-            public bf(JewelGameLogicControl self_) => tt = self_;
+            public StartGameEnumerator(JewelGameLogicControl self_) => owner = self_;
         }
     }
 }

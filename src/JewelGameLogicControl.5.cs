@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 public partial class JewelGameLogicControl : MonoBehaviour
 {
-    internal sealed partial class be : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class StartGameGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal sealed partial class bf : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class StartGameEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             /// <summary>
             /// Resumable state machine. State 0 is the first call, Yield(n, …) resumes at case n,
@@ -24,8 +24,8 @@ public partial class JewelGameLogicControl : MonoBehaviour
                         // Reached 4.2 seconds after the level-3 delete guide started. The tip is
                         // cancelled before the regular guide is set up, so the two never overlap
                         // on screen.
-                        tt.cancelGuideTip();
-                        tt.StartCoroutine_Auto(tt.initGuideInfo());
+                        owner.cancelGuideTip();
+                        owner.StartCoroutine_Auto(owner.initGuideInfo());
                         YieldDefault(1);
                         return false;
                 }
@@ -33,14 +33,14 @@ public partial class JewelGameLogicControl : MonoBehaviour
                 // A fresh LevelManager is built every time the level is entered. Step mode is the
                 // inverse of isTime, and only the matching limit is set: a step count for step
                 // levels, a time for timed levels.
-                tt.levelManager = new LevelManager();
-                tt.levelManager.setstepModel(!tt.levelInfo.getTypeInfo().isTime);
-                if (!tt.levelInfo.getTypeInfo().isTime) tt.levelManager.setStep(tt.levelInfo.getTypeInfo().step);
-                else tt.levelManager.setTime(tt.levelInfo.getTypeInfo().time);
+                owner.levelManager = new LevelManager();
+                owner.levelManager.setstepModel(!owner.levelInfo.getTypeInfo().isTime);
+                if (!owner.levelInfo.getTypeInfo().isTime) owner.levelManager.setStep(owner.levelInfo.getTypeInfo().step);
+                else owner.levelManager.setTime(owner.levelInfo.getTypeInfo().time);
                 // Levels 5, 6 and 8 each open a one-time skill guide. The PlayerPrefs flag is
                 // written before the guide runs, so it is never shown twice, even if the level is
                 // left part-way through.
-                if (tt.levelInfo.getId() == 5)
+                if (owner.levelInfo.getId() == 5)
                 {
                     if (PlayerPrefs.GetInt("AlreadyShowguide7") == 0)
                     {
@@ -50,36 +50,36 @@ public partial class JewelGameLogicControl : MonoBehaviour
                         // deducted only when the balance covers the price.
                         if (XyPlayerMsgImpl.getPlayerSkillNum(3) == 0)
                         {
-                            print("skill money=" + tt.levelInfo.getOpenSkills()[2].getSkillPrice());
-                            if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= tt.levelInfo.getOpenSkills()[2].getSkillPrice()) GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - tt.levelInfo.getOpenSkills()[2].getSkillPrice());
+                            print("skill money=" + owner.levelInfo.getOpenSkills()[2].getSkillPrice());
+                            if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= owner.levelInfo.getOpenSkills()[2].getSkillPrice()) GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - owner.levelInfo.getOpenSkills()[2].getSkillPrice());
                             XyPlayerMsgImpl.setPlayerSkillNum(3, 1);
                         }
                         // guideType 1 makes showUseSkillGuide place its light box and finger over
                         // the first skill-bar slot.
-                        tt.skill3GuideStart = true;
-                        tt.guideType = 1;
-                        tt.StartCoroutine_Auto(tt.showUseSkillGuide("吃俺老猪一耙！\n钉耙可以消灭三行妖怪！"));
+                        owner.skill3GuideStart = true;
+                        owner.guideType = 1;
+                        owner.StartCoroutine_Auto(owner.showUseSkillGuide("吃俺老猪一耙！\n钉耙可以消灭三行妖怪！"));
                     }
                 }
-                else if (tt.levelInfo.getId() == 6)
+                else if (owner.levelInfo.getId() == 6)
                 {
                     if (PlayerPrefs.GetInt("AlreadyShowguide9") == 0)
                     {
                         PlayerPrefs.SetInt("AlreadyShowguide9", 1);
-                        print("levelInfo.getOpenSkills()[0].getSkillPrice()=" + tt.levelInfo.getOpenSkills()[0].getSkillPrice());
-                        print("levelInfo.getOpenSkills()[1].getSkillPrice()=" + tt.levelInfo.getOpenSkills()[1].getSkillPrice());
-                        print("levelInfo.getOpenSkills()[2].getSkillPrice()=" + tt.levelInfo.getOpenSkills()[2].getSkillPrice());
-                        print("levelInfo.getOpenSkills()[3].getSkillPrice()=" + tt.levelInfo.getOpenSkills()[3].getSkillPrice());
+                        print("levelInfo.getOpenSkills()[0].getSkillPrice()=" + owner.levelInfo.getOpenSkills()[0].getSkillPrice());
+                        print("levelInfo.getOpenSkills()[1].getSkillPrice()=" + owner.levelInfo.getOpenSkills()[1].getSkillPrice());
+                        print("levelInfo.getOpenSkills()[2].getSkillPrice()=" + owner.levelInfo.getOpenSkills()[2].getSkillPrice());
+                        print("levelInfo.getOpenSkills()[3].getSkillPrice()=" + owner.levelInfo.getOpenSkills()[3].getSkillPrice());
                         // Level 6 shows the skill-5 guide without changing skill counts or gold.
                         // The prints only log the prices of the first four open skills.
-                        tt.skill5GuideStart = true;
+                        owner.skill5GuideStart = true;
                         // guideType 3 selects the skill-bar position in showUseSkillGuide that is
                         // one step further right than type 1.
-                        tt.guideType = 3;
-                        tt.StartCoroutine_Auto(tt.showUseSkillGuide("般若菠萝蜜~~\n月光宝盒可以更新所有的妖怪"));
+                        owner.guideType = 3;
+                        owner.StartCoroutine_Auto(owner.showUseSkillGuide("般若菠萝蜜~~\n月光宝盒可以更新所有的妖怪"));
                     }
                 }
-                else if (tt.levelInfo.getId() == 8)
+                else if (owner.levelInfo.getId() == 8)
                 {
                     if (PlayerPrefs.GetInt("AlreadyShowguide8") == 0)
                     {
@@ -88,39 +88,39 @@ public partial class JewelGameLogicControl : MonoBehaviour
                         // the price at index 2 of the open skills.
                         if (XyPlayerMsgImpl.getPlayerSkillNum(8) == 0)
                         {
-                            if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= tt.levelInfo.getOpenSkills()[2].getSkillPrice()) GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - tt.levelInfo.getOpenSkills()[2].getSkillPrice());
+                            if (GameData.getPlayerMsg().getPlayerInfo().getGold() >= owner.levelInfo.getOpenSkills()[2].getSkillPrice()) GameData.getPlayerMsg().getPlayerInfo().setGold(GameData.getPlayerMsg().getPlayerInfo().getGold() - owner.levelInfo.getOpenSkills()[2].getSkillPrice());
                             XyPlayerMsgImpl.setPlayerSkillNum(8, 1);
                         }
-                        tt.skill8GuideStart = true;
+                        owner.skill8GuideStart = true;
                         // Skill 8 also uses guideType 1, so its box and finger land on the same
                         // slot as the level-5 guide.
-                        tt.guideType = 1;
-                        tt.StartCoroutine_Auto(tt.showUseSkillGuide("如~来~神~掌~\n如来神掌可以消灭整屏妖怪"));
+                        owner.guideType = 1;
+                        owner.StartCoroutine_Auto(owner.showUseSkillGuide("如~来~神~掌~\n如来神掌可以消灭整屏妖怪"));
                     }
                 }
                 // With no board guide active, play starts right away and the preset board is not
                 // loaded.
-                if (!tt.guideManager.isWorking())
+                if (!owner.guideManager.isWorking())
                 {
-                    tt.gameState = GameState.Playing;
+                    owner.gameState = GameState.Playing;
                     YieldDefault(1);
                     return false;
                 }
                 // The guided board replaces the level's board before any tutorial text appears.
                 // This keeps the highlighted cells and the finger path pointing at pieces that
                 // really form the match.
-                tt.jewelGameLogic.setJewels(tt.guideManager.getJewels());
+                owner.jewelGameLogic.setJewels(owner.guideManager.getJewels());
                 // The level-3 delete guide replaces the regular guide. It switches the guide
                 // manager off and marks it cancelled, then waits 4.2 seconds before state 2 runs.
-                if (tt.levelInfo.getId() == 3 && PlayerPrefs.GetInt("AlreadyShowguide4") == 0)
+                if (owner.levelInfo.getId() == 3 && PlayerPrefs.GetInt("AlreadyShowguide4") == 0)
                 {
                     PlayerPrefs.SetInt("AlreadyShowguide4", 1);
-                    tt.guideManager.setWorking(false);
-                    tt.guideManager.setCancelGuide(true);
-                    tt.StartCoroutine_Auto(tt.showDeleteGuide());
+                    owner.guideManager.setWorking(false);
+                    owner.guideManager.setCancelGuide(true);
+                    owner.StartCoroutine_Auto(owner.showDeleteGuide());
                     return Yield(2, new WaitForSeconds(4.2f));
                 }
-                tt.StartCoroutine_Auto(tt.initGuideInfo());
+                owner.StartCoroutine_Auto(owner.initGuideInfo());
                 YieldDefault(1);
                 return false;
             }

@@ -234,9 +234,9 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		StartCoroutine(initLevel());
 	}
 
-	//关卡、棋盘、技能栏与目标的初始化由 bc 生成器执行
+	//关卡、棋盘、技能栏与目标的初始化由 InitLevelGenerator 执行
 	private IEnumerator initLevel () {
-		return new bc(this).GetEnumerator();
+		return new InitLevelGenerator(this).GetEnumerator();
 	}
 
 	/// <summary>
@@ -244,8 +244,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	/// only one of step or time is set, chosen by isTime.
 	/// </summary>
 	private IEnumerator startGameNow(){
-		// 关卡管理器与技能引导由 be 生成器执行
-		return new be(this).GetEnumerator();
+		// 关卡管理器与技能引导由 StartGameGenerator 执行
+		return new StartGameGenerator(this).GetEnumerator();
 	}
 	
 	//新增的
