@@ -128,11 +128,11 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bg : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class GuideInfoGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal JewelGameLogicControl owner;
 
-        public bg(JewelGameLogicControl self_) { owner = self_; }
+        public GuideInfoGenerator(JewelGameLogicControl self_) { owner = self_; }
 
         /// <summary>
         /// Each enumeration returns a new enumerator, so the guide can be started more than once,
@@ -140,15 +140,15 @@ public partial class JewelGameLogicControl : MonoBehaviour
         /// </summary>
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bh(owner);
+            return new GuideInfoEnumerator(owner);
         }
 
         [Serializable]
-        internal sealed class bh : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class GuideInfoEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal JewelGameLogicControl owner;
 
-            public bh(JewelGameLogicControl self_) { owner = self_; }
+            public GuideInfoEnumerator(JewelGameLogicControl self_) { owner = self_; }
 
             /// <summary>
             /// Ends a board guide: sets the game to Playing and parks the enumerator in its
@@ -329,23 +329,23 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bi : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class DeleteGuideGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal JewelGameLogicControl owner;
 
-        public bi(JewelGameLogicControl self_) { owner = self_; }
+        public DeleteGuideGenerator(JewelGameLogicControl self_) { owner = self_; }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bj(owner);
+            return new DeleteGuideEnumerator(owner);
         }
 
         [Serializable]
-        internal sealed class bj : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class DeleteGuideEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal JewelGameLogicControl owner;
 
-            public bj(JewelGameLogicControl self_) { owner = self_; }
+            public DeleteGuideEnumerator(JewelGameLogicControl self_) { owner = self_; }
 
             /// <summary>
             /// Level-goal guide. The character slides in from x -7 to x 0 at y -1.5. After 0.5
@@ -388,12 +388,12 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed class bk : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class SkillGuideGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal string tipText;
         internal JewelGameLogicControl owner;
 
-        public bk(string tipText, JewelGameLogicControl self_)
+        public SkillGuideGenerator(string tipText, JewelGameLogicControl self_)
         {
             this.tipText = tipText;
             owner = self_;
@@ -401,18 +401,18 @@ public partial class JewelGameLogicControl : MonoBehaviour
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bl(tipText, owner);
+            return new SkillGuideEnumerator(tipText, owner);
         }
 
         [Serializable]
-        internal sealed class bl : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class SkillGuideEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal int flipAngle;
             internal Quaternion talkRotation;
             internal string tipText;
             internal JewelGameLogicControl owner;
 
-            public bl(string tipText, JewelGameLogicControl self_)
+            public SkillGuideEnumerator(string tipText, JewelGameLogicControl self_)
             {
                 this.tipText = tipText;
                 owner = self_;
@@ -485,26 +485,26 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class bm : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class InitBoardGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal JewelGameLogicControl ue;
+        internal JewelGameLogicControl owner;
 
-        public bm(JewelGameLogicControl self_) { ue = self_; }
+        public InitBoardGenerator(JewelGameLogicControl self_) { owner = self_; }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bn(ue);
+            return new InitBoardEnumerator(owner);
         }
 
         [Serializable]
-        internal sealed partial class bn : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class InitBoardEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal int uf;
-            internal int ug;
-            internal int uh;
-            internal JewelGameLogicControl ui;
+            internal int position;
+            internal int col;
+            internal int row;
+            internal JewelGameLogicControl owner;
 
-            public bn(JewelGameLogicControl self_) { ui = self_; }
+            public InitBoardEnumerator(JewelGameLogicControl self_) { owner = self_; }
 
             /// <summary>
             /// Same steps as initBoard: the guide's preset jewels replace the board while a guide
@@ -518,16 +518,16 @@ public partial class JewelGameLogicControl : MonoBehaviour
                     case 1:
                         return false;
                     case 2:
-                        ui.StartCoroutine_Auto(ui.showGameInfoTip());
+                        owner.StartCoroutine_Auto(owner.showGameInfoTip());
                         YieldDefault(1);
                         return false;
                 }
-                if (ui.guideManager.isWorking()) ui.jewelGameLogic.setJewels(ui.guideManager.getJewels());
-                for (uf = 0; uf < ui.jewelGameLogic.getJewelGameBoard().getItemNumbers(); uf++)
+                if (owner.guideManager.isWorking()) owner.jewelGameLogic.setJewels(owner.guideManager.getJewels());
+                for (position = 0; position < owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); position++)
                 {
-                    ug = JewelGameLogic.getCol(uf);
-                    uh = JewelGameLogic.getRow(uf);
-                    ui.monsterItems[uf] = ui.addNewMonsterItem(uf, ui.jewelGameLogic.getJewels()[uf], (6 - uh) * 1f / 11f + 1f / 11f);
+                    col = JewelGameLogic.getCol(position);
+                    row = JewelGameLogic.getRow(position);
+                    owner.monsterItems[position] = owner.addNewMonsterItem(position, owner.jewelGameLogic.getJewels()[position], (6 - row) * 1f / 11f + 1f / 11f);
                 }
                 return Yield(2, new WaitForSeconds(1f));
             }
