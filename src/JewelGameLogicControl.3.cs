@@ -329,8 +329,8 @@ public partial class JewelGameLogicControl
 	}
 	public virtual IEnumerator updateUiByCheckResultInfo(AllCheckResultInfo allCheckResultInfo)
 	{
-		// 消除、下落、补充的界面更新由 bw 生成器执行
-		return new bw(allCheckResultInfo, this).GetEnumerator();
+		// 消除、下落、补充的界面更新由 UpdateUiGenerator 执行
+		return new UpdateUiGenerator(allCheckResultInfo, this).GetEnumerator();
 	}
 	/// <summary>
 	/// 用移动方法交换游戏盘上两个宝石

@@ -6,51 +6,51 @@ using Object = UnityEngine.Object;
 
 public partial class JewelGameLogicControl : MonoBehaviour
 {
-    internal sealed partial class bw : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class UpdateUiGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal AllCheckResultInfo wh;
-        internal JewelGameLogicControl wi;
+        internal AllCheckResultInfo allCheckResultInfo;
+        internal JewelGameLogicControl owner;
 
-        public bw(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
+        public UpdateUiGenerator(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
         {
-            wh = allCheckResultInfo;
-            wi = self_;
+            this.allCheckResultInfo = allCheckResultInfo;
+            owner = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bx(wh, wi);
+            return new UpdateUiEnumerator(allCheckResultInfo, owner);
         }
 
-        internal sealed partial class bx : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class UpdateUiEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal Vector3 vm;
-            internal Vector3 vn;
-            internal Vector3 vo;
-            internal int vp;
-            internal Vector3 vq;
-            internal Vector3 vr;
-            internal GameObject vs;
-            internal LineBombAnimation vt;
-            internal bool vu;
-            internal float vv;
-            internal int vw;
-            internal CheckResultInfo vx;
-            internal int vy;
-            internal IEnumerator vz;
-            internal CheckResultInfo wa;
-            internal int wb;
-            internal IEnumerator wc;
-            internal int wd;
-            internal int we;
-            internal int wg;
-            internal AllCheckResultInfo wh;
-            internal JewelGameLogicControl wi;
+            internal Vector3 perfectPosition;
+            internal Vector3 coolPosition;
+            internal Vector3 goodPosition;
+            internal int bombIndex;
+            internal Vector3 rowBombPosition;
+            internal Vector3 columnBombPosition;
+            internal GameObject columnBombObj;
+            internal LineBombAnimation columnBombAnimation;
+            internal bool hasIce;
+            internal float unusedTime;
+            internal int maxWaitStep;
+            internal CheckResultInfo removeInfo;
+            internal int deleteIndex;
+            internal IEnumerator removeEnumerator;
+            internal CheckResultInfo moveAndNewInfo;
+            internal int spacialIndex;
+            internal IEnumerator moveAndNewEnumerator;
+            internal int removeIndex;
+            internal int newIndex;
+            internal int row;
+            internal AllCheckResultInfo allCheckResultInfo;
+            internal JewelGameLogicControl owner;
 
-            public bx(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
+            public UpdateUiEnumerator(AllCheckResultInfo allCheckResultInfo, JewelGameLogicControl self_)
             {
-                wh = allCheckResultInfo;
-                wi = self_;
+                this.allCheckResultInfo = allCheckResultInfo;
+                owner = self_;
             }
 
             /// <summary>
@@ -64,157 +64,157 @@ public partial class JewelGameLogicControl : MonoBehaviour
                 {
                     default:
                         Debug.Log("updateUiByCheckResultInfo");
-                        if (wi.gameGuideTime) wi.cancelGuideTip();
+                        if (owner.gameGuideTime) owner.cancelGuideTip();
                         // Set here and cleared only in FinishUpdate, which both the normal path
                         // (state 2) and the refill path (state 5) reach. A run that stops between
                         // states leaves it true.
-                        wi.updateUiByCheckIsWorking = true;
+                        owner.updateUiByCheckIsWorking = true;
                         // The combo count picks one banner only: 5 or more gives "perfect", 3 to 4
                         // gives "cool", 1 to 2 gives "good", and 0 shows nothing. The checks must
                         // stay in descending order, or the lower threshold would catch every
                         // higher count.
-                        if (wi.jewelGameLogic.getScoreManager().getCombs() >= 5)
+                        if (owner.jewelGameLogic.getScoreManager().getCombs() >= 5)
                         {
-                            vm = new Vector3(0, 2, 0);
-                            Object.Instantiate(wi.swapPerfectAnimationPrefab, vm, Quaternion.identity);
+                            perfectPosition = new Vector3(0, 2, 0);
+                            Object.Instantiate(owner.swapPerfectAnimationPrefab, perfectPosition, Quaternion.identity);
 
                         }
-                        else if (wi.jewelGameLogic.getScoreManager().getCombs() >= 3)
+                        else if (owner.jewelGameLogic.getScoreManager().getCombs() >= 3)
                         {
-                            vn = new Vector3(0, 2, 0);
-                            Object.Instantiate(wi.swapCoolAnimationPrefab, vn, Quaternion.identity);
+                            coolPosition = new Vector3(0, 2, 0);
+                            Object.Instantiate(owner.swapCoolAnimationPrefab, coolPosition, Quaternion.identity);
 
                         }
-                        else if (wi.jewelGameLogic.getScoreManager().getCombs() >= 1)
+                        else if (owner.jewelGameLogic.getScoreManager().getCombs() >= 1)
                         {
-                            vo = new Vector3(0, 2, 0);
-                            Object.Instantiate(wi.swapGoodAnimationPrefab, vo, Quaternion.identity);
+                            goodPosition = new Vector3(0, 2, 0);
+                            Object.Instantiate(owner.swapGoodAnimationPrefab, goodPosition, Quaternion.identity);
 
                         }
 
-                        if (wh.bombEffect != null)
+                        if (allCheckResultInfo.bombEffect != null)
                         {
-                            vp = 0;
-                            while (vp < wh.bombEffect.Length)
+                            bombIndex = 0;
+                            while (bombIndex < allCheckResultInfo.bombEffect.Length)
                             {
-                                if (wh.bombEffect[vp].type == 1)
+                                if (allCheckResultInfo.bombEffect[bombIndex].type == 1)
                                 {
                                     // Type 1 is a horizontal bomb placed by row on 0.8-unit cells.
                                     // Position 0 gives y = 2.4 + OFFSETY, and position 6 gives y =
                                     // -2.4 + OFFSETY.
-                                    vq = new Vector3(0, 2.4f - wh.bombEffect[vp].position * 0.8f + OFFSETY, 0);
-                                    Object.Instantiate(wi.lineBombPrefab, vq, Quaternion.identity);
+                                    rowBombPosition = new Vector3(0, 2.4f - allCheckResultInfo.bombEffect[bombIndex].position * 0.8f + OFFSETY, 0);
+                                    Object.Instantiate(owner.lineBombPrefab, rowBombPosition, Quaternion.identity);
 
                                 }
-                                else if (wh.bombEffect[vp].type == 2)
+                                else if (allCheckResultInfo.bombEffect[bombIndex].type == 2)
                                 {
                                     // Type 2 is a vertical bomb placed by column: x = -2.4 +
                                     // position * 0.8, so position 3 is centred at x = 0. The
                                     // prefab defaults to the other axis, so isX is cleared here.
-                                    vr = new Vector3(-2.4f + wh.bombEffect[vp].position * 0.8f, OFFSETY, 0);
-                                    vs = (Object.Instantiate(wi.lineBombPrefab, vr, Quaternion.identity) as GameObject);
-                                    vt = (vs.GetComponent(typeof(LineBombAnimation)) as LineBombAnimation);
-                                    vt.isX = false;
+                                    columnBombPosition = new Vector3(-2.4f + allCheckResultInfo.bombEffect[bombIndex].position * 0.8f, OFFSETY, 0);
+                                    columnBombObj = (Object.Instantiate(owner.lineBombPrefab, columnBombPosition, Quaternion.identity) as GameObject);
+                                    columnBombAnimation = (columnBombObj.GetComponent(typeof(LineBombAnimation)) as LineBombAnimation);
+                                    columnBombAnimation.isX = false;
                                 }
-                                vp += 1;
+                                bombIndex += 1;
                             }
                         }
 
-                        vu = false;
-                        vv = 0f;
-                        vw = 0;
-                        vz = wh.removeArray.GetEnumerator();
-                        while (vz.MoveNext())
+                        hasIce = false;
+                        unusedTime = 0f;
+                        maxWaitStep = 0;
+                        removeEnumerator = allCheckResultInfo.removeArray.GetEnumerator();
+                        while (removeEnumerator.MoveNext())
                         {
-                            vx = (CheckResultInfo)vz.Current;
+                            removeInfo = (CheckResultInfo)removeEnumerator.Current;
                             // In mode 1, every removed piece lowers the remaining count of each
                             // result entry with the same monster type. Duplicate entries are all
                             // lowered, and the count is clamped so it never goes below 0.
-                            if (wi.levelInfo.getTypeInfo().levelMode.mode == 1)
+                            if (owner.levelInfo.getTypeInfo().levelMode.mode == 1)
                             {
-                                vy = 0;
-                                while (vy < wi.jewelGameLogic.getDeleteMonstersResult().Length)
+                                deleteIndex = 0;
+                                while (deleteIndex < owner.jewelGameLogic.getDeleteMonstersResult().Length)
                                 {
-                                    if (wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterId == wi.monsterItems[vx.position].getMonster().getType())
+                                    if (owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterId == owner.monsterItems[removeInfo.position].getMonster().getType())
                                     {
-                                        wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel = wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel - 1;
-                                        if (wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel < 0) wi.jewelGameLogic.getDeleteMonstersResult()[vy].monsterLevel = 0;
+                                        owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel = owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel - 1;
+                                        if (owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel < 0) owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel = 0;
                                     }
-                                    vy += 1;
+                                    deleteIndex += 1;
                                 }
                             }
 
                             // One ice piece in the batch is enough to switch the whole batch to
                             // the ice sound, which plays once after the loop.
-                            if (vx.monster.getType() == Monster.TYPE_ICE) vu = true;
+                            if (removeInfo.monster.getType() == Monster.TYPE_ICE) hasIce = true;
                             // Only types 50, 51 and 53 add gold, at 50, 150 and 100 each. Other
                             // types add nothing.
-                            if (wi.monsterItems[vx.position].getMonster().getType() == 50) wi.rewardGold += 50;
-                            else if (wi.monsterItems[vx.position].getMonster().getType() == 51) wi.rewardGold += 150;
-                            else if (wi.monsterItems[vx.position].getMonster().getType() == 53) wi.rewardGold += 100;
+                            if (owner.monsterItems[removeInfo.position].getMonster().getType() == 50) owner.rewardGold += 50;
+                            else if (owner.monsterItems[removeInfo.position].getMonster().getType() == 51) owner.rewardGold += 150;
+                            else if (owner.monsterItems[removeInfo.position].getMonster().getType() == 53) owner.rewardGold += 100;
 
                             // The item is read for its type above before this call starts its
                             // removal animation.
-                            wi.monsterItems[vx.position].removeMeByAnimation(wi.getMonsterItemPosition(vx.position), wi.getMonsterItemPosition(vx.toPosition)); wi.addNewBullet(vx.position);
+                            owner.monsterItems[removeInfo.position].removeMeByAnimation(owner.getMonsterItemPosition(removeInfo.position), owner.getMonsterItemPosition(removeInfo.toPosition)); owner.addNewBullet(removeInfo.position);
                         }
 
-                        if (vu) SoundManager.getInstance().Play("ice_bomb");
+                        if (hasIce) SoundManager.getInstance().Play("ice_bomb");
                         else SoundManager.getInstance().Play(SoundManager.getRandomBomb());
                         // This short pause lets the removal animations start before pieces fall
                         // into the emptied cells.
                         return Yield(2, new WaitForSeconds(0.1f));
 
                     case 2:
-                        wc = wh.moveAndNewArray.GetEnumerator();
-                        while (wc.MoveNext())
+                        moveAndNewEnumerator = allCheckResultInfo.moveAndNewArray.GetEnumerator();
+                        while (moveAndNewEnumerator.MoveNext())
                         {
-                            wa = (CheckResultInfo)wc.Current;
+                            moveAndNewInfo = (CheckResultInfo)moveAndNewEnumerator.Current;
                             // Entries are either Move or New. The continue keeps a Move entry from
                             // also being handled as New.
-                            if (wa.result == CheckResultState.Move)
+                            if (moveAndNewInfo.result == CheckResultState.Move)
                             {
                                 // In mode 2, a piece flagged isLeave exits the board instead of
                                 // moving. It lowers the matching special-result level, clamped at
                                 // 0, and its slot is not reassigned here.
-                                if (wi.levelInfo.getTypeInfo().levelMode.mode == 2 && wa.isLeave)
+                                if (owner.levelInfo.getTypeInfo().levelMode.mode == 2 && moveAndNewInfo.isLeave)
                                 {
-                                    wb = 0;
-                                    while (wb < wi.jewelGameLogic.getSpacialMonstersResult().Length)
+                                    spacialIndex = 0;
+                                    while (spacialIndex < owner.jewelGameLogic.getSpacialMonstersResult().Length)
                                     {
-                                        if (wi.jewelGameLogic.getSpacialMonstersResult()[wb].id == wi.monsterItems[wa.position].getMonster().getType())
+                                        if (owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].id == owner.monsterItems[moveAndNewInfo.position].getMonster().getType())
                                         {
-                                            wi.jewelGameLogic.getSpacialMonstersResult()[wb].level = wi.jewelGameLogic.getSpacialMonstersResult()[wb].level - 1;
-                                            if (wi.jewelGameLogic.getSpacialMonstersResult()[wb].level < 0) wi.jewelGameLogic.getSpacialMonstersResult()[wb].level = 0;
+                                            owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level = owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level - 1;
+                                            if (owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level < 0) owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level = 0;
                                         }
-                                        wb += 1;
+                                        spacialIndex += 1;
                                     }
                                     SoundManager.getInstance().Play("leave_sound");
-                                    wi.StartCoroutine(wi.monsterItems[wa.position].leaveMeByAnimation(wi.getMonsterItemPosition(wa.position), wi.getLeaveTypePosition(0)));
+                                    owner.StartCoroutine(owner.monsterItems[moveAndNewInfo.position].leaveMeByAnimation(owner.getMonsterItemPosition(moveAndNewInfo.position), owner.getLeaveTypePosition(0)));
                                 }
                                 else
                                 {
                                     // The item is copied to its target slot before it is updated
                                     // and animated. The source slot still refers to the same item
                                     // until a later entry overwrites it.
-                                    wi.monsterItems[wa.toPosition] = wi.monsterItems[wa.position]; wi.monsterItems[wa.toPosition].setMonster(wa.monster); wi.monsterItems[wa.toPosition].updateAllUiInfo();
-                                    wi.StartCoroutine(wi.monsterItems[wa.toPosition].moveOnEaseOutBounce(wi.getMonsterItemPosition(wa.position), wi.getMonsterItemPosition(wa.toPosition), 0.4f, 0f));
+                                    owner.monsterItems[moveAndNewInfo.toPosition] = owner.monsterItems[moveAndNewInfo.position]; owner.monsterItems[moveAndNewInfo.toPosition].setMonster(moveAndNewInfo.monster); owner.monsterItems[moveAndNewInfo.toPosition].updateAllUiInfo();
+                                    owner.StartCoroutine(owner.monsterItems[moveAndNewInfo.toPosition].moveOnEaseOutBounce(owner.getMonsterItemPosition(moveAndNewInfo.position), owner.getMonsterItemPosition(moveAndNewInfo.toPosition), 0.4f, 0f));
                                 }
                                 continue;
                             }
 
-                            if (wa.result == CheckResultState.New)
+                            if (moveAndNewInfo.result == CheckResultState.New)
                             {
-                                // vw keeps the largest waitStep seen so far.
-                                if (vw < wa.waitStep) { vw = wa.waitStep; }
+                                // maxWaitStep keeps the largest waitStep seen so far.
+                                if (maxWaitStep < moveAndNewInfo.waitStep) { maxWaitStep = moveAndNewInfo.waitStep; }
                                 // Spawn delay grows by about 0.0909 s per wait step, so waitStep
                                 // 11 gives about 1 s. Lower pieces can then land before the ones
                                 // above them.
-                                wi.monsterItems[wa.position] = wi.addNewMonsterItem(wa.position, wi.jewelGameLogic.getJewels()[wa.position], (wa.waitStep) * 0.09090909f);
+                                owner.monsterItems[moveAndNewInfo.position] = owner.addNewMonsterItem(moveAndNewInfo.position, owner.jewelGameLogic.getJewels()[moveAndNewInfo.position], (moveAndNewInfo.waitStep) * 0.09090909f);
                             }
                         }
                         // A false result takes the refill path: a notice object, a 0.5 s wait, a
                         // new board, then the finish. Otherwise the update finishes right away.
-                        if (!wi.jewelGameLogic.updateNotifyPosition())
+                        if (!owner.jewelGameLogic.updateNotifyPosition())
                         {
                             Object.Instantiate(Resources.Load<GameObject>("prefabs/NullMonsterCanDestroy"), new Vector3(0, 0, 0), Quaternion.identity);
                             return Yield(3, new WaitForSeconds(0.5f));
@@ -224,28 +224,28 @@ public partial class JewelGameLogicControl : MonoBehaviour
                     case 3:
                         // The board data is refilled before any items are removed, so state 4
                         // reads the new jewels.
-                        wi.jewelGameLogic.fillBoard(true);
-                        wd = 0;
+                        owner.jewelGameLogic.fillBoard(true);
+                        removeIndex = 0;
                         // Every slot from 0 to getItemNumbers() - 1 is animated out. Every slot in
                         // that range must hold an item.
-                        for (; wd < wi.jewelGameLogic.getJewelGameBoard().getItemNumbers(); wd++) wi.StartCoroutine(wi.monsterItems[wd].removeMeMeByAnimation(wi.getMonsterItemPosition(wd)));
+                        for (; removeIndex < owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); removeIndex++) owner.StartCoroutine(owner.monsterItems[removeIndex].removeMeMeByAnimation(owner.getMonsterItemPosition(removeIndex)));
                         return Yield(4, new WaitForSeconds(0.5f));
 
                     case 4:
-                        we = 0;
-                        while (we < wi.jewelGameLogic.getJewelGameBoard().getItemNumbers())
+                        newIndex = 0;
+                        while (newIndex < owner.jewelGameLogic.getJewelGameBoard().getItemNumbers())
                         {
                             // The delay is (7 - row) * 0.0909 s, so row 7 appears at once and row
                             // 0 after about 0.64 s.
-                            wg = JewelGameLogic.getRow(we); wi.monsterItems[we] = wi.addNewMonsterItem(we, wi.jewelGameLogic.getJewels()[we], (7 - wg) * 0.09090909f);
-                            we += 1;
+                            row = JewelGameLogic.getRow(newIndex); owner.monsterItems[newIndex] = owner.addNewMonsterItem(newIndex, owner.jewelGameLogic.getJewels()[newIndex], (7 - row) * 0.09090909f);
+                            newIndex += 1;
                         }
                         return Yield(5, new WaitForSeconds(1f));
 
                     case 5:
                         // The return value is ignored here, so the refill runs at most once per
                         // call.
-                        wi.jewelGameLogic.updateNotifyPosition();
+                        owner.jewelGameLogic.updateNotifyPosition();
                         return FinishUpdate();
 
                     case 1:
@@ -260,17 +260,17 @@ public partial class JewelGameLogicControl : MonoBehaviour
             /// </summary>
             private bool FinishUpdate()
             {
-                wi.updateUiByCheckIsWorking = false;
-                if (wi.showSpcailMonster && wi.monsterItems[22].getMonster().getSuperType() == 11)
+                owner.updateUiByCheckIsWorking = false;
+                if (owner.showSpcailMonster && owner.monsterItems[22].getMonster().getSuperType() == 11)
                 {
-                    wi.showSpcailMonster = false;
-                    wi.showUseSpcailMonster();
+                    owner.showSpcailMonster = false;
+                    owner.showUseSpcailMonster();
                 }
 
-                if (wi.showSpcailMonsterBom && wi.monsterItems[31].getMonster().getSuperType() == 10)
+                if (owner.showSpcailMonsterBom && owner.monsterItems[31].getMonster().getSuperType() == 10)
                 {
-                    wi.showSpcailMonsterBom = false;
-                    wi.showUseSpcailMonsterBom();
+                    owner.showSpcailMonsterBom = false;
+                    owner.showUseSpcailMonsterBom();
                 }
                 // Marks the enumerator finished. Returning false ends the coroutine without
                 // yielding a value.
