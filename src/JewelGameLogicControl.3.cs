@@ -702,8 +702,8 @@ public partial class JewelGameLogicControl
 
 	private IEnumerator useSkill(int skillId)
 	{
-		// 技能效果由 cj 生成器执行
-		return new cj(skillId, this).GetEnumerator();
+		// 技能效果由 UseSkillGenerator 执行
+		return new UseSkillGenerator(skillId, this).GetEnumerator();
 	}
 
 	private IEnumerator backPressed(Transform button)

@@ -680,50 +680,50 @@ public partial class JewelGameLogicControl : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class cj : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class UseSkillGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal int xj;
-        internal JewelGameLogicControl xk;
+        internal int skillId;
+        internal JewelGameLogicControl owner;
 
         /// <summary>
         /// Both values are stored and handed to each new enumerator, so every enumeration starts
         /// with the same skill id and owner.
         /// </summary>
-        public cj(int skillId, JewelGameLogicControl self_)
+        public UseSkillGenerator(int skillId, JewelGameLogicControl self_)
         {
-            xj = skillId;
-            xk = self_;
+            this.skillId = skillId;
+            owner = self_;
         }
 
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new ck(xj, xk);
+            return new UseSkillEnumerator(skillId, owner);
         }
 
         [Serializable]
-        internal sealed partial class ck : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class UseSkillEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal Vector3 xl;
-            internal Vector3 xm;
-            internal Vector3 xn;
-            internal Vector3 xo;
+            internal Vector3 bmwPosition;
+            internal Vector3 jgbPosition;
+            internal Vector3 jcdpPosition;
+            internal Vector3 fhlPosition;
 
-            internal int xp;
-            internal int xq;
-            internal int xr;
-            internal int xs;
-            internal int[] xt;
-            internal int xu;
-            internal AllCheckResultInfo xv;
-            internal int xw;
-            internal int xx;
-            internal int xy;
-            internal JewelGameLogicControl xz;
+            internal int removeIndex;
+            internal int newIndex;
+            internal int col;
+            internal int row;
+            internal int[] monsterPositions;
+            internal int index;
+            internal AllCheckResultInfo checkResultInfo;
+            internal int winResult;
+            internal int needScore;
+            internal int skillId;
+            internal JewelGameLogicControl owner;
 
-            public ck(int skillId, JewelGameLogicControl self_)
+            public UseSkillEnumerator(int skillId, JewelGameLogicControl self_)
             {
-                xy = skillId;
-                xz = self_;
+                this.skillId = skillId;
+                owner = self_;
             }
         }
     }

@@ -5,12 +5,12 @@ using System;
 
 public partial class JewelGameLogicControl : MonoBehaviour {
 
-    internal sealed partial class cj : Boo.Lang.GenericGenerator<WaitForSeconds> {
-        internal sealed partial class ck : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator {
+    internal sealed partial class UseSkillGenerator : Boo.Lang.GenericGenerator<WaitForSeconds> {
+        internal sealed partial class UseSkillEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator {
 
             /// <summary>
             /// Resumes the power-up coroutine. State 1 means finished; any state not listed in the
-            /// switch, the first call included, falls through to start the power-up chosen by xy.
+            /// switch, the first call included, falls through to start the power-up chosen by skillId.
             /// </summary>
             public override bool MoveNext()
             {
@@ -22,33 +22,33 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                         {
                             // Time levels gain 15 seconds and step levels gain 5 moves, both added
                             // to the current value parsed from the time-or-step text.
-                            if (this.xz.levelInfo.getTypeInfo().isTime)
+                            if (this.owner.levelInfo.getTypeInfo().isTime)
                             {
-                                this.xz.levelManager.setTime(int.Parse(this.xz.levelManager.getTimeOrStepInfo()) + 15);
+                                this.owner.levelManager.setTime(int.Parse(this.owner.levelManager.getTimeOrStepInfo()) + 15);
                             }
                             else
                             {
-                                this.xz.levelManager.setStep(int.Parse(this.xz.levelManager.getTimeOrStepInfo()) + 5);
+                                this.owner.levelManager.setStep(int.Parse(this.owner.levelManager.getTimeOrStepInfo()) + 5);
                             }
                             // Play was held in WaitingPlaying for the 2-second effect, so input is
                             // reopened here before the win check.
-                            this.xz.gameState = GameState.Playing;
-                            this.xz.notifyTime = 0;
-                            this.xz.isSwap = false;
+                            this.owner.gameState = GameState.Playing;
+                            this.owner.notifyTime = 0;
+                            this.owner.isSwap = false;
                             return finishSkill();
                         }
                     case 3:
                         {
-                            this.xm = new Vector3(0f, 0.6f, 0f);
-                            UnityEngine.Object.Instantiate(this.xz.jgbAnimationPrefab, this.xm, Quaternion.identity);
+                            this.jgbPosition = new Vector3(0f, 0.6f, 0f);
+                            UnityEngine.Object.Instantiate(this.owner.jgbAnimationPrefab, this.jgbPosition, Quaternion.identity);
                             // 0.48 seconds matches JgbAnimationControl's lifetime, so the board
                             // step starts as the effect object destroys itself.
                             return Yield(4, new WaitForSeconds(0.48f));
                         }
                     case 5:
                         {
-                            this.xn = new Vector3(0f, -1.4f, 0f);
-                            UnityEngine.Object.Instantiate(this.xz.jcdpAnimationPrefab, this.xn, Quaternion.identity);
+                            this.jcdpPosition = new Vector3(0f, -1.4f, 0f);
+                            UnityEngine.Object.Instantiate(this.owner.jcdpAnimationPrefab, this.jcdpPosition, Quaternion.identity);
                             return Yield(6, new WaitForSeconds(0.54f));
                         }
                     case 9:
@@ -72,7 +72,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                         return afterSkillAnimation();
                     case 13:
                         {
-                            this.xz.StartCoroutine_Auto(this.xz.swapSkill());
+                            this.owner.StartCoroutine_Auto(this.owner.swapSkill());
                             return finishSkill();
                         }
                     case 14:
@@ -80,11 +80,11 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                             // Rebuilds every cell from the reshuffled jewels. The delay grows as
                             // the row number falls: row 7 gets 0, and row 0 gets 7 * 0.0909, about
                             // 0.64 seconds, so the rows appear in a cascade.
-                            for (this.xq = 0; (this.xq < this.xz.jewelGameLogic.getJewelGameBoard().getItemNumbers()); this.xq = this.xq + 1)
+                            for (this.newIndex = 0; (this.newIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers()); this.newIndex = this.newIndex + 1)
                             {
-                                this.xr = JewelGameLogic.getCol(this.xq);
-                                this.xs = JewelGameLogic.getRow(this.xq);
-                                this.xz.monsterItems[this.xq] = this.xz.addNewMonsterItem(this.xq, this.xz.jewelGameLogic.getJewels()[this.xq], ((7 - this.xs) * 0.09090909f));
+                                this.col = JewelGameLogic.getCol(this.newIndex);
+                                this.row = JewelGameLogic.getRow(this.newIndex);
+                                this.owner.monsterItems[this.newIndex] = this.owner.addNewMonsterItem(this.newIndex, this.owner.jewelGameLogic.getJewels()[this.newIndex], ((7 - this.row) * 0.09090909f));
                             }
                             // The 1-second wait outlasts the longest cascade delay of about 0.64
                             // seconds.
@@ -92,9 +92,9 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                         }
                     case 15:
                         {
-                            this.xz.jewelGameLogic.updateNotifyPosition();
-                            this.xz.notifyTime = 0;
-                            this.xz.isSwap = false;
+                            this.owner.jewelGameLogic.updateNotifyPosition();
+                            this.owner.notifyTime = 0;
+                            this.owner.isSwap = false;
                             return finishSkill();
                         }
                     // Reached after a cascade's UI update, so the board is checked again for
@@ -105,45 +105,45 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 
                 // isSwap stays true while the power-up runs, and every path that finishes sets it
                 // back to false.
-                this.xz.isSwap = true;
-                XyGamePay.setUseSkill(this.xz.levelInfo.getId(), this.xy);
-                if (this.xy == 2)
+                this.owner.isSwap = true;
+                XyGamePay.setUseSkill(this.owner.levelInfo.getId(), this.skillId);
+                if (this.skillId == 2)
                 {
-                    this.xz.gameState = GameState.WaitingPlaying;
-                    this.xl = new Vector3(0f, -0.4f, 0f);
-                    UnityEngine.Object.Instantiate(this.xz.bmwAnimationPrefab, this.xl, Quaternion.identity);
+                    this.owner.gameState = GameState.WaitingPlaying;
+                    this.bmwPosition = new Vector3(0f, -0.4f, 0f);
+                    UnityEngine.Object.Instantiate(this.owner.bmwAnimationPrefab, this.bmwPosition, Quaternion.identity);
                     SoundWordManager.getInstance().Play("skill_blm");
                     return Yield(2, new WaitForSeconds(2f));
                 }
-                if (this.xy == 1)
+                if (this.skillId == 1)
                 {
                     SoundWordManager.getInstance().Play("skill_jgb");
                     return Yield(3, new WaitForSeconds(0.5f));
                 }
-                if (this.xy == 3)
+                if (this.skillId == 3)
                 {
                     SoundWordManager.getInstance().Play("skill_jcdp");
                     return Yield(5, new WaitForSeconds(0.5f));
                 }
-                if (this.xy == 4)
+                if (this.skillId == 4)
                 {
-                    this.xo = new Vector3(0f, -3.5f, 0f);
-                    UnityEngine.Object.Instantiate(this.xz.fhlAnimationPrefab, this.xo, Quaternion.identity);
+                    this.fhlPosition = new Vector3(0f, -3.5f, 0f);
+                    UnityEngine.Object.Instantiate(this.owner.fhlAnimationPrefab, this.fhlPosition, Quaternion.identity);
                     SoundWordManager.getInstance().Play("skill_fhl");
                     return Yield(7, new WaitForSeconds(2.5f));
                 }
-                if (this.xy == 5)
+                if (this.skillId == 5)
                 {
                     UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/ygbh"), new Vector3(0f, 0f, 0f), Quaternion.identity);
                     SoundWordManager.getInstance().Play("skill_ygbh");
                     return Yield(8, new WaitForSeconds(1.4f));
                 }
-                if (this.xy == 7)
+                if (this.skillId == 7)
                 {
                     SoundWordManager.getInstance().Play("skill_yyc");
                     return Yield(9, new WaitForSeconds(1f));
                 }
-                if (this.xy == 8)
+                if (this.skillId == 8)
                 {
                     SoundWordManager.getInstance().Play("skill_rlsz");
                     return Yield(11, new WaitForSeconds(1f));
@@ -154,37 +154,37 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 
             private bool afterSkillAnimation()
             {
-                this.xz.notifyTime = 0;
+                this.owner.notifyTime = 0;
                 // Power-up 6 starts the swap coroutine after a 1-second wait and then ends without
                 // a chain check.
-                if (this.xy == 6)
+                if (this.skillId == 6)
                 {
                     SoundWordManager.getInstance().Play("skill_shoes");
                     return Yield(13, new WaitForSeconds(1f));
                 }
-                if (this.xy == 5)
+                if (this.skillId == 5)
                 {
                     // The board is refilled first, then every old item is animated away, and state
                     // 14 creates the replacements from the new jewels.
-                    this.xz.jewelGameLogic.fillBoard(true);
-                    for (this.xp = 0; this.xp < this.xz.jewelGameLogic.getJewelGameBoard().getItemNumbers(); this.xp = this.xp + 1)
+                    this.owner.jewelGameLogic.fillBoard(true);
+                    for (this.removeIndex = 0; this.removeIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); this.removeIndex = this.removeIndex + 1)
                     {
-                        this.xz.StartCoroutine_Auto(this.xz.monsterItems[this.xp].removeMeMeByAnimation(this.xz.getMonsterItemPosition(this.xp)));
+                        this.owner.StartCoroutine_Auto(this.owner.monsterItems[this.removeIndex].removeMeMeByAnimation(this.owner.getMonsterItemPosition(this.removeIndex)));
                     }
                     return Yield(14, new WaitForSeconds(0.5f));
                 }
-                if (this.xy == 7)
+                if (this.skillId == 7)
                 {
                     // The returned array may be null, so it is only looped over when set; its
                     // entries index monsterItems.
-                    this.xt = this.xz.jewelGameLogic.updateSuperMessageByLeaveStep(3);
-                    if(!System.Object.ReferenceEquals(this.xt, null)) {
-                        for(this.xu=0; this.xu < this.xt.Length; this.xu++) {
-                            this.xz.monsterItems[this.xt[this.xu]].updateAllUiInfo();
+                    this.monsterPositions = this.owner.jewelGameLogic.updateSuperMessageByLeaveStep(3);
+                    if(!System.Object.ReferenceEquals(this.monsterPositions, null)) {
+                        for(this.index=0; this.index < this.monsterPositions.Length; this.index++) {
+                            this.owner.monsterItems[this.monsterPositions[this.index]].updateAllUiInfo();
                         }
                     }
-                    this.xz.notifyTime = 0;
-                    this.xz.isSwap = false;
+                    this.owner.notifyTime = 0;
+                    this.owner.isSwap = false;
                     return finishSkill();
                 }
                 return checkChains();
@@ -193,43 +193,43 @@ public partial class JewelGameLogicControl : MonoBehaviour {
             private bool checkChains()
             {
                 // A non-null result means the power-up left chains to clear.
-                if (!System.Object.ReferenceEquals(this.xz.jewelGameLogic.getChains(-1, -1, this.xy), null))
+                if (!System.Object.ReferenceEquals(this.owner.jewelGameLogic.getChains(-1, -1, this.skillId), null))
                 {
-                    this.xz.jewelGameLogic.getScoreManager().updateCombs(Time.timeSinceLevelLoad);
-                    this.xv = this.xz.jewelGameLogic.check(this.xz.jewelGameLogic.getChains(-1, -1, this.xy));
-                    // Setting xy to -1 makes later passes through state 16 look for ordinary
+                    this.owner.jewelGameLogic.getScoreManager().updateCombs(Time.timeSinceLevelLoad);
+                    this.checkResultInfo = this.owner.jewelGameLogic.check(this.owner.jewelGameLogic.getChains(-1, -1, this.skillId));
+                    // Setting skillId to -1 makes later passes through state 16 look for ordinary
                     // chains only, without applying this power-up's effect again.
-                    this.xy = -1;
-                    this.xz.StartCoroutine_Auto(this.xz.updateUiByCheckResultInfo(this.xv));
+                    this.skillId = -1;
+                    this.owner.StartCoroutine_Auto(this.owner.updateUiByCheckResultInfo(this.checkResultInfo));
                     // The wait scales with the cascade depth: for maxStep 4 it is 0.5 + 4 *
                     // 0.0909, about 0.86 seconds.
-                    return Yield(16, new WaitForSeconds(0.5f + this.xv.maxStep * 0.09090909f));
+                    return Yield(16, new WaitForSeconds(0.5f + this.checkResultInfo.maxStep * 0.09090909f));
                 }
-                this.xz.jewelGameLogic.getScoreManager().updateLastWorkingTime(Time.timeSinceLevelLoad);
-                this.xz.notifyTime = 0;
-                this.xz.isSwap = false;
+                this.owner.jewelGameLogic.getScoreManager().updateLastWorkingTime(Time.timeSinceLevelLoad);
+                this.owner.notifyTime = 0;
+                this.owner.isSwap = false;
                 return finishSkill();
             }
 
             private bool finishSkill()
             {
                 // Time levels skip this check, so a win is only tested here on step levels.
-                if (!this.xz.levelInfo.getTypeInfo().isTime)
+                if (!this.owner.levelInfo.getTypeInfo().isTime)
                 {
-                    this.xw = this.xz.levelManager.isWin(this.xz.levelInfo, this.xz.jewelGameLogic.getScoreManager().getScores(), this.xz.jewelGameLogic.getDeleteMonstersResult(), this.xz.jewelGameLogic.getSpacialMonstersResult(), this.xz.jewelGameLogic.getProtectedNum(), this.xz.jewelGameLogic.getIceItemNum());
-                    Debug.Log("skill use winResult = " + this.xw);
-                    if (this.xw == 1)
+                    this.winResult = this.owner.levelManager.isWin(this.owner.levelInfo, this.owner.jewelGameLogic.getScoreManager().getScores(), this.owner.jewelGameLogic.getDeleteMonstersResult(), this.owner.jewelGameLogic.getSpacialMonstersResult(), this.owner.jewelGameLogic.getProtectedNum(), this.owner.jewelGameLogic.getIceItemNum());
+                    Debug.Log("skill use winResult = " + this.winResult);
+                    if (this.winResult == 1)
                     {
                         // A result of 1 is taken as a win and ends the level with the remaining
                         // steps.
-                        this.xz.StartCoroutine_Auto(this.xz.endWorking(this.xz.levelManager.getStep()));
+                        this.owner.StartCoroutine_Auto(this.owner.endWorking(this.owner.levelManager.getStep()));
                     }
                     else
                     {
-                        if (this.xw == 2)
+                        if (this.winResult == 2)
                         {
-                            this.xx = this.xz.notifyManager.getNeedMoreScoreNotifyId(this.xw);
-                            if (this.xx == 3)
+                            this.needScore = this.owner.notifyManager.getNeedMoreScoreNotifyId(this.winResult);
+                            if (this.needScore == 3)
                             {
                                 UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/notifyNeedMoreScores"), new Vector3(5.2f, 3.7f, 0f), Quaternion.identity);
                             }
