@@ -249,25 +249,25 @@ public partial class JewelGameLogicControl : MonoBehaviour {
     /// won, then closes the cloud transition toward MapScene.
     /// </summary>
     [Serializable]
-    internal sealed class cl : Boo.Lang.GenericGenerator<WaitForSeconds> {
+    internal sealed class BackButtonGenerator : Boo.Lang.GenericGenerator<WaitForSeconds> {
         internal UnityEngine.Transform button;
         internal JewelGameLogicControl owner;
 
-        public cl(UnityEngine.Transform button, JewelGameLogicControl self_) {
+        public BackButtonGenerator(UnityEngine.Transform button, JewelGameLogicControl self_) {
             this.button = button;
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator() {
-            return new cm(this.button, this.owner);
+            return new BackButtonEnumerator(this.button, this.owner);
         }
 
         [Serializable]
-        internal sealed class cm : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator {
+        internal sealed class BackButtonEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator {
             internal UnityEngine.Transform button;
             internal JewelGameLogicControl owner;
 
-            public cm(UnityEngine.Transform button, JewelGameLogicControl self_) {
+            public BackButtonEnumerator(UnityEngine.Transform button, JewelGameLogicControl self_) {
                 this.button = button;
                 this.owner = self_;
             }
