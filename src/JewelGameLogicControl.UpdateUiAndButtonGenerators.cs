@@ -112,8 +112,8 @@ public partial class JewelGameLogicControl : MonoBehaviour
                                     // position * 0.8, so position 3 is centred at x = 0. The
                                     // prefab defaults to the other axis, so isX is cleared here.
                                     columnBombPosition = new Vector3(-2.4f + allCheckResultInfo.bombEffect[bombIndex].position * 0.8f, OFFSETY, 0);
-                                    columnBombObj = (Object.Instantiate(owner.lineBombPrefab, columnBombPosition, Quaternion.identity) as GameObject);
-                                    columnBombAnimation = (columnBombObj.GetComponent(typeof(LineBombAnimation)) as LineBombAnimation);
+                                    columnBombObj = Object.Instantiate(owner.lineBombPrefab, columnBombPosition, Quaternion.identity) as GameObject;
+                                    columnBombAnimation = columnBombObj.GetComponent(typeof(LineBombAnimation)) as LineBombAnimation;
                                     columnBombAnimation.isX = false;
                                 }
                                 bombIndex += 1;
@@ -137,7 +137,7 @@ public partial class JewelGameLogicControl : MonoBehaviour
                                 {
                                     if (owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterId == owner.monsterItems[removeInfo.position].getMonster().getType())
                                     {
-                                        owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel = owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel - 1;
+                                        owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel -= 1;
                                         if (owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel < 0) owner.jewelGameLogic.getDeleteMonstersResult()[deleteIndex].monsterLevel = 0;
                                     }
                                     deleteIndex += 1;
@@ -183,7 +183,7 @@ public partial class JewelGameLogicControl : MonoBehaviour
                                     {
                                         if (owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].id == owner.monsterItems[moveAndNewInfo.position].getMonster().getType())
                                         {
-                                            owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level = owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level - 1;
+                                            owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level -= 1;
                                             if (owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level < 0) owner.jewelGameLogic.getSpacialMonstersResult()[spacialIndex].level = 0;
                                         }
                                         spacialIndex += 1;
@@ -209,7 +209,7 @@ public partial class JewelGameLogicControl : MonoBehaviour
                                 // Spawn delay grows by about 0.0909 s per wait step, so waitStep
                                 // 11 gives about 1 s. Lower pieces can then land before the ones
                                 // above them.
-                                owner.monsterItems[moveAndNewInfo.position] = owner.addNewMonsterItem(moveAndNewInfo.position, owner.jewelGameLogic.getJewels()[moveAndNewInfo.position], (moveAndNewInfo.waitStep) * 0.09090909f);
+                                owner.monsterItems[moveAndNewInfo.position] = owner.addNewMonsterItem(moveAndNewInfo.position, owner.jewelGameLogic.getJewels()[moveAndNewInfo.position], moveAndNewInfo.waitStep * 0.09090909f);
                             }
                         }
                         // A false result takes the refill path: a notice object, a 0.5 s wait, a

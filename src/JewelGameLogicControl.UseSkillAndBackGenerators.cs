@@ -80,11 +80,11 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                             // Rebuilds every cell from the reshuffled jewels. The delay grows as
                             // the row number falls: row 7 gets 0, and row 0 gets 7 * 0.0909, about
                             // 0.64 seconds, so the rows appear in a cascade.
-                            for (this.newIndex = 0; (this.newIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers()); this.newIndex = this.newIndex + 1)
+                            for (this.newIndex = 0; this.newIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); this.newIndex++)
                             {
                                 this.col = JewelGameLogic.getCol(this.newIndex);
                                 this.row = JewelGameLogic.getRow(this.newIndex);
-                                this.owner.monsterItems[this.newIndex] = this.owner.addNewMonsterItem(this.newIndex, this.owner.jewelGameLogic.getJewels()[this.newIndex], ((7 - this.row) * 0.09090909f));
+                                this.owner.monsterItems[this.newIndex] = this.owner.addNewMonsterItem(this.newIndex, this.owner.jewelGameLogic.getJewels()[this.newIndex], (7 - this.row) * 0.09090909f);
                             }
                             // The 1-second wait outlasts the longest cascade delay of about 0.64
                             // seconds.
@@ -167,7 +167,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                     // The board is refilled first, then every old item is animated away, and state
                     // 14 creates the replacements from the new jewels.
                     this.owner.jewelGameLogic.fillBoard(true);
-                    for (this.removeIndex = 0; this.removeIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); this.removeIndex = this.removeIndex + 1)
+                    for (this.removeIndex = 0; this.removeIndex < this.owner.jewelGameLogic.getJewelGameBoard().getItemNumbers(); this.removeIndex++)
                     {
                         this.owner.StartCoroutine_Auto(this.owner.monsterItems[this.removeIndex].removeMeMeByAnimation(this.owner.getMonsterItemPosition(this.removeIndex)));
                     }
@@ -178,7 +178,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                     // The returned array may be null, so it is only looped over when set; its
                     // entries index monsterItems.
                     this.monsterPositions = this.owner.jewelGameLogic.updateSuperMessageByLeaveStep(3);
-                    if(!System.Object.ReferenceEquals(this.monsterPositions, null)) {
+                    if(this.monsterPositions != null) {
                         for(this.index=0; this.index < this.monsterPositions.Length; this.index++) {
                             this.owner.monsterItems[this.monsterPositions[this.index]].updateAllUiInfo();
                         }
@@ -193,7 +193,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
             private bool checkChains()
             {
                 // A non-null result means the power-up left chains to clear.
-                if (!System.Object.ReferenceEquals(this.owner.jewelGameLogic.getChains(-1, -1, this.skillId), null))
+                if (this.owner.jewelGameLogic.getChains(-1, -1, this.skillId) != null)
                 {
                     this.owner.jewelGameLogic.getScoreManager().updateCombs(Time.timeSinceLevelLoad);
                     this.checkResultInfo = this.owner.jewelGameLogic.check(this.owner.jewelGameLogic.getChains(-1, -1, this.skillId));
@@ -218,7 +218,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                 {
                     this.winResult = this.owner.levelManager.isWin(this.owner.levelInfo, this.owner.jewelGameLogic.getScoreManager().getScores(), this.owner.jewelGameLogic.getDeleteMonstersResult(), this.owner.jewelGameLogic.getSpacialMonstersResult(), this.owner.jewelGameLogic.getProtectedNum(), this.owner.jewelGameLogic.getIceItemNum());
                     Debug.Log("skill use winResult = " + this.winResult);
-                    if (this.winResult == 1)
+                    if (this.winResult == (int)GameOverResult.WIN)
                     {
                         // A result of 1 is taken as a win and ends the level with the remaining
                         // steps.
