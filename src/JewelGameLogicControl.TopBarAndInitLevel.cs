@@ -82,12 +82,12 @@ public partial class JewelGameLogicControl : MonoBehaviour
         if (GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId() == -1)
             return;
         int scores = jewelGameLogic.getScoreManager().getScores();
-        if ((double) scores >= (double) levelInfo.getScore() * 1.75)
+        if (scores >= levelInfo.getScore() * 1.75)
         {
             for (int index = 0; index < 3; ++index)
                 ((SpriteRenderer) topStars[index].GetComponent(typeof(SpriteRenderer))).sprite = (Sprite) Resources.Load("game_star_light", typeof(Sprite));
         }
-        else if ((double) scores >= (double) levelInfo.getScore() * 1.5)
+        else if (scores >= levelInfo.getScore() * 1.5)
         {
             for (int index = 0; index < 2; ++index)
                 ((SpriteRenderer) topStars[index].GetComponent(typeof(SpriteRenderer))).sprite = (Sprite) Resources.Load("game_star_light", typeof(Sprite));
@@ -101,36 +101,36 @@ public partial class JewelGameLogicControl : MonoBehaviour
         // With target level id -1, or a target score of 0, no bar is drawn.
         if (GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId() == -1)
             return;
-        int num1 = levelInfo.getScore();
-        if (num1 == 0)
+        int targetScore = levelInfo.getScore();
+        if (targetScore == 0)
             return;
         int scores = jewelGameLogic.getScoreManager().getScores();
-        int num2 = 0;
+        int barNum = 0;
         // Below the target score the bar fills 24 segments linearly, for example a target of 2400
-        // and a score of 1200 gives 1200 / 100 = 12 segments; a target under 24 makes num1 / 24
+        // and a score of 1200 gives 1200 / 100 = 12 segments; a target under 24 makes targetScore / 24
         // zero and this division throws.
-        if (scores <= num1)
-            num2 = scores / (num1 / 24);
-        else if ((double) scores <= (double) num1 * 1.5)
-            num2 = (int) (24.0 + ((double) (scores - num1) / ((double) num1 * 0.5 / 19.0)));
-        else if ((double) scores <= (double) num1 * 1.75)
-            num2 = (int) (43.0 + ((double) (scores - (double) num1 * 1.5) / ((double) num1 * 0.25 / 14.0)));
-        else if ((double) scores > (double) num1 * 1.75)
+        if (scores <= targetScore)
+            barNum = scores / (targetScore / 24);
+        else if (scores <= targetScore * 1.5)
+            barNum = (int) (24.0 + (scores - targetScore) / (targetScore * 0.5 / 19.0));
+        else if (scores <= targetScore * 1.75)
+            barNum = (int) (43.0 + (scores - targetScore * 1.5) / (targetScore * 0.25 / 14.0));
+        else if (scores > targetScore * 1.75)
         {
             // Past three stars the bar only creeps forward, one segment per 700 points over 1.75
             // times the target, and is capped at 60 segments.
-            num2 = (int) (57.0 + (double) (scores - (double) num1 * 1.75) / 700.0);
-            if (num2 > 60)
-                num2 = 60;
+            barNum = (int) (57.0 + (scores - targetScore * 1.75) / 700.0);
+            if (barNum > 60)
+                barNum = 60;
         }
         else if (scores == 0)
-            num2 = 0;
+            barNum = 0;
         // Segments are only instantiated when the count changes, from the last shown count on.
-        if (num2 == showProgressBarNum)
+        if (barNum == showProgressBarNum)
             return;
         int shownNum = showProgressBarNum;
-        showProgressBarNum = num2;
-        for (int index = shownNum; index < num2; ++index)
+        showProgressBarNum = barNum;
+        for (int index = shownNum; index < barNum; ++index)
         {
             // Segments sit 0.0523 units apart starting at x = -2.46, so segment 59 ends near x =
             // 0.63.
