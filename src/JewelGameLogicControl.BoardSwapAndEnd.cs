@@ -115,7 +115,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 			RewardResultControl.score = rewardGold;
 			GameObject.Instantiate(((GameObject)(Resources.Load("prefabs/RewardResultPre"))), new Vector3(0, 0, 0), Quaternion.identity);
 		} else {
-			GameData.getResultMsg().setResultInfo(jewelGameLogic.getScoreManager().getScores(), levelManager.isWin(this.levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()) == 1 ? true : false);
+			GameData.getResultMsg().setResultInfo(jewelGameLogic.getScoreManager().getScores(), levelManager.isWin(this.levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()) == (int)GameOverResult.WIN);
 			Vector3 pos = new Vector3(0, 0, 0);
 			GameObject.Instantiate(overPrefab, pos, Quaternion.identity);
 			// Both outcomes play the same sound and wait 2 s before the board slides away.
@@ -246,10 +246,10 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 			}
 			this.isSwap = false;
 			// Win and out-of-moves checks apply only to levels that aren't timed.
-			if(levelInfo.getTypeInfo().isTime == false) {
+			if(!levelInfo.getTypeInfo().isTime) {
 				levelManager.update();
 				int result = levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum());
-				if(result == 1) {
+				if(result == (int)GameOverResult.WIN) {
 					StartCoroutine(this.endWorking(levelManager.getStep()));
 				}
 				else if(levelManager.isLevelEnded()) {
@@ -358,9 +358,9 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		// After the hints, swapping is allowed again. Untimed levels are checked for a win.
 		notifyTime = 0;
 		this.isSwap = false;
-		if(levelInfo.getTypeInfo().isTime == false) {
+		if(!levelInfo.getTypeInfo().isTime) {
 			int result = levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum());
-			if(result == 1) StartCoroutine(this.endWorking(levelManager.getStep()));
+			if(result == (int)GameOverResult.WIN) StartCoroutine(this.endWorking(levelManager.getStep()));
 		}
 	}
 	

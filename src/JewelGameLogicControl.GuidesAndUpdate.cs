@@ -281,7 +281,7 @@ public partial class JewelGameLogicControl {
 		// extension offer at payPoint 6 starts.
 		if (levelManager.update())
         {
-            if (levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(),jewelGameLogic.getIceItemNum()) == 1||levelInfo.getId()==-1)
+            if (levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(),jewelGameLogic.getIceItemNum()) == (int)GameOverResult.WIN||levelInfo.getId()==-1)
                 { StartCoroutine(endWorking(0)); 
 				}
             else 

@@ -278,7 +278,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                         return false;
                     }
                     case 2: {
-                        if ((this.owner.levelManager.isWin(this.owner.levelInfo, this.owner.jewelGameLogic.getScoreManager().getScores(), this.owner.jewelGameLogic.getDeleteMonstersResult(), this.owner.jewelGameLogic.getSpacialMonstersResult(), this.owner.jewelGameLogic.getProtectedNum(), this.owner.jewelGameLogic.getIceItemNum()) == 1)) {
+                        if (this.owner.levelManager.isWin(this.owner.levelInfo, this.owner.jewelGameLogic.getScoreManager().getScores(), this.owner.jewelGameLogic.getDeleteMonstersResult(), this.owner.jewelGameLogic.getSpacialMonstersResult(), this.owner.jewelGameLogic.getProtectedNum(), this.owner.jewelGameLogic.getIceItemNum()) == (int)GameOverResult.WIN) {
                             // The score is only stored as a result when the win test returns 1.
                             GameData.getResultMsg().setResultInfo(this.owner.jewelGameLogic.getScoreManager().getScores(), true);
                         }
