@@ -76,7 +76,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 			while(updateUiByCheckIsWorking) {
 				yield return 2;
 			}
-			GameObject.Instantiate(((GameObject)(Resources.Load("prefabs/SuccessEnd"))), new Vector3(0, 0, 0), Quaternion.identity);
+			GameObject.Instantiate((GameObject)Resources.Load("prefabs/SuccessEnd"), new Vector3(0, 0, 0), Quaternion.identity);
 			yield return new WaitForSeconds(1f);
 			// Each listed position gets one bullet, and each bullet spends one remaining move. The
 			// 0.1 s wait staggers them, then 0.3 s lets the last one land before the views
@@ -84,7 +84,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 			int[] monsterPositions = jewelGameLogic.updateSuperMessageByLeaveStep(step);
 			if(monsterPositions != null) {
 				for(int i = 0;i < monsterPositions.Length;i++) {
-					GameObject bullet = (GameObject)GameObject.Instantiate(((GameObject)(Resources.Load("prefabs/BulletPrefab"))), new Vector3(-2.7f, 3.05f, 0), Quaternion.identity);
+					GameObject bullet = (GameObject)GameObject.Instantiate((GameObject)Resources.Load("prefabs/BulletPrefab"), new Vector3(-2.7f, 3.05f, 0), Quaternion.identity);
 					BulletControl bc = (BulletControl)bullet.GetComponent("BulletControl");
 					StartCoroutine(bc.move(new Vector3(-2.7f, 3.05f, 0), this.getMonsterItemPosition(monsterPositions[i]), 0.3f, 0));
 					levelManager.setStep(levelManager.getStep() - 1);
@@ -113,7 +113,7 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		// result flow.
 		if(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId() == -1) {
 			RewardResultControl.score = rewardGold;
-			GameObject.Instantiate(((GameObject)(Resources.Load("prefabs/RewardResultPre"))), new Vector3(0, 0, 0), Quaternion.identity);
+			GameObject.Instantiate((GameObject)Resources.Load("prefabs/RewardResultPre"), new Vector3(0, 0, 0), Quaternion.identity);
 		} else {
 			GameData.getResultMsg().setResultInfo(jewelGameLogic.getScoreManager().getScores(), levelManager.isWin(this.levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()) == (int)GameOverResult.WIN);
 			Vector3 pos = new Vector3(0, 0, 0);
@@ -191,10 +191,10 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 				notifyTime = 0;
 				changeMonsterItem(position1, position2);
 				jewelGameLogic.setJewels(guideManager.getJewels());
-				UnityEngine.MonoBehaviour.print(("monster8=" + jewelGameLogic.getJewels()[8].getType()));
-				UnityEngine.MonoBehaviour.print(("monster9=" + jewelGameLogic.getJewels()[9].getType()));
-				UnityEngine.MonoBehaviour.print(("monster10=" + jewelGameLogic.getJewels()[10].getType()));
-				UnityEngine.MonoBehaviour.print(("monster17=" + jewelGameLogic.getJewels()[17].getType()));
+				print("monster8=" + jewelGameLogic.getJewels()[8].getType());
+				print("monster9=" + jewelGameLogic.getJewels()[9].getType());
+				print("monster10=" + jewelGameLogic.getJewels()[10].getType());
+				print("monster17=" + jewelGameLogic.getJewels()[17].getType());
 				AllCheckResultInfo allCheckResultInfo = guideManager.getcheckResultInfo();
 				StartCoroutine(updateUiByCheckResultInfo(allCheckResultInfo));
 				yield return new WaitForSeconds(0.5f + allCheckResultInfo.maxStep * 0.09090909f);

@@ -12,9 +12,7 @@ public partial class JewelGameLogicControl {
         WukongTalkObj = (GameObject)GameObject.Instantiate(Resources.Load<GameObject>("prefabs/LevelTipWuKongTalkPre"), new Vector3(7, -2.5f, 0), Quaternion.identity);
 
         WukongTalkScript = (LevelTipWukongTalkControl)WukongTalkObj.GetComponent("LevelTipWukongTalkControl");
-        int temp = 180;
-        Quaternion oldRot= Quaternion.Euler(new Vector3(0, temp, 0));
-        WukongTalkScript.transform.rotation = oldRot;
+        WukongTalkScript.transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
         StartCoroutine(moveEaseOutBack(WukongTalkObj, new Vector3(7, -2.5f, 0), new Vector3(0, -2.5f, 0), 1,0.2f));
        
         yield return new WaitForSeconds(0.35f);

@@ -320,8 +320,7 @@ public partial class JewelGameLogicControl
 	/// <param name="tipName">提示名称</param>
 	private void openPayTip(string tipName)
 	{
-		GameObject tip = null;
-		tip = (GameObject)Instantiate(Resources.Load("prefabs/TipPrefab", typeof(GameObject)), 
+		GameObject tip = (GameObject)Instantiate(Resources.Load("prefabs/TipPrefab", typeof(GameObject)), 
 				new Vector3(0, 0, 0), Quaternion.identity);
 		tip.name = tipName;
 		TipControl tipControl = (TipControl)tip.GetComponent("TipControl");

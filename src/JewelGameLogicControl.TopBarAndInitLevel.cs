@@ -296,15 +296,15 @@ public partial class JewelGameLogicControl : MonoBehaviour
                         owner.gameSkillP2.SetActive(false);
                         owner.gameSkillP3.SetActive(false);
                         owner.gameSkillP4.SetActive(false);
-                        Destroy((UnityEngine.Object) owner.gameDouble);
-                        Destroy((UnityEngine.Object) owner.gameSkillP1);
-                        Destroy((UnityEngine.Object) owner.gameSkillP2);
-                        Destroy((UnityEngine.Object) owner.gameSkillP3);
-                        Destroy((UnityEngine.Object) owner.gameSkillP4);
+                        Destroy(owner.gameDouble);
+                        Destroy(owner.gameSkillP1);
+                        Destroy(owner.gameSkillP2);
+                        Destroy(owner.gameSkillP3);
+                        Destroy(owner.gameSkillP4);
                     }
                     // The board drops in from y = 10 while the control panel rises from y = -7,
                     // both over 0.8 seconds.
-                    owner.StartCoroutine_Auto(owner.moveOnEaseOutBounceStyle1(((Component) owner).transform, new Vector3(0.0f, 10f, 0.0f), new Vector3(0.0f, -0.3f, 0.0f), 0.8f, 0.0f));
+                    owner.StartCoroutine_Auto(owner.moveOnEaseOutBounceStyle1(owner.transform, new Vector3(0.0f, 10f, 0.0f), new Vector3(0.0f, -0.3f, 0.0f), 0.8f, 0.0f));
                     owner.StartCoroutine_Auto(owner.moveOnEaseOutBounceStyle1(GameObject.Find("game_control_bg").transform, new Vector3(0.0f, -7f, 0.0f), new Vector3(0.0f, -4.3f, 0.0f), 0.8f, 0.0f));
                     // Pauses 1.5 seconds so the 0.8 second slide-in finishes before the board is
                     // filled.

@@ -283,9 +283,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                             GameData.getResultMsg().setResultInfo(this.owner.jewelGameLogic.getScoreManager().getScores(), true);
                         }
                         XyGamePay.setQuitInfo(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId());
-                        // Limits the static mask to the CLOUD layer. The & 0x1f keeps the shift
-                        // count in the range 0 to 31.
-                        JewelGameLogicControl.mask = (1 << (LayerMask.NameToLayer("CLOUD") & 0x1f));
+                        // Limits the static mask to the CLOUD layer.
+                        JewelGameLogicControl.mask = 1 << LayerMask.NameToLayer("CLOUD");
                         this.owner.cloudScript.closeCloud("MapScene");
                         this.YieldDefault(1);
                         return false;

@@ -225,7 +225,6 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 	/// </summary>
 	private IEnumerator initLevelInfo () {
 		//level数据
-		levelInfo = new LevelInfo();
 		levelInfo = GameData.getGameMsg().getLevelInfo(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId());
 		print("levelInfo.getId()="+levelInfo.getId());
 		
