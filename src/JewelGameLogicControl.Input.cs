@@ -320,8 +320,7 @@ public partial class JewelGameLogicControl
 	/// <param name="tipName">提示名称</param>
 	private void openPayTip(string tipName)
 	{
-		GameObject tip = null;
-		tip = (GameObject)Instantiate(Resources.Load("prefabs/TipPrefab", typeof(GameObject)), 
+		GameObject tip = (GameObject)Instantiate(Resources.Load("prefabs/TipPrefab", typeof(GameObject)), 
 				new Vector3(0, 0, 0), Quaternion.identity);
 		tip.name = tipName;
 		TipControl tipControl = (TipControl)tip.GetComponent("TipControl");
@@ -329,8 +328,8 @@ public partial class JewelGameLogicControl
 	}
 	public virtual IEnumerator updateUiByCheckResultInfo(AllCheckResultInfo allCheckResultInfo)
 	{
-		// 消除、下落、补充的界面更新由 bw 生成器执行
-		return new bw(allCheckResultInfo, this).GetEnumerator();
+		// 消除、下落、补充的界面更新由 UpdateUiGenerator 执行
+		return new UpdateUiGenerator(allCheckResultInfo, this).GetEnumerator();
 	}
 	/// <summary>
 	/// 用移动方法交换游戏盘上两个宝石
@@ -702,8 +701,8 @@ public partial class JewelGameLogicControl
 
 	private IEnumerator useSkill(int skillId)
 	{
-		// 技能效果由 cj 生成器执行
-		return new cj(skillId, this).GetEnumerator();
+		// 技能效果由 UseSkillGenerator 执行
+		return new UseSkillGenerator(skillId, this).GetEnumerator();
 	}
 
 	private IEnumerator backPressed(Transform button)
