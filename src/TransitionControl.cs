@@ -39,13 +39,13 @@ public class TransitionControl : MonoBehaviour {
 	
 	public float bgSpeed = 0.05f;
 	
-	private float time1 = 0;
+	private float leftCloudTime = 0;
 	
-	private float time2 = 0;
+	private float rightCloudTime = 0;
 	
-	private float time3 = 0;
+	private float lightTime = 0;
 	
-	private float timeThree = 0;
+	private float thirdCloudTime = 0;
 	
 	private float lightSpeed = 0.8f;
 	
@@ -159,67 +159,67 @@ public class TransitionControl : MonoBehaviour {
 	
 	
 	private void leftCloud(){
-	    time1 += Time.deltaTime;
+	    leftCloudTime += Time.deltaTime;
 	    // Each cloud waits a delay, then grows for 1.6–1.8 s, then restarts from the delay point,
 	    // not from 0.
-	    if(time1>=0.4f){
-	        if(time1<2){
-                // At time1 = 2 the scale reaches 1 + 1.6 × 9 = 15.4.
-                setScaleX(transitionCloud1, 1 + ( time1 - 0.4f )* 9);
-                setScaleY(transitionCloud1, 1 + ( time1 - 0.4f )* 9);
+	    if(leftCloudTime>=0.4f){
+	        if(leftCloudTime<2){
+                // At leftCloudTime = 2 the scale reaches 1 + 1.6 × 9 = 15.4.
+                setScaleX(transitionCloud1, 1 + ( leftCloudTime - 0.4f )* 9);
+                setScaleY(transitionCloud1, 1 + ( leftCloudTime - 0.4f )* 9);
             }else{
-               time1 = 0.4f;
+               leftCloudTime = 0.4f;
             }
 	    }
 	}
 
 	private void rightCloud(){
-	    time2 += Time.deltaTime;
-	    if(time2>=0.8f){
-	        if(time2<2.6f){
-                setScaleX(transitionCloud2, 1 + ( time2 - 0.8f )* 10);
-                setScaleY(transitionCloud2, 1 + ( time2 - 0.8f )* 10);
+	    rightCloudTime += Time.deltaTime;
+	    if(rightCloudTime>=0.8f){
+	        if(rightCloudTime<2.6f){
+                setScaleX(transitionCloud2, 1 + ( rightCloudTime - 0.8f )* 10);
+                setScaleY(transitionCloud2, 1 + ( rightCloudTime - 0.8f )* 10);
             }else{
-               time2 = 0.8f;
+               rightCloudTime = 0.8f;
             }
 	    }
 	}
 	
 	private void threeCloud(){
-	    timeThree += Time.deltaTime;
-	    if(timeThree>=1.3f){
-	        if(timeThree<3.1f){
-                setScaleX(transitionCloud3, 1 + ( timeThree - 1.3f )* 9);
-                setScaleY(transitionCloud3, 1 + ( timeThree - 1.3f )* 9);
+	    thirdCloudTime += Time.deltaTime;
+	    if(thirdCloudTime>=1.3f){
+	        if(thirdCloudTime<3.1f){
+                setScaleX(transitionCloud3, 1 + ( thirdCloudTime - 1.3f )* 9);
+                setScaleY(transitionCloud3, 1 + ( thirdCloudTime - 1.3f )* 9);
             }else{
-               timeThree = 1.3f;
+               thirdCloudTime = 1.3f;
             }
 	    }
 	}
 	
 	private void lightAnim(){
-	    time3 += Time.deltaTime;
+	    lightTime += Time.deltaTime;
 	    // Lights pulse over 1 s, rising to 1.4 at 0.5 s and falling back to 1.
-	    if(time3 < 0.5f){
-	        setScaleX(transitionLight1, 1 + time3 * lightSpeed);
-            setScaleX(transitionLight2, 1 + time3 * lightSpeed);
-            setScaleX(transitionLight3, 1 + time3 * lightSpeed);
-            setScaleX(transitionLight4, 1 + time3 * lightSpeed);
-            setScaleY(transitionLight1, 1 + time3 * lightSpeed);
-            setScaleY(transitionLight2, 1 + time3 * lightSpeed);
-            setScaleY(transitionLight3, 1 + time3 * lightSpeed);
-            setScaleY(transitionLight4, 1 + time3 * lightSpeed);
-	    }else if (time3 < 1){
-	        setScaleX(transitionLight1, 1 + (1 - time3) * lightSpeed);
-            setScaleX(transitionLight2, 1 + (1 - time3) * lightSpeed);
-            setScaleX(transitionLight3, 1 + (1 - time3) * lightSpeed);
-            setScaleX(transitionLight4, 1 + (1 - time3) * lightSpeed);
-            setScaleY(transitionLight1, 1 + (1 - time3) * lightSpeed);
-            setScaleY(transitionLight2, 1 + (1 - time3) * lightSpeed);
-            setScaleY(transitionLight3, 1 + (1 - time3) * lightSpeed);
-            setScaleY(transitionLight4, 1 + (1 - time3) * lightSpeed);
+	    if(lightTime < 0.5f){
+	        setScaleX(transitionLight1, 1 + lightTime * lightSpeed);
+            setScaleX(transitionLight2, 1 + lightTime * lightSpeed);
+            setScaleX(transitionLight3, 1 + lightTime * lightSpeed);
+            setScaleX(transitionLight4, 1 + lightTime * lightSpeed);
+            setScaleY(transitionLight1, 1 + lightTime * lightSpeed);
+            setScaleY(transitionLight2, 1 + lightTime * lightSpeed);
+            setScaleY(transitionLight3, 1 + lightTime * lightSpeed);
+            setScaleY(transitionLight4, 1 + lightTime * lightSpeed);
+	    }else if (lightTime < 1){
+	        setScaleX(transitionLight1, 1 + (1 - lightTime) * lightSpeed);
+            setScaleX(transitionLight2, 1 + (1 - lightTime) * lightSpeed);
+            setScaleX(transitionLight3, 1 + (1 - lightTime) * lightSpeed);
+            setScaleX(transitionLight4, 1 + (1 - lightTime) * lightSpeed);
+            setScaleY(transitionLight1, 1 + (1 - lightTime) * lightSpeed);
+            setScaleY(transitionLight2, 1 + (1 - lightTime) * lightSpeed);
+            setScaleY(transitionLight3, 1 + (1 - lightTime) * lightSpeed);
+            setScaleY(transitionLight4, 1 + (1 - lightTime) * lightSpeed);
 	    }else{
-	       time3 = 0;
+	       lightTime = 0;
 	    }
 	}
 	
