@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
 
@@ -25,13 +24,12 @@ public class RoleBgChoice : MonoBehaviour
 
     public virtual void Update()
     {
-        RoleBgChoice self_ = this;
         // The coroutine is started once, on the first frame with a non-empty array, so one
         // coroutine alone advances the shared time counter.
-        if (!animStarted && !(RuntimeServices.EqualityOperator(notChoiceRoles, null)) && ((notChoiceRoles).Length) > 0)
+        if (!animStarted && notChoiceRoles != null && notChoiceRoles.Length > 0)
         {
             animStarted = true;
-            StartCoroutine_Auto(self_.changeAnim(notChoiceRoles));
+            StartCoroutine_Auto(changeAnim(notChoiceRoles));
         }
 
     }
@@ -54,75 +52,63 @@ public class RoleBgChoice : MonoBehaviour
     /// </summary>
     private void notChoiceAnim(GameObject gameObject)
     {
-        time = (time) + (Time.deltaTime);
+        time += Time.deltaTime;
         Vector3 scale;
-        if (!(time >= 0.083333336f))
+        if (time < 0.083333336f)
         {
-            int num = 1;
             scale = gameObject.transform.localScale;
-            scale.x = num;
+            scale.x = 1;
             gameObject.transform.localScale = scale;
-            int num2 = 1;
             scale = gameObject.transform.localScale;
-            scale.y = num2;
+            scale.y = 1;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time >= 0.16666667f))
+        else if (time < 0.16666667f)
         {
-            float num3 = 1.1f;
             scale = gameObject.transform.localScale;
-            scale.x = num3;
+            scale.x = 1.1f;
             gameObject.transform.localScale = scale;
-            int num4 = 1;
             scale = gameObject.transform.localScale;
-            scale.y = num4;
+            scale.y = 1;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time >= 0.25f))
+        else if (time < 0.25f)
         {
-            float num5 = 1.2f;
             scale = gameObject.transform.localScale;
-            scale.x = num5;
+            scale.x = 1.2f;
             gameObject.transform.localScale = scale;
-            int num6 = 1;
             scale = gameObject.transform.localScale;
-            scale.y = num6;
+            scale.y = 1;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time >= 0.33333334f))
+        else if (time < 0.33333334f)
         {
-            float num7 = 1.2f;
             scale = gameObject.transform.localScale;
-            scale.x = num7;
+            scale.x = 1.2f;
             gameObject.transform.localScale = scale;
-            float num8 = 1.1f;
             scale = gameObject.transform.localScale;
-            scale.y = num8;
+            scale.y = 1.1f;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time >= 0.41666666f))
+        else if (time < 0.41666666f)
         {
-            float num9 = 1.1f;
             scale = gameObject.transform.localScale;
-            scale.x = num9;
+            scale.x = 1.1f;
             gameObject.transform.localScale = scale;
-            float num10 = 1.2f;
             scale = gameObject.transform.localScale;
-            scale.y = num10;
+            scale.y = 1.2f;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time >= 0.5f))
+        else if (time < 0.5f)
         {
-            float num11 = 1.1f;
             scale = gameObject.transform.localScale;
-            scale.x = num11;
+            scale.x = 1.1f;
             gameObject.transform.localScale = scale;
-            float num12 = 1.1f;
             scale = gameObject.transform.localScale;
-            scale.y = num12;
+            scale.y = 1.1f;
             gameObject.transform.localScale = scale;
         }
-        else if (!(time <= 1.2f))
+        else if (time > 1.2f)
         {
             time = 0;
             count++;
