@@ -33,7 +33,7 @@ public class MapTestMoveControl : MonoBehaviour{
     public GameObject wukong;
     private int moveSpace;
     [System.NonSerialized]
-    public static LayerMask mask = ((LayerMask)(-1));
+    public static LayerMask mask = -1;
     [System.NonSerialized]
     public static bool backFromResult = false;
     private bool onPayProcess;
@@ -139,7 +139,7 @@ public class MapTestMoveControl : MonoBehaviour{
         }
         // Taps are ignored while a drag is moving, so lifting a finger after a drag does not start
         // a level.
-        if (moveState != 1 && canTouch){
+        if (moveState != MOVE_ON && canTouch){
             dealInput();
         }
         // On first login dragging stays locked until the player taps level 1 to dismiss the hint
@@ -160,39 +160,32 @@ public class MapTestMoveControl : MonoBehaviour{
         moveLayerTime += Time.deltaTime;
         // The zoom lasts 0.7 s. The background grows to about 1.23x and the level markers to 1.7x,
         // so the levels seem to rush toward the camera as the cloud closes.
-        if (!(moveLayerTime >= 0.7f)){
-            int n;
-            float scaleFactor = 1 + moveLayerTime / 3;
+        if (moveLayerTime < 0.7f){
             Vector3 tmpScale = mapBgLayer.transform.localScale;
-            tmpScale.x = scaleFactor;
+            tmpScale.x = 1 + moveLayerTime / 3;
             mapBgLayer.transform.localScale = tmpScale;
-            float scaleFactor2 = 1 + moveLayerTime / 3;
             Vector3 tmpScale2 = mapBgLayer.transform.localScale;
-            tmpScale2.y = scaleFactor2;
+            tmpScale2.y = 1 + moveLayerTime / 3;
             mapBgLayer.transform.localScale = tmpScale2;
-            n = 0;
-            for (; n < (levels).Length; n++){
-                float scaleFactor3 = 1 + moveLayerTime;
+            for (int n = 0; n < levels.Length; n++){
                 Vector3 tmpScale3 = levels[n].transform.localScale;
-                tmpScale3.x = scaleFactor3;
+                tmpScale3.x = 1 + moveLayerTime;
                 levels[n].transform.localScale = tmpScale3;
-                float scaleFactor4 = 1 + moveLayerTime;
                 Vector3 tmpScale4 = levels[n].transform.localScale;
-                tmpScale4.y = scaleFactor4;
+                tmpScale4.y = 1 + moveLayerTime;
                 levels[n].transform.localScale = tmpScale4;
             }
         }
     }
     
     private void  touchToMove (){
-        Touch t;
         if (Input.touchCount > 0){
-            t = Input.GetTouch(0);
+            Touch t = Input.GetTouch(0);
             if (t.phase == TouchPhase.Began){
                 leftFingerPos = t.position;
             }
             else if (t.phase == TouchPhase.Moved){
-                moveState = 1;
+                moveState = MOVE_ON;
                 leftFingerMoveBy = t.position - leftFingerPos;
                 leftFingerLastPos = leftFingerPos;
                 leftFingerPos = t.position;
@@ -206,14 +199,13 @@ public class MapTestMoveControl : MonoBehaviour{
                 // A finger that is held still or lifted stops the scroll. The last value keeps
                 // applying on every frame until one of these phases clears it.
                 slideMagnitudeY = 0;
-                moveState = 2;
+                moveState = MOVE_END;
             }
             else if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled){
                 slideMagnitudeY = 0;
-                moveState = 2;
+                moveState = MOVE_END;
             }
         }
-        int i;
         float bgNewY = mapBgLayer.transform.position.y + slideMagnitudeY * 11;
         Vector3 bgPos = mapBgLayer.transform.position;
         bgPos.y = bgNewY;
@@ -225,7 +217,7 @@ public class MapTestMoveControl : MonoBehaviour{
         mapStone.transform.position = stonePos;
         // The background is held between y = -32.55 (top of the map) and y = 0 (bottom of the
         // map). At the lower limit the stone snaps back to its resting height of 2.5.
-        if (!(mapBgLayer.transform.position.y <= 0)){
+        if (mapBgLayer.transform.position.y > 0){
             Vector3 bgTopPos = mapBgLayer.transform.position;
             bgTopPos.y = 0;
             mapBgLayer.transform.position = bgTopPos;
@@ -233,7 +225,7 @@ public class MapTestMoveControl : MonoBehaviour{
             stoneTopPos.y = 2.5f;
             mapStone.transform.position = stoneTopPos;
         }
-        if (!(mapBgLayer.transform.position.y >= -32.55f)){
+        if (mapBgLayer.transform.position.y < -32.55f){
             Vector3 bgBottomPos = mapBgLayer.transform.position;
             bgBottomPos.y = -32.55f;
             mapBgLayer.transform.position = bgBottomPos;
@@ -244,31 +236,31 @@ public class MapTestMoveControl : MonoBehaviour{
         // Level markers are children of no moving parent, so each frame they are placed again at
         // their map position plus the background offset. Plain level i uses slot i + 1 because the
         // array is zero-based.
-        for (i = 0; i < normalLevel; i++){
+        for (int i = 0; i < normalLevel; i++){
             float levelY = LevelPositions[i + 1].y + mapBgLayer.transform.position.y;
             Vector3 levelPos = levels[i].transform.position;
             levelPos.y = levelY;
             levels[i].transform.position = levelPos;
         }
-        if ((rewardLevel != null)){
+        if (rewardLevel != null){
             float rewardY = LevelPositions[currentLevel].y + mapBgLayer.transform.position.y;
             Vector3 rewardPos = rewardLevel.transform.position;
             rewardPos.y = rewardY;
             rewardLevel.transform.position = rewardPos;
         }
-        if ((nextLevelObj != null)){
+        if (nextLevelObj != null){
             float nextY = LevelPositions[currentLevel].y + mapBgLayer.transform.position.y;
             Vector3 nextPos = nextLevelObj.transform.position;
             nextPos.y = nextY;
             nextLevelObj.transform.position = nextPos;
         }
-        if ((justPassLevelObj != null)){
+        if (justPassLevelObj != null){
             float justPassY = LevelPositions[currentLevel - 1].y + mapBgLayer.transform.position.y;
             Vector3 justPassPos = justPassLevelObj.transform.position;
             justPassPos.y = justPassY;
             justPassLevelObj.transform.position = justPassPos;
         }
-        if ((currentLevelObj != null)){
+        if (currentLevelObj != null){
             float currentY = LevelPositions[currentLevel].y + mapBgLayer.transform.position.y;
             Vector3 currentPos = currentLevelObj.transform.position;
             currentPos.y = currentY;
@@ -283,12 +275,12 @@ public class MapTestMoveControl : MonoBehaviour{
         Vector3 startPos = mapBgLayer.transform.position;
         startPos.y = mapBgOriginY;
         mapBgLayer.transform.position = startPos;
-        if (!(mapBgLayer.transform.position.y <= 0)){
+        if (mapBgLayer.transform.position.y > 0){
             Vector3 topPos = mapBgLayer.transform.position;
             topPos.y = 0;
             mapBgLayer.transform.position = topPos;
         }
-        if (!(mapBgLayer.transform.position.y >= -32.55f)){
+        if (mapBgLayer.transform.position.y < -32.55f){
             Vector3 bottomPos = mapBgLayer.transform.position;
             bottomPos.y = -32.55f;
             mapBgLayer.transform.position = bottomPos;
@@ -299,18 +291,18 @@ public class MapTestMoveControl : MonoBehaviour{
         moveToNewLevelTime += Time.deltaTime;
         // The scroll runs only while the elapsed seconds stay below the vertical gap between the
         // current level and the one before it, so a larger gap gives a longer move.
-        if (!(moveToNewLevelTime > Mathf.Abs(LevelPositions[currentLevel].y - LevelPositions[currentLevel - 1].y))){
+        if (moveToNewLevelTime <= Mathf.Abs(LevelPositions[currentLevel].y - LevelPositions[currentLevel - 1].y)){
             float moveDis = -Time.deltaTime;
             Vector3 movePos = mapBgLayer.transform.position;
             movePos.y = moveDis;
             mapBgLayer.transform.position = movePos;
         }
-        if (!(mapBgLayer.transform.position.y <= 0)){
+        if (mapBgLayer.transform.position.y > 0){
             Vector3 topPos = mapBgLayer.transform.position;
             topPos.y = 0;
             mapBgLayer.transform.position = topPos;
         }
-        if (!(mapBgLayer.transform.position.y >= -32.55f)){
+        if (mapBgLayer.transform.position.y < -32.55f){
             Vector3 bottomPos = mapBgLayer.transform.position;
             bottomPos.y = -32.55f;
             mapBgLayer.transform.position = bottomPos;
@@ -324,7 +316,7 @@ public class MapTestMoveControl : MonoBehaviour{
         inputPos.z = 0;
         // A zero direction with a 0.1 distance acts as a point test at the tap. The mask limits
         // which layer can be hit while a tip or the cloud is showing.
-        hit = Physics2D.Raycast((Vector2)(inputPos), new Vector2(0, 0), 0.1f, mask);
+        hit = Physics2D.Raycast(inputPos, new Vector2(0, 0), 0.1f, mask);
         // Animate sets the state to Touching, so no new tap is read until a button's press
         // animation finishes.
         if (touchState == TouchState.UnTouching){
@@ -546,8 +538,7 @@ public class MapTestMoveControl : MonoBehaviour{
             normalLevel = currentLevel - 2;
             initRoute();
             levels = new GameObject[normalLevel];
-            int i = 0;
-            for (; i < normalLevel; i++){
+            for (int i = 0; i < normalLevel; i++){
                 initLevel(i, LevelPositions[i + 1]);
             }
             yield return new WaitForSeconds(0.5f);
@@ -617,8 +608,7 @@ public class MapTestMoveControl : MonoBehaviour{
             normalLevel = currentLevel - 1;
             initRoute();
             levels = new GameObject[normalLevel];
-            int n = 0;
-            for (; n < normalLevel; n++){
+            for (int n = 0; n < normalLevel; n++){
                 initLevel(n, LevelPositions[n + 1]);
             }
             yield return new WaitForSeconds(1.0f);
@@ -641,13 +631,10 @@ public class MapTestMoveControl : MonoBehaviour{
     }
     
     private void  initRoute (){
-        GameObject[] routes = null;
-        int levelCount = normalLevel;
         // Each passed level lights two route segments, and the lit sprites start at map_route3.
         // With normalLevel 8 the loop finds map_route3 to map_route18. Slots 0 and 1 stay empty.
-        routes = new GameObject[levelCount * 2 + 2];
-        int i = 2;
-        for (; i < levelCount * 2 + 2; i++){
+        GameObject[] routes = new GameObject[normalLevel * 2 + 2];
+        for (int i = 2; i < normalLevel * 2 + 2; i++){
             routes[i] = GameObject.Find("map_route" + (i + 1));
             ((SpriteRenderer)(routes[i].GetComponent(typeof(SpriteRenderer)))).sprite = (Sprite)Resources.Load("map_route", typeof(Sprite));
         }
@@ -769,7 +756,7 @@ public class MapTestMoveControl : MonoBehaviour{
     /// </summary>
     public IEnumerator  moveOnEaseOutBack (Transform moveTransform, Vector3 startPos, Vector3 endPos, float time, float waitTime){
         float i = 0;
-        if (!(waitTime <= 0)){
+        if (waitTime > 0){
             while(i < waitTime) {
                 i += Time.deltaTime;
                 yield return null;
@@ -797,7 +784,7 @@ public class MapTestMoveControl : MonoBehaviour{
     /// </summary>
     public IEnumerator  moveOnEaseOutBounceStyle1 (Transform moveTransform, Vector3 startPos, Vector3 endPos, float time, float waitTime){
         float i = 0;
-        if (!(waitTime <= 0)){
+        if (waitTime > 0){
             while(i < waitTime) {
                 i += Time.deltaTime;
                 yield return null;
