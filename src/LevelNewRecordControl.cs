@@ -10,9 +10,8 @@ public class LevelNewRecordControl : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void Start () {
-		LevelNewRecordControl self = this;
 		audio.Play();
-		StartCoroutine_Auto(self.Animate(transform, 0.5f, 0.5f));
+		StartCoroutine_Auto(Animate(transform, 0.5f, ANIMATIONTIME));
 	}
 	
 	// Update is called once per frame
@@ -33,7 +32,7 @@ public class LevelNewRecordControl : MonoBehaviour {
 			t += Time.deltaTime * rate;
 			// The angle in degrees is turned into radians (pi / 180). d is updated after the scale
 			// is set, so each frame uses the previous frame's angle.
-			button.localScale = originalScale + originalScale * (scaleFactor * Mathf.Sin(d * 0.017453292f));
+			button.localScale = originalScale + originalScale * (scaleFactor * Mathf.Sin(d * Mathf.Deg2Rad));
 			d = 180 * t;
 			yield return new WaitForEndOfFrame();
 		}
