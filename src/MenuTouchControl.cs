@@ -19,7 +19,6 @@ public class MenuTouchControl : MonoBehaviour {
     public static bool animEnd = false;
 
     public virtual void Start() {
-        MenuTouchControl self = this;
         // Both flags are static, so they persist across scene loads; reset here so a return to the
         // menu replays the intro instead of jumping straight to the map.
         animEnd = false;
@@ -28,9 +27,8 @@ public class MenuTouchControl : MonoBehaviour {
         initVoiceSet();
         Jgb1.SetActive(false);
         // Cloud background starts fully transparent; changeBgAlpha raises it later.
-        int tmp = 0;
         Color tmpColor = cloudBg.renderer.material.color;
-        tmpColor.a = tmp;
+        tmpColor.a = 0;
         cloudBg.renderer.material.color = tmpColor;
     }
 
@@ -38,8 +36,7 @@ public class MenuTouchControl : MonoBehaviour {
     /// The thunder sound plays once, on the first frame rather than in Start.
     /// </summary>
     public virtual void Update() {
-        MenuTouchControl self = this;
-        self.changeWukongPic();
+        changeWukongPic();
         if (firstLight) {
             SoundWordManager.getInstance().Play("lightning");
             firstLight = false;
@@ -48,7 +45,7 @@ public class MenuTouchControl : MonoBehaviour {
         // coroutine starts per signal.
         if (animEnd) {
             animEnd = false;
-            StartCoroutine_Auto(self.gotoMap());
+            StartCoroutine_Auto(gotoMap());
         }
     }
 
@@ -82,9 +79,8 @@ public class MenuTouchControl : MonoBehaviour {
             Application.LoadLevel("MapLoadScene");
             return;
         }
-        float tmp = alpha;
         Color tmpColor = cloudBg.renderer.material.color;
-        tmpColor.a = tmp;
+        tmpColor.a = alpha;
         cloudBg.renderer.material.color = tmpColor;
     }
 

@@ -19,8 +19,7 @@ public class PayControl : MonoBehaviour {
     private bool showInfo = true;
 
     public virtual void Start() {
-        PayControl self = this;
-        self.openCloud();
+        openCloud();
     }
 
     private void openCloud() {
@@ -35,26 +34,24 @@ public class PayControl : MonoBehaviour {
     }
 
     public virtual void Update() {
-        PayControl self = this;
         if (cloudScript != null) {
             if (cloudScript.cloudShow) {
                 if (showInfo) {
                     showInfo = false;
-                    self.fillExpensesInfo();
+                    fillExpensesInfo();
                 }
             }
         }
-        self.dealInput();
+        dealInput();
     }
 
     private void dealInput() {
-        PayControl self = this;
         Vector3 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         wp.z = 0;
         RaycastHit2D hit = Physics2D.Raycast(wp, new Vector2(0, 0), 0.1f);
         // Input is ignored while a button animation runs, which blocks double taps during the
         // press.
-        if (touchState == TouchState.UnTouching) self.ScanForInput(hit);
+        if (touchState == TouchState.UnTouching) ScanForInput(hit);
     }
 
     private bool ScanForInput(RaycastHit2D hit) {
