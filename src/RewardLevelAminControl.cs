@@ -19,24 +19,20 @@ public class RewardLevelAminControl : MonoBehaviour {
         // Example: at changeTime 0.3 the scale is 1.2; at 1.3 it is 0.8. Both phases meet at 0.5
         // when changeTime is 1.
         if (changeTime <= 1) {
-            float tmpX = 1.5f - changeTime;
             Vector3 tmpTransX = levelHaloBig.transform.localScale;
-            tmpTransX.x = tmpX;
+            tmpTransX.x = 1.5f - changeTime;
             levelHaloBig.transform.localScale = tmpTransX;
 
-            float tmpY = 1.5f - changeTime;
             Vector3 tmpTransY = levelHaloBig.transform.localScale;
-            tmpTransY.y = tmpY;
+            tmpTransY.y = 1.5f - changeTime;
             levelHaloBig.transform.localScale = tmpTransY;
         } else if (changeTime <= 2) {
-            float tmpX = changeTime - 0.5f;
             Vector3 tmpTransX = levelHaloBig.transform.localScale;
-            tmpTransX.x = tmpX;
+            tmpTransX.x = changeTime - 0.5f;
             levelHaloBig.transform.localScale = tmpTransX;
 
-            float tmpY = changeTime - 0.5f;
             Vector3 tmpTransY = levelHaloBig.transform.localScale;
-            tmpTransY.y = tmpY;
+            tmpTransY.y = changeTime - 0.5f;
             levelHaloBig.transform.localScale = tmpTransY;
         } else {
             // Resetting to 0, not subtracting, drops the overflow, so each cycle can run slightly
@@ -46,8 +42,7 @@ public class RewardLevelAminControl : MonoBehaviour {
     }
 
     public virtual void Update() {
-        RewardLevelAminControl self = this;
-        self.showCurrentLevel();
+        showCurrentLevel();
     }
     public virtual void Main() { }
 }

@@ -32,10 +32,9 @@ public class RewardResultControl : MonoBehaviour {
     }
 
     public virtual void Update() {
-        RewardResultControl self = this;
-        self.doLightChangeAnim();
-        self.doScoreAnim();
-        self.doLightsAnim();
+        doLightChangeAnim();
+        doScoreAnim();
+        doLightsAnim();
         // Polled each frame after the gold credit. Pay state 2 and 3 both lead to JewelScene; 3
         // also marks the current level as rewarded and retargets it.
         if (onPayProcess) {
@@ -55,21 +54,18 @@ public class RewardResultControl : MonoBehaviour {
     private void doLightsAnim() {
         lightsTime += Time.deltaTime;
         if (lightsTime < 1f) {
-            float tmp = lightTime;
             Quaternion tmpRot = light1.transform.rotation;
             // Writes the quaternion's raw z component, not an angle in degrees; the rotation
             // tracks lightTime rather than lightsTime.
-            tmpRot.z = tmp;
+            tmpRot.z = lightTime;
             light1.transform.rotation = tmpRot;
         } else if (lightsTime < 1.5f) {
-            float tmp = lightTime - 0.5f;
             Quaternion tmpRot = light2.transform.rotation;
-            tmpRot.z = tmp;
+            tmpRot.z = lightTime - 0.5f;
             light2.transform.rotation = tmpRot;
         } else if (lightsTime < 2f) {
-            float tmp = lightTime - 1;
             Quaternion tmpRot = light3.transform.rotation;
-            tmpRot.z = tmp;
+            tmpRot.z = lightTime - 1;
             light3.transform.rotation = tmpRot;
         } else {
             lightsTime = 0;
@@ -80,35 +76,32 @@ public class RewardResultControl : MonoBehaviour {
         lightTime += Time.deltaTime;
         if (lightTime >1) {
             lightTime = 0;
-            int tmp = 0;
             Quaternion tmpRot = bgLight.transform.rotation;
-            tmpRot.z = tmp;
+            tmpRot.z = 0;
             bgLight.transform.rotation = tmpRot;
         } else {
-            float tmp = lightTime;
             Quaternion tmpRot = bgLight.transform.rotation;
-            tmpRot.z = tmp;
+            tmpRot.z = lightTime;
             bgLight.transform.rotation = tmpRot;
         }
     }
 
     private void doScoreAnim() {
-        RewardResultControl self = this;
         scoreTime += Time.deltaTime;
         // Nothing is drawn in the first second. After that the count shows 1/5, 2/5, 3/5 and 4/5
         // in 0.1 s steps, then the full score from 1.4 s.
         if (scoreTime < 1f) return;
         if (scoreTime < 1.1f) {
             // Integer division: score 123 shows 24, 48, 72, 96, then 123.
-            self.initResultScore(score / 5);
+            initResultScore(score / 5);
         } else if (scoreTime < 1.2f) {
-            self.initResultScore(score / 5 * 2);
+            initResultScore(score / 5 * 2);
         } else if (scoreTime < 1.3f) {
-            self.initResultScore(score / 5 * 3);
+            initResultScore(score / 5 * 3);
         } else if (scoreTime < 1.4f) {
-            self.initResultScore(score / 5 * 4);
+            initResultScore(score / 5 * 4);
         } else {
-            self.initResultScore(score);
+            initResultScore(score);
             // addGold makes sure the gold is credited and the pay step starts only once per scene.
             if (scoreTime > 5 && !addGold) {
                 addGold = true;
