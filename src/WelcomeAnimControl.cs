@@ -42,14 +42,14 @@ public class WelcomeAnimControl : MonoBehaviour {
             {
                 // From 0.5 s the three clouds slide left at 2 units per second. For example, at
                 // time 1.5 this cloud is at x = 0.25.
-                var cloudAFRX = 2.25f - (time-0.5f)*2;
-                cloudAfter.transform.position = new Vector3(cloudAFRX, cloudAfter.transform.position.y, cloudAfter.transform.position.z);
+                var cloudAfterX = 2.25f - (time-0.5f)*2;
+                cloudAfter.transform.position = new Vector3(cloudAfterX, cloudAfter.transform.position.y, cloudAfter.transform.position.z);
 
-                var cloudLRX = -1.96f - (time - 0.5f) * 2;
-                cloudLeft.transform.position = new Vector3(cloudLRX, cloudLeft.transform.position.y, cloudLeft.transform.position.z);
+                var cloudLeftX = -1.96f - (time - 0.5f) * 2;
+                cloudLeft.transform.position = new Vector3(cloudLeftX, cloudLeft.transform.position.y, cloudLeft.transform.position.z);
 
-                var cloudRRX = 1.55f - (time - 0.5f) * 2;
-                cloudRight.transform.position = new Vector3(cloudRRX, cloudRight.transform.position.y, cloudRight.transform.position.z);
+                var cloudRightX = 1.55f - (time - 0.5f) * 2;
+                cloudRight.transform.position = new Vector3(cloudRightX, cloudRight.transform.position.y, cloudRight.transform.position.z);
 
                 // drop is static, so after one word drop it stays false for every later instance
                 // in the same run.
@@ -68,12 +68,12 @@ public class WelcomeAnimControl : MonoBehaviour {
                         drop = false;
                         yield return new WaitForSeconds(0.5f);
 
-                        var xyWordPos = xyWord.transform.position.y - 0.1f;
-                        xyWord.transform.position = new Vector3(xyWord.transform.position.x, xyWordPos, xyWord.transform.position.z);
+                        var xyWordY = xyWord.transform.position.y - 0.1f;
+                        xyWord.transform.position = new Vector3(xyWord.transform.position.x, xyWordY, xyWord.transform.position.z);
                         // The broken-earth sprite is placed one unit under the word, which has
                         // been nudged 0.1 lower.
-                        var ebpos = xyWord.transform.position.y - 1;
-                        earthBroke.transform.position = new Vector3(earthBroke.transform.position.x, ebpos, earthBroke.transform.position.z);
+                        var earthBrokeY = xyWord.transform.position.y - 1;
+                        earthBroke.transform.position = new Vector3(earthBroke.transform.position.x, earthBrokeY, earthBroke.transform.position.z);
                         earthBroke.SetActive(true);
                         showXm = true;
 
