@@ -27,23 +27,23 @@ public class TeamGoAnimation : MonoBehaviour
         teamRenderer.sprite = sprites[0];
         // The cycle length follows the sprite count, e.g. 3 sprites give 0.6 s. Each instance
         // keeps its own.
-        overTime = (needChangeTime) * ((sprites).Length);
+        overTime = needChangeTime * sprites.Length;
     }
 
     public virtual void Update()
     {
-        time = (time) + (Time.deltaTime);
-        if (!(time <= overTime))
+        time += Time.deltaTime;
+        if (time > overTime)
         {
             time = 0;
         }
 
         // Index = time / 0.2 s; the check drops the one frame where time equals the cycle end
         // exactly.
-        int num = (int) ((time) / (needChangeTime));
-        if (num < ((sprites).Length))
+        int frame = (int) (time / needChangeTime);
+        if (frame < sprites.Length)
         {
-            teamRenderer.sprite = sprites[num];
+            teamRenderer.sprite = sprites[frame];
         }
 
     }
