@@ -22,7 +22,7 @@ public class AudioManager : MonoBehaviour
 
     public virtual void Awake()
     {
-        if (!(instance == (AudioManager) null) && !(instance == this))
+        if (instance != null && instance != this)
         {
             UnityEngine.Object.Destroy(gameObject);
         }

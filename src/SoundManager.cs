@@ -8,7 +8,7 @@ public class SoundManager : MonoBehaviour
     [NonSerialized]
     private static SoundManager instance;
     public AudioSource audioMgr;
-    private AudioClip ac;
+    private AudioClip clip;
     private string curMusicName;
     private bool allowPlay;
 
@@ -31,7 +31,7 @@ public class SoundManager : MonoBehaviour
 
     public virtual void Awake()
     {
-        if (!(instance == (SoundManager) null) && !(instance == this))
+        if (instance != null && instance != this)
         {
             UnityEngine.Object.Destroy(gameObject);
         }
@@ -58,11 +58,11 @@ public class SoundManager : MonoBehaviour
 
         if (!fileName.Equals(curMusicName))
         {
-            ac = Resources.Load("audio/" + fileName) as AudioClip;
+            clip = Resources.Load("audio/" + fileName) as AudioClip;
             curMusicName = fileName;
         }
 
-        audioMgr.PlayOneShot(ac);
+        audioMgr.PlayOneShot(clip);
     }
 
     public virtual void Clean()

@@ -7,7 +7,7 @@ public class SoundWordManager : MonoBehaviour
     [NonSerialized]
     private static SoundWordManager instance;
     public AudioSource audioMgr;
-    private AudioClip ac;
+    private AudioClip clip;
     private string curMusicName;
     private bool allowPlay;
 
@@ -15,10 +15,6 @@ public class SoundWordManager : MonoBehaviour
     {
         curMusicName = string.Empty;
         allowPlay = true;
-    }
-
-    static SoundWordManager()
-    {
     }
 
     public static SoundWordManager getInstance()
@@ -30,7 +26,7 @@ public class SoundWordManager : MonoBehaviour
     {
         // Keeps the first instance. Later copies destroy their own GameObject, yet
         // DontDestroyOnLoad still runs on it.
-        if (!(instance == (SoundWordManager) null) && !(instance == this))
+        if (instance != null && instance != this)
         {
             UnityEngine.Object.Destroy(gameObject);
         }
@@ -67,13 +63,13 @@ public class SoundWordManager : MonoBehaviour
         if (!fileName.Equals(curMusicName))
         {
             // The as cast yields null when the path is missing or is not an AudioClip.
-            ac = Resources.Load("audio/" + fileName) as AudioClip;
+            clip = Resources.Load("audio/" + fileName) as AudioClip;
             curMusicName = fileName;
         }
 
         // Plays through the component's audio property, not audioMgr, so Clean's Stop acts on
         // audioMgr instead.
-        audio.PlayOneShot(ac);
+        audio.PlayOneShot(clip);
     }
 
     public virtual void Clean()
