@@ -89,9 +89,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 		
 		// Stars start fully transparent and are made opaque one by one in SetStarView.
 		for (int i = 0; i < startRender.Length; i++) {
-			float value = 0;
 			Color tempColor = startRender [i].color;
-			tempColor.a = value;
+			tempColor.a = 0;
 			startRender [i].color = tempColor;
 		}
 		
@@ -178,8 +177,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 		if(result.getStar() > 0 && result.getBreakRecode() && !showHighestTag) {
 			showHighestTag = true;
 			Vector3 pos = new Vector3(1.9f, -0.9f, 0);
-			GameObject heightObj = (GameObject) GameObject.Instantiate(newRecordPrefab, pos, Quaternion.identity);
-			heightObj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
+			GameObject recordObj = (GameObject) GameObject.Instantiate(newRecordPrefab, pos, Quaternion.identity);
+			recordObj.transform.localScale = new Vector3(0.8f, 0.8f, 1);
 			SoundManager.getInstance().Play("new_best");
 			yield return new WaitForSeconds(0.3f);
 		}
@@ -260,23 +259,22 @@ public class LevelResultInfoManager : MonoBehaviour {
 			yield return new WaitForSeconds(1);
 			for(int i = 0; i < starCount; i ++){
 				startRender[i].color = new Color(1,1,1,1);
-				string starObj = null;
+				string starName = null;
 				if(i == 0){
-					starObj = "star_left";
+					starName = "star_left";
 				}else if (i == 1){
-					starObj = "star_mid";
+					starName = "star_mid";
 				}else{
-					starObj =  "star_right";
+					starName =  "star_right";
 				}
 				
-				StartCoroutine(StarAnimate(GameObject.Find(starObj).transform, -0.5f, 0.5f));
+				StartCoroutine(StarAnimate(GameObject.Find(starName).transform, -0.5f, 0.5f));
 				SoundManager.getInstance().Play("result_star_in");
 				yield return new WaitForSeconds(0.4f);
 			}
 			for (int i = 0; i < startRender.Length; i++) {
-				float value = 1;
 				Color tempColor = startRender [i].color;
-				tempColor.a = value;
+				tempColor.a = 1;
 				startRender [i].color = tempColor;
 			}
 			
@@ -284,9 +282,8 @@ public class LevelResultInfoManager : MonoBehaviour {
 			
 		}else{
 			for (int i = 0; i < startRender.Length; i++) {
-				float value = 1;
 				Color tempColor = startRender [i].color;
-				tempColor.a = value;
+				tempColor.a = 1;
 				startRender [i].color = tempColor;
 			}
 		}
