@@ -192,11 +192,11 @@ public class TipControl : MonoBehaviour {
     
     public void initTipBtn(){
         // Text is only replaced for target levels 1 and 2; other levels keep the existing message.
-        int i = GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId();
-        if (i == 2) {
+        int targetLevelId = GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId();
+        if (targetLevelId == 2) {
             msg.text = "恭喜你成为前6000个到达第2关的勇士,踏上筋\n斗云,解锁第3关,需要信息费0元,点击解锁关卡.";
         }
-        else if (i == 1) {
+        else if (targetLevelId == 1) {
             msg.text = "恭喜你成为前8000个到达第1关的勇士,踏上筋\n斗云,解锁第2关,需要信息费0元,点击解锁关卡.";
         }
         TextUtil.TextAdaptive(msg,26);
