@@ -5,14 +5,14 @@ using UnityEngine;
 public class BossStarControl : MonoBehaviour {
 	
 	public int levelPosition = 1;
-	public Vector3 center = new Vector3((float)0, (float)4.8, (float)0);
-	public float radiusA = (float).25;
-	public float radiusB = (float).5;
+	public Vector3 center = new Vector3(0, 4.8f, 0);
+	public float radiusA = .25f;
+	public float radiusB = .5f;
 	/// <summary>
 	/// This value is multiplied by 3 each frame, so a speed of 1 advances the angle by 3 radians
 	/// per second.
 	/// </summary>
-	public float speed = (float)1;
+	public float speed = 1;
 	private float angle;
 	public virtual void  setAngle ( float newAngle  )  {
 		this.angle = newAngle;
@@ -27,23 +27,22 @@ public class BossStarControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		this.angle += this.speed * Time.deltaTime * (float)3;
+		this.angle += this.speed * Time.deltaTime * 3;
 		float y = this.radiusA * Mathf.Cos(this.angle);
 		float x = this.radiusB * Mathf.Sin(this.angle);
-		this.transform.position = this.center + new Vector3(x / (float)20, y / (float)20, (float)0);
+		this.transform.position = this.center + new Vector3(x / 20, y / 20, 0);
 		// The star orbits a small ellipse (radii divided by 20) around center, and its height
 		// offset relative to center.y sets the scale.
 		float percent = (this.transform.position.y - this.center.y) / this.center.y;
 		
 		// Scale drops as the star rises above center, which gives a depth effect; for example an
 		// offset of +0.025 with center.y 4.8 gives about 0.974.
-		float scale = (float)1.0 - percent * (float)5;
-		float newX = scale;
+		float scale = 1 - percent * 5;
 		Vector3 v3=this.transform.localScale;
-		v3.x=newX;
+		v3.x=scale;
 		this.transform.localScale =v3;
 		
-		float newY = (float)1.0 - percent * (float)5;
+		float newY = 1 - percent * 5;
 		Vector3 v31=this.transform.localScale;
 		v31.y=newY;
 		this.transform.localScale =v31;

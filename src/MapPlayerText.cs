@@ -10,13 +10,11 @@ public class MapPlayerText : MonoBehaviour {
 	public virtual void Update () {
 		// Position and text are reset every frame so the gold readout tracks the current player
 		// gold and stays pinned at viewport (0.13, 0.968).
-		float posY = 0.968F;
 		Vector3 goldPosition = playerGold.transform.position;
-		goldPosition.y = posY;
+		goldPosition.y = 0.968F;
 		playerGold.transform.position = goldPosition;
-		float posX = 0.13F;
 		goldPosition = playerGold.transform.position;
-		goldPosition.x = posX;
+		goldPosition.x = 0.13F;
 		playerGold.transform.position = goldPosition;
 		playerGold.text = string.Empty + GameData.getPlayerMsg().getPlayerInfo().getGold();
 		// Text is refit every frame after the text changes.
