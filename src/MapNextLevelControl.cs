@@ -29,12 +29,12 @@ public partial class MapNextLevelControl : MonoBehaviour
         if (level <= 9)
         {
 
-            levelCount[0].GetComponent<SpriteRenderer>().sprite = (Sprite)levelNums[level];
+            levelCount[0].GetComponent<SpriteRenderer>().sprite = levelNums[level];
         }
         else
         {
-            levelCount[0].GetComponent<SpriteRenderer>().sprite = (Sprite)levelNums[level / 10];
-            levelCount[1].GetComponent<SpriteRenderer>().sprite = (Sprite)levelNums[level % 10];
+            levelCount[0].GetComponent<SpriteRenderer>().sprite = levelNums[level / 10];
+            levelCount[1].GetComponent<SpriteRenderer>().sprite = levelNums[level % 10];
         }
         GrowingInfo grow = new GrowingInfo(level);
         int star = grow.getStar();
