@@ -50,63 +50,63 @@ public class RoleBgChoice : MonoBehaviour
     /// 1.2x1, 1.2x1.1, 1.1x1.2, 1.1x1.1. Past 1.2 s the cycle ends: the time starts again and count
     /// moves on to the next role.
     /// </summary>
-    private void notChoiceAnim(GameObject gameObject)
+    private void notChoiceAnim(GameObject role)
     {
         time += Time.deltaTime;
         Vector3 scale;
         if (time < 0.083333336f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time < 0.16666667f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1.1f;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time < 0.25f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1.2f;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time < 0.33333334f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1.2f;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1.1f;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time < 0.41666666f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1.1f;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1.2f;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time < 0.5f)
         {
-            scale = gameObject.transform.localScale;
+            scale = role.transform.localScale;
             scale.x = 1.1f;
-            gameObject.transform.localScale = scale;
-            scale = gameObject.transform.localScale;
+            role.transform.localScale = scale;
+            scale = role.transform.localScale;
             scale.y = 1.1f;
-            gameObject.transform.localScale = scale;
+            role.transform.localScale = scale;
         }
         else if (time > 1.2f)
         {
