@@ -35,7 +35,7 @@ public class CloudContorl : MonoBehaviour {
 			// fraction.
 			this.changeBgAlpha(this.time / ((float)1.0));
 		}else {
-			this.time = (float)0;
+			this.time = 0;
 		}
 	}
 	
@@ -129,7 +129,7 @@ public class CloudContorl : MonoBehaviour {
 			// Alpha runs from 1 down to 0 over one second, and only later frames mark the opening
 			// as done.
 			if(alpha <= 1.0) {
-				float a = (float)1 - alpha;
+				float a = 1 - alpha;
 				Color color = cloudBg.renderer.material.color;
 				color.a =  a;
 				cloudBg.renderer.material.color =  color;
@@ -144,18 +144,18 @@ public class CloudContorl : MonoBehaviour {
 	/// settles back.
 	/// </summary>
 	public virtual IEnumerator  moveOutBackCloud ( GameObject moveObj  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
-		float i = (float)0;
-		if(waitTime > (float)0) {
+		float i = 0;
+		if(waitTime > 0) {
 			while(i < waitTime) {
 				i += Time.deltaTime;
 				yield return null;
 			}
 		}
-		i = (float)0;
-		float rate =((float)1) / time;
+		i = 0;
+		float rate = 1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
-			moveObj.transform.position = Vector3.Lerp(startPos, endPos, Tween.easeOutBack((float)0, (float)1, i));
+			moveObj.transform.position = Vector3.Lerp(startPos, endPos, Tween.easeOutBack(0, 1, i));
 			yield return null;
 		}
 		moveObj.transform.position = endPos;
@@ -166,18 +166,18 @@ public class CloudContorl : MonoBehaviour {
 	/// screen.
 	/// </summary>
 	public virtual IEnumerator  moveInBackCloud ( GameObject moveObj  ,  Vector3 startPos  ,  Vector3 endPos  ,  float time  ,  float waitTime  )  {
-		float i = (float)0;
-		if(waitTime > (float)0) {
+		float i = 0;
+		if(waitTime > 0) {
 			while(i < waitTime) {
 				i += Time.deltaTime;
 				yield return null;
 			}
 		}
-		i = (float)0;
-		float rate =((float)1) / time;
+		i = 0;
+		float rate = 1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
-			moveObj.transform.position = Vector3.Lerp(startPos, endPos, Tween.easeInBack((float)0, (float)1, i));
+			moveObj.transform.position = Vector3.Lerp(startPos, endPos, Tween.easeInBack(0, 1, i));
 			yield return null;
 		}
 		moveObj.transform.position = endPos;
