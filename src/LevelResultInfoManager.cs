@@ -425,7 +425,7 @@ public class LevelResultInfoManager : MonoBehaviour {
 		StartCoroutine(Animate(button, 0.1f, 0.2f));
 		yield return new WaitForSeconds(0.3f);
 		highScoreText.text = string.Empty;
-		if(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId() == 60)
+		if(GameData.getPlayerMsg().getPlayerInfo().getTargetLevelId() == XyGameMsgImpl.levelTotle)
 			Application.LoadLevel("MapScene");
 		else
 			Application.LoadLevel("MapScene");
