@@ -153,24 +153,24 @@ public partial class JewelGameLogicControl : MonoBehaviour {
 		// flag needs clearing.
 		if(position1 < 0 || position1 >= monsterItems.Length) {
 			SoundManager.getInstance().Play("swap_bad");
-			yield break;;
+			yield break;
 		}
 		if(position2 < 0 || position2 >= monsterItems.Length || !JewelGameLogic.isAdjacent(position1, position2)) {
 			SoundManager.getInstance().Play("swap_bad");
-			yield break;;	
+			yield break;	
 		}
-		if(isSwap) yield break;;
+		if(isSwap) yield break;
 		this.isSwap = true;
 		// Protected items and items of type TYPE_NONE or below can't be swapped.
 		if(monsterItems[position1].getMonster().getProtectedLevel() > 0 || monsterItems[position2].getMonster().getProtectedLevel() > 0) {
 			SoundManager.getInstance().Play("swap_bad");
 			this.isSwap = false;
-			yield break;;
+			yield break;
 		}
 		if(monsterItems[position1].getMonster().getType() <= Monster.TYPE_NONE || monsterItems[position2].getMonster().getType() <= Monster.TYPE_NONE) {
 			SoundManager.getInstance().Play("swap_bad");
 			this.isSwap = false;
-			yield break;;
+			yield break;
 		}
 		// Any swap removes a running special-item hint finger and light box.
 		if(showSpcailMonsterStart || showSpcailMonsterBomStart) {

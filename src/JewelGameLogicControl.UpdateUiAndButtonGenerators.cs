@@ -97,18 +97,18 @@ public partial class JewelGameLogicControl : MonoBehaviour
                             bombIndex = 0;
                             while (bombIndex < allCheckResultInfo.bombEffect.Length)
                             {
-                                if (allCheckResultInfo.bombEffect[bombIndex].type == 1)
+                                if (allCheckResultInfo.bombEffect[bombIndex].type == BombEffect.TYPE_X_LINE)
                                 {
-                                    // Type 1 is a horizontal bomb placed by row on 0.8-unit cells.
+                                    // TYPE_X_LINE is a horizontal bomb placed by row on 0.8-unit cells.
                                     // Position 0 gives y = 2.4 + OFFSETY, and position 6 gives y =
                                     // -2.4 + OFFSETY.
                                     rowBombPosition = new Vector3(0, 2.4f - allCheckResultInfo.bombEffect[bombIndex].position * 0.8f + OFFSETY, 0);
                                     Object.Instantiate(owner.lineBombPrefab, rowBombPosition, Quaternion.identity);
 
                                 }
-                                else if (allCheckResultInfo.bombEffect[bombIndex].type == 2)
+                                else if (allCheckResultInfo.bombEffect[bombIndex].type == BombEffect.TYPE_Y_LINE)
                                 {
-                                    // Type 2 is a vertical bomb placed by column: x = -2.4 +
+                                    // TYPE_Y_LINE is a vertical bomb placed by column: x = -2.4 +
                                     // position * 0.8, so position 3 is centred at x = 0. The
                                     // prefab defaults to the other axis, so isX is cleared here.
                                     columnBombPosition = new Vector3(-2.4f + allCheckResultInfo.bombEffect[bombIndex].position * 0.8f, OFFSETY, 0);
@@ -261,13 +261,13 @@ public partial class JewelGameLogicControl : MonoBehaviour
             private bool FinishUpdate()
             {
                 owner.updateUiByCheckIsWorking = false;
-                if (owner.showSpcailMonster && owner.monsterItems[22].getMonster().getSuperType() == 11)
+                if (owner.showSpcailMonster && owner.monsterItems[22].getMonster().getSuperType() == ChainType.FourOnRow)
                 {
                     owner.showSpcailMonster = false;
                     owner.showUseSpcailMonster();
                 }
 
-                if (owner.showSpcailMonsterBom && owner.monsterItems[31].getMonster().getSuperType() == 10)
+                if (owner.showSpcailMonsterBom && owner.monsterItems[31].getMonster().getSuperType() == ChainType.LorT)
                 {
                     owner.showSpcailMonsterBom = false;
                     owner.showUseSpcailMonsterBom();
