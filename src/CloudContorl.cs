@@ -33,7 +33,7 @@ public class CloudContorl : MonoBehaviour {
 			this.time += Time.deltaTime;
 			// The fade takes one second, since elapsed seconds are used directly as the alpha
 			// fraction.
-			this.changeBgAlpha(this.time / ((float)1.0));
+			this.changeBgAlpha(this.time / 1.0f);
 		}else {
 			this.time = 0;
 		}
@@ -46,20 +46,20 @@ public class CloudContorl : MonoBehaviour {
 	public virtual void  initCloudPosition (){
 		this.positions = new Vector3[7];
 		this.endPositions = new Vector3[7];
-		this.positions[0] = new Vector3((float)1.800000, (float)1.20000, (float)0);
-		this.positions[1] = new Vector3((float).330000, (float)3.2000, (float)0);
-		this.positions[2] = new Vector3((float)0, (float)0, (float)0);
-		this.positions[3] = new Vector3(((float)-.1), (float)-2.00, (float)0);
-		this.positions[4] = new Vector3((float).390000, (float)-2.500, (float)0);
-		this.positions[5] = new Vector3((float)0, (float)-3.20, (float)0);
-		this.positions[6] = new Vector3((float)-1.28, (float)0, (float)0);
-		this.endPositions[0] = new Vector3((float)-7.50, (float)1.80, (float)0);
-		this.endPositions[1] = new Vector3((float)9.50, (float)3.20000, (float)0);
-		this.endPositions[2] = new Vector3((float)12.50, (float)0, (float)0);
-		this.endPositions[3] = new Vector3((float)-10.50, (float)-2.0000, (float)0);
-		this.endPositions[4] = new Vector3((float)15.500, (float)-2.50000, (float)0);
-		this.endPositions[5] = new Vector3((float)-12.50, (float)-3.200, (float)0);
-		this.endPositions[6] = new Vector3((float)-15.50, (float)0, (float)0);
+		this.positions[0] = new Vector3(1.8f, 1.2f, 0);
+		this.positions[1] = new Vector3(0.33f, 3.2f, 0);
+		this.positions[2] = new Vector3(0, 0, 0);
+		this.positions[3] = new Vector3(-0.1f, -2, 0);
+		this.positions[4] = new Vector3(0.39f, -2.5f, 0);
+		this.positions[5] = new Vector3(0, -3.2f, 0);
+		this.positions[6] = new Vector3(-1.28f, 0, 0);
+		this.endPositions[0] = new Vector3(-7.5f, 1.8f, 0);
+		this.endPositions[1] = new Vector3(9.5f, 3.2f, 0);
+		this.endPositions[2] = new Vector3(12.5f, 0, 0);
+		this.endPositions[3] = new Vector3(-10.5f, -2, 0);
+		this.endPositions[4] = new Vector3(15.5f, -2.5f, 0);
+		this.endPositions[5] = new Vector3(-12.5f, -3.2f, 0);
+		this.endPositions[6] = new Vector3(-15.5f, 0, 0);
 	}
 	
 	/// <summary>
@@ -72,13 +72,13 @@ public class CloudContorl : MonoBehaviour {
 		cloudBg.renderer.material.color = color;
 		this.initCloudPosition();
 		this.changeAlpha = 2;
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[0], this.positions[0], this.endPositions[0], 0.7f, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[1], this.positions[1], this.endPositions[1], (float)1.1, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[2], this.positions[2], this.endPositions[2], 0.7f, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[3], this.positions[3], this.endPositions[3], (float)1.1, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[4], this.positions[4], this.endPositions[4], (float)1.1, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[5], this.positions[5], this.endPositions[5], 0.7f, (float).2));
-		this.StartCoroutine(this.moveInBackCloud(this.clouds[6], this.positions[6], this.endPositions[6], 0.6f, (float).2));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[0], this.positions[0], this.endPositions[0], 0.7f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[1], this.positions[1], this.endPositions[1], 1.1f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[2], this.positions[2], this.endPositions[2], 0.7f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[3], this.positions[3], this.endPositions[3], 1.1f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[4], this.positions[4], this.endPositions[4], 1.1f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[5], this.positions[5], this.endPositions[5], 0.7f, 0.2f));
+		this.StartCoroutine(this.moveInBackCloud(this.clouds[6], this.positions[6], this.endPositions[6], 0.6f, 0.2f));
 	}
 	
 	/// <summary>
@@ -94,13 +94,13 @@ public class CloudContorl : MonoBehaviour {
 		for(int i = 0; i < this.clouds.Length; i++) {
 			this.clouds[i].transform.position = this.endPositions[i];
 		}
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[0], this.endPositions[0], this.positions[0], (float)1, (float).2));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[1], this.endPositions[1], this.positions[1], (float)1, (float).2));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[2], this.endPositions[2], this.positions[2], (float)1, (float).25));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[3], this.endPositions[3], this.positions[3], (float)1, (float).25));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[4], this.endPositions[4], this.positions[4], (float)1, (float).25));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[5], this.endPositions[5], this.positions[5], (float)1, (float).3));
-		this.StartCoroutine(this.moveOutBackCloud(this.clouds[6], this.endPositions[6], this.positions[6], (float)1, (float).25));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[0], this.endPositions[0], this.positions[0], 1, 0.2f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[1], this.endPositions[1], this.positions[1], 1, 0.2f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[2], this.endPositions[2], this.positions[2], 1, 0.25f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[3], this.endPositions[3], this.positions[3], 1, 0.25f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[4], this.endPositions[4], this.positions[4], 1, 0.25f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[5], this.endPositions[5], this.positions[5], 1, 0.3f));
+		this.StartCoroutine(this.moveOutBackCloud(this.clouds[6], this.endPositions[6], this.positions[6], 1, 0.25f));
 	}
 	
 	public virtual void  changeBgAlpha ( float alpha  )  {
