@@ -42,9 +42,8 @@ public class BossStarControl : MonoBehaviour {
 		v3.x=scale;
 		this.transform.localScale =v3;
 		
-		float newY = 1 - percent * 5;
 		Vector3 v31=this.transform.localScale;
-		v31.y=newY;
+		v31.y=scale;
 		this.transform.localScale =v31;
 	}
 }

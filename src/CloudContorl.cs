@@ -33,7 +33,7 @@ public class CloudContorl : MonoBehaviour {
 			this.time += Time.deltaTime;
 			// The fade takes one second, since elapsed seconds are used directly as the alpha
 			// fraction.
-			this.changeBgAlpha(this.time / 1.0f);
+			this.changeBgAlpha(this.time);
 		}else {
 			this.time = 0;
 		}

@@ -23,14 +23,14 @@ public class FhlAnimationControl : MonoBehaviour {
 		this.transform.Rotate(Vector3.back * 400 * Time.deltaTime);
 	}
 	
-	public virtual IEnumerator  scaleObject ( Vector3 startPos  ,  Vector3 endPos  ,  float time  )  {
+	public virtual IEnumerator  scaleObject ( Vector3 startScale  ,  Vector3 endScale  ,  float time  )  {
 		// This delay lines up the shrink with the first move in moveFhl.
 		yield return new WaitForSeconds(1f);
 		float i = 0;
 		float rate =1f / time;
 		while(i < 1.0) {
 			i += Time.deltaTime * rate;
-			this.transform.localScale =  Vector3.Lerp(startPos, endPos, i);
+			this.transform.localScale =  Vector3.Lerp(startScale, endScale, i);
 			yield return null;
 		}
 	}

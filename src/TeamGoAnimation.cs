@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -38,7 +37,7 @@ public class TeamGoAnimation : MonoBehaviour
             time = 0;
         }
 
-        // Index = time / 0.2 s; the check drops the one frame where time equals the cycle end
+        // frame = time / 0.2 s; the check drops the one frame where time equals the cycle end
         // exactly.
         int frame = (int) (time / needChangeTime);
         if (frame < sprites.Length)

@@ -53,7 +53,7 @@ public class WelcomeAnimControl : MonoBehaviour {
 
                 // drop is static, so after one word drop it stays false for every later instance
                 // in the same run.
-                if (drop == true) {
+                if (drop) {
                     if (cloudAfter.transform.position.x <= -1.4f && xyWord.transform.position.y > -0.8f) {
                         // This is a cubic curve centred on 2.32 s. At 2.32 s the word is at y =
                         // 3.2, and by 2.52 s it is at 3.2 - 0.8 = 2.4; after that it falls faster.

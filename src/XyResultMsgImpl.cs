@@ -100,16 +100,16 @@ public class XyResultMsgImpl : ResultMsg {
 			}
 			
 			//			计算首次得到奖励数量
-			bool firstStarRewarded = false;
+			bool newStarRewarded = false;
 			for(int i= 0 ;i < star ;i++){				
 				if(!PlayerPrefs.HasKey("level"+playerInfo.getTargetLevelId()+"Star"+(i+1))){						
 					PlayerPrefs.SetInt("level"+playerInfo.getTargetLevelId()+"Star"+(i+1),1);
-					firstStarRewarded = true;
+					newStarRewarded = true;
 					gold += firstStars[i];//首通奖励的金币
 				}
 			}
 				
-			if(!firstStarRewarded){
+			if(!newStarRewarded){
 				gold = star*passBonus +  GameData.getGameMsg().getRewardInfo(playerInfo.getTargetLevelId()).getBaseReward();
 			}				
 			
