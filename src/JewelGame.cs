@@ -41,7 +41,7 @@ public class JewelGame {
 
     /// <summary>
     /// Combo bonus: a streak of 0 to 2 gives GOOD (0), 3 gives 1, and 4 or more gives 2.
-    /// BoardControl shows 1 as cool and 2 as perfect, so COOL (2) and PERFECT (3) do not fit here.
+    /// BoardControl shows 0/1/2 as good/cool/perfect and adds the value to the score exponent.
     /// </summary>
     public virtual int getCurrentDoubleHitAddValue()
     {
@@ -310,7 +310,7 @@ public class JewelGame {
     {
 
         // The differences are ±1 within one row, or ±cols.
-        return (position1 - position2 == 1 || position1 - position2 == -1) && getRow(position1) == getRow(position2)
+        return ((position1 - position2 == 1 || position1 - position2 == -1) && getRow(position1) == getRow(position2))
         || position1 - position2 == cols || position1 - position2 == -cols;
     }
 

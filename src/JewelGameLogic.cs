@@ -847,8 +847,8 @@ public class JewelGameLogic
 	}
 
 	/// <summary>
-	/// Builds the chain map for the whole board. A 5-run on a swapped cell becomes 13, and a 4-run
-	/// becomes 11, or 12 when the two positions are 2 or more apart. Swapping two powered-up pieces
+	/// Builds the chain map for the whole board. A 5-run on a swapped cell becomes Five, and a 4-run
+	/// becomes FourOnRow, or FourOnCol when the two positions are 2 or more apart. Swapping two powered-up pieces
 	/// forces both to 3. Returns null when nothing chains.
 	/// </summary>
 	public virtual int[] getChains(int position1, int position2, int skillId)
@@ -871,8 +871,8 @@ public class JewelGameLogic
 				else if (chain == 4 && (j * getJewelGameBoard().getCols() + i == position1 || j * getJewelGameBoard().getCols() + i == position2))
 				{
 					// Position numbers differ by 1 for a horizontal swap and by 7 for a vertical
-					// one. So 11 marks a 4-run made by a horizontal swap, and 12 one made by a
-					// vertical swap.
+					// one. So FourOnRow marks a 4-run made by a horizontal swap, and FourOnCol one
+					// made by a vertical swap.
 					chain = ((Math.Abs(position1 - position2) >= 2) ? ChainType.FourOnCol : ChainType.FourOnRow);
 				}
 				chains[j * getJewelGameBoard().getCols() + i] = chain;
@@ -922,9 +922,9 @@ public class JewelGameLogic
 				bufferBombEffect = new BombEffect[superPositions.length];
 				for (int l = 0; l < superPositions.length; l++)
 				{
-					// Each powered-up piece in a chain fires its effect. 11 clears its row, 12
-					// clears its column, 13 clears every piece of its type, and 10 clears the 3x3
-					// square around it. bufferBombEffect records each one for check().
+					// Each powered-up piece in a chain fires its effect. FourOnRow clears its row,
+					// FourOnCol its column, Five every piece of its type, and LorT the 3x3 square
+					// around it. bufferBombEffect records each one for check().
 					if (getJewels()[(int)superPositions[l]].getSuperType() == ChainType.FourOnRow)
 					{
 						chains = superEffectFourOnRow(chains, getRow((int)superPositions[l]));

@@ -322,8 +322,8 @@ public partial class JewelGameLogicControl {
 
             // The same win check is passed to the notify manager. A result of 3 shows the "need
             // more score" prompt.
-            int needScore = notifyManager.getNeedMoreScoreNotifyId(levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()));
-            if (needScore == 3)
+            int notifyId = notifyManager.getNeedMoreScoreNotifyId(levelManager.isWin(levelInfo, jewelGameLogic.getScoreManager().getScores(), jewelGameLogic.getDeleteMonstersResult(), jewelGameLogic.getSpacialMonstersResult(), jewelGameLogic.getProtectedNum(), jewelGameLogic.getIceItemNum()));
+            if (notifyId == NotifyManager.NOTIFY_NEED_MORE_SCORE)
                 GameObject.Instantiate(Resources.Load<GameObject>("prefabs/notifyNeedMoreScores"), new Vector3(5.2f, 3.7f, 0.0f), Quaternion.identity);
         }
 		

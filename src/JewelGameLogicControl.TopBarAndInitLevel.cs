@@ -134,8 +134,8 @@ public partial class JewelGameLogicControl : MonoBehaviour
         {
             // Segments sit 0.0523 units apart starting at x = -2.46, so segment 59 ends near x =
             // 0.63.
-            progressBarPosition[index] = new Vector3((float)(-2.46000003814697 + 0.0523333326172829 * (double) index), 3.1f, 0.0f);
-            progressBar[index] = (GameObject) Instantiate((UnityEngine.Object) Resources.Load<GameObject>("prefabs/GameProgressBar"), progressBarPosition[index], Quaternion.identity);
+            progressBarPosition[index] = new Vector3((float)(-2.46000003814697 + 0.0523333326172829 * index), 3.1f, 0.0f);
+            progressBar[index] = (GameObject) Instantiate(Resources.Load<GameObject>("prefabs/GameProgressBar"), progressBarPosition[index], Quaternion.identity);
             progressBar[index].transform.parent = GameObject.Find("board").transform;
         }
     }

@@ -716,7 +716,7 @@ public partial class JewelGameLogicControl : MonoBehaviour
             internal int index;
             internal AllCheckResultInfo checkResultInfo;
             internal int winResult;
-            internal int needScore;
+            internal int notifyId;
             internal int skillId;
             internal JewelGameLogicControl owner;
 

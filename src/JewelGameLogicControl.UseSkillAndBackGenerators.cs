@@ -228,8 +228,8 @@ public partial class JewelGameLogicControl : MonoBehaviour {
                     {
                         if (this.winResult == 2)
                         {
-                            this.needScore = this.owner.notifyManager.getNeedMoreScoreNotifyId(this.winResult);
-                            if (this.needScore == 3)
+                            this.notifyId = this.owner.notifyManager.getNeedMoreScoreNotifyId(this.winResult);
+                            if (this.notifyId == NotifyManager.NOTIFY_NEED_MORE_SCORE)
                             {
                                 UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/notifyNeedMoreScores"), new Vector3(5.2f, 3.7f, 0f), Quaternion.identity);
                             }
